@@ -1,0 +1,52 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+using TorveLix.Class;
+
+namespace TorveLix
+{
+    static class Program
+    {
+        /// <summary>
+        /// 應用程式的主要進入點。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            bool mutexResult;
+            Mutex mutex = new Mutex(true, "TALVOVEX Time 4.0 (HT4.0)", out mutexResult);
+            if (!mutexResult)
+            {
+            }
+            else
+            {
+                GC.KeepAlive(mutex);
+
+                System.Windows.Forms.Application.EnableVisualStyles();
+                System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+                FrmMain f = new FrmMain();
+                try
+                    {
+                        if (f != null)
+                        {
+                            System.Windows.Forms.Application.Run(f);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message.ToString() + "\n\n" + ex.ToString());
+                        return;
+                    }
+                    finally
+                    {
+                        if (f != null)
+                        {
+                            f.Close();
+                            System.Windows.Forms.Application.Exit();
+                        }
+                }
+            }
+        }
+        public static string cke = "";
+    }
+}
