@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace TorveLix.Tests
+{
+    // Drives the program's forms as a user would: reaches their private controls and handlers, and answers the modal
+    // boxes (MessageBox, the mb stand-in, the program's own dialogs) that a step opens.
+    public static class Ui
+    {
+        public static T Get<T>(object form, string name)
+        {
+            return (T)Find(form.GetType(), name).GetValue(form);
+        }
+
+        public static void Set(object form, string name, object value)
+        {
+            Find(form.GetType(), name).SetValue(form, value);
+        }
+
+        private static FieldInfo Find(Type t, string name)
+        {
+            for (; t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) return f;
+            }
+            throw new MissingFieldException(name);
+        }
+
+        public static object Call(object form, string method, params object[] args)
+        {
+            for (Type t = form.GetType(); t != null; t = t.BaseType)
+            {
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (m.Name == method && m.GetParameters().Length == args.Length)
+                    {
+                        try { return m.Invoke(m.IsStatic ? null : form, args); }
+                        catch (TargetInvocationException e) { throw e.InnerException; }
+                    }
+                }
+            }
+            throw new MissingMethodException(method);
+        }
+
+        // Runs a button's Click handler as a click would.
+        public static void Click(object form, string handler)
+        {
+            Call(form, handler, form, EventArgs.Empty);
+        }
+
+        // Runs action while each modal window it opens is answered in turn: the answers are the DialogResults to
+        // give, or an Action<Form> that fills the dialog and closes it. Returns the texts the boxes showed.
+        public static List<string> Answer(Action action, params object[] answers)
+        {
+            List<string> seen = new List<string>();
+            Queue<object> queue = new Queue<object>(answers);
+            HashSet<Form> before = new HashSet<Form>();
+            foreach (Form f in Application.OpenForms) before.Add(f);
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (before.Contains(f) || !f.Visible || !f.Modal) continue;
+                    timer.Stop();
+                    seen.Add(f.Text + ": " + AllText(f));
+                    object a = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
+                    if (a is Action<Form>) ((Action<Form>)a)(f);
+                    else f.DialogResult = (DialogResult)a;
+                    timer.Start();
+                    return;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        private static string AllText(Control c)
+        {
+            FieldInfo text = c.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            string s = text != null ? text.GetValue(c) + " " : "";
+            foreach (Control x in c.Controls) s += x.Text + " " + AllText(x);
+            return s;
+        }
+    }
+}
