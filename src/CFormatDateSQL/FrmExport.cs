@@ -1,29 +1,18 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Emgu.CV;
-using Emgu.CV.CvEnum;
-using Emgu.CV.Structure;
 using System.Runtime.InteropServices;
 using System.Xml.XPath;
 using System.Drawing.Drawing2D;
 using System.Data.SqlClient;
 using RestSharp;
 using RestSharp.Authenticators;
-using Universal.Bioface;
-using Emgu.CV.OCR;
 using System.Globalization;
 using System.Security.Cryptography;
 using System.Net.Sockets;
 using System.Net.Http;
-using OfflineSDK;
-using AxRealSvrOcxTcpLib;
-using EasyModbus;
-using TheSweat;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CrystalDecisions.Windows.Forms;
-using CrystalDecisions.Shared;
 
 namespace TorveLix
 {

@@ -1505,8 +1505,5 @@ namespace TorveLix
         }
 
         #endregion
-
-        private MaskedTextBox time02;
-        private MaskedTextBox time01;
     }
 }

@@ -15,17 +15,6 @@ namespace TorveLix
 {
     public partial class FrmExport : Form
     {
-        private static string SqlText(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
-
-        private static string SqlNumber(string value)
-        {
-            decimal parsed;
-            return decimal.TryParse(value, NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out parsed) ? value : "0";
-        }
-
         private void lbResult_Click(object sender, EventArgs e)
         {
 

@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlSaveAsAccessMode { xlExclusive = 3 }
 
-    public class Application
+    public partial class Application
     {
         public Workbooks Workbooks = new Workbooks();
 
@@ -25,7 +25,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Workbook
+    public partial class Workbook
     {
         private readonly ExcelPackage package;
 
@@ -63,7 +63,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Worksheet
+    public partial class Worksheet
     {
         private readonly ExcelWorksheet sheet;
 
@@ -72,7 +72,7 @@ namespace Microsoft.Office.Interop.Excel
         public Range Cells { get { return new Range(sheet, 1, 1); } }
     }
 
-    public class Range
+    public partial class Range
     {
         private readonly ExcelWorksheet sheet;
         private readonly int row, col;
@@ -82,7 +82,56 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic this[object rowIndex, object columnIndex]
         {
             get { return new Range(sheet, row - 1 + System.Convert.ToInt32(rowIndex), col - 1 + System.Convert.ToInt32(columnIndex)); }
-            set { sheet.Cells[row - 1 + System.Convert.ToInt32(rowIndex), col - 1 + System.Convert.ToInt32(columnIndex)].Value = value; }
+            set { sheet.Cells[row - 1 + System.Convert.ToInt32(rowIndex), col - 1 + System.Convert.ToInt32(columnIndex)].Value = Entered(value); }
+        }
+    }
+
+    // FrmExport (ExportText "xls") holds them by their _Application/_Workbook/_Worksheet views; Visible, Name, NumberFormat.
+    public interface _Application { Workbooks Workbooks { get; } bool Visible { get; set; } void Quit(); }
+
+    public interface _Workbook
+    {
+        dynamic Sheets { get; }
+        dynamic ActiveSheet { get; }
+        void SaveAs(object filename, object fileFormat, object password, object writeResPassword, object readOnlyRecommended,
+            object createBackup, XlSaveAsAccessMode accessMode, object conflictResolution, object addToMru, object textCodepage,
+            object textVisualLayout, object local);
+    }
+
+    public interface _Worksheet { string Name { get; set; } Range Cells { get; } }
+
+    public partial class Application : _Application
+    {
+        Workbooks _Application.Workbooks { get { return Workbooks; } }
+
+        public bool Visible { get; set; }
+    }
+
+    public partial class Workbook : _Workbook
+    {
+        dynamic _Workbook.Sheets { get { return Sheets; } }
+
+        dynamic _Workbook.ActiveSheet { get { return ActiveSheet; } }
+    }
+
+    public partial class Worksheet : _Worksheet
+    {
+        public string Name { get { return sheet.Name; } set { sheet.Name = value; } }
+    }
+
+    public partial class Range
+    {
+        public object NumberFormat
+        {
+            get { return sheet.Cells[row, col].Style.Numberformat.Format; }
+            set { sheet.Cells[row, col].Style.Numberformat.Format = value.ToString(); }
+        }
+
+        // As Excel enters a value: a leading apostrophe marks text and is not part of it.
+        private static object Entered(object value)
+        {
+            string s = value as string;
+            return s != null && s.StartsWith("'") ? s.Substring(1) : value;
         }
     }
 }

@@ -517,7 +517,7 @@ namespace TorveLix
 
                       pdfTable.SetWidths(widths);
 
-                      BaseFont fBase = BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("windir") + "\\fonts\\Tahoma.ttf",
+                      BaseFont fBase = BaseFont.CreateFont(Array.Find(new[] { System.Environment.GetEnvironmentVariable("windir") + "\\fonts\\Tahoma.ttf", "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf" }, File.Exists),
                           BaseFont.IDENTITY_H, true);
 
                       iTextSharp.text.Font fo = new iTextSharp.text.Font(fBase, 8, iTextSharp.text.Font.NORMAL);
@@ -569,7 +569,7 @@ namespace TorveLix
                                           if ((h01.Contains("สาย") || h01.Contains("Late")) && cel01.Length > 0 || c01.Contains("สายรวม"))
                                           {
                                               pdfCell = new PdfPCell(new Phrase(cel01, fo));
-                                              pdfCell.BackgroundColor = new iTextSharp.text.Color(255, 193, 193);
+                                              pdfCell.BackgroundColor = new iTextSharp.text.BaseColor(255, 193, 193);
                                           }
  					 
                                           if (!h01.Contains("หมายเหตุ"))
