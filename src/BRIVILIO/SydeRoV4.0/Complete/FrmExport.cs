@@ -163,7 +163,7 @@ namespace TorveLix
                 {
                     StreamWriter objWriter = new StreamWriter(File.Create(oSaveFileDialog.FileName));
                     objWriter.Write( "No" + "\t" + "Mchn" + "\t" + "EnNo" + "\t" + "Name " + "\t  Mode" + "\t        department" + "\t   DateTime" + "\r\n");
-                    for (int i = 0; i < gv.Rows.Count - 1; i++)
+                    for (int i = 0; i < gv.Rows.Count; i++)
                     {
                         for (int j = 0; j < gv.Columns.Count; j++)
                         {
@@ -210,7 +210,7 @@ namespace TorveLix
                       ,reason
 	                  ,(select levelname from Level y where y.levelcode = s.levelcode) as des
                     FROM TranLeave t join Student s " +
-                      " on t.studentcode = s.enrollnumber  " +
+                      " on t.studentcode = s.studentcode  " +
                       " where leavedate BETWEEN '" + ut.dateFrom + "' AND '" + ut.dateTo + "'";
 
             if (ut.repScanTimeType == 2)
