@@ -65,13 +65,13 @@ namespace TorveLix
             // 
             // label3
             // 
-            this.label3.AccessibleDescription = "ชื่อผู้ใช้ (SQL Login) :";
-            this.label3.AccessibleName = "User (SQL Login) :";
+            this.label3.AccessibleDescription = "ชื่อผู้ใช้ :";
+            this.label3.AccessibleName = "SQL Login :";
             this.label3.Location = new System.Drawing.Point(14, 96);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(197, 25);
             this.label3.TabIndex = 3;
-            this.label3.Text = "ชื่อผู้ใช้ (SQL Login) :";
+            this.label3.Text = "ชื่อผู้ใช้ :";
             this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // txtUser
