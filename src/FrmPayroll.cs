@@ -66,8 +66,8 @@ namespace TorveLix
             sql += " where isnull(a.studentcode,'') != '' and (a.active = 1 or b.id is not null)";
             sql += " order by a.studentcode";
             DataTable dt = ut.getTable(sql);
-            gv.DataSource = dt;
             lbBaht.Text = "";
+            gv.DataSource = dt;
             if (dt != null)
             {
                 gv.Columns["id"].Visible = false;

@@ -3105,11 +3105,11 @@ namespace TorveLix
 					fetch next from cs into @leavecode
 					while @@FETCH_STATUS=0 
 					begin
-					update @tmptbl set personalleave =  (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลก' and b.levelcode=@leavecode) where levelcode=@leavecode
-					update @tmptbl set sick =  (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลป' and b.levelcode=@leavecode) where levelcode=@leavecode
-					update @tmptbl set vocation = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลพ' and b.levelcode=@leavecode) where levelcode=@leavecode
-					update @tmptbl set maternity = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลค' and b.levelcode=@leavecode) where levelcode=@leavecode
-					update @tmptbl set ordination = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลบ' and b.levelcode=@leavecode) where levelcode=@leavecode
+					update @tmptbl set personalleave =  (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลก' and b.levelcode=@leavecode)
+					update @tmptbl set sick =  (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลป' and b.levelcode=@leavecode)
+					update @tmptbl set vocation = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลพ' and b.levelcode=@leavecode)
+					update @tmptbl set maternity = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลค' and b.levelcode=@leavecode)
+					update @tmptbl set ordination = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลบ' and b.levelcode=@leavecode)
 					fetch next from cs into @leavecode
 					end
 					close cs
