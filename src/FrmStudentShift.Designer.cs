@@ -86,7 +86,7 @@ namespace TorveLix
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.Color.Black;
             this.gvStudent.RowsDefaultCellStyle = dataGridViewCellStyle2;
             this.gvStudent.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.gvStudent.Size = new System.Drawing.Size(460, 640);
+            this.gvStudent.Size = new System.Drawing.Size(440, 600);
             this.gvStudent.TabIndex = 1;
             this.gvStudent.CurrentCellChanged += new System.EventHandler(this.gvStudent_CurrentCellChanged);
             // 
@@ -97,7 +97,7 @@ namespace TorveLix
             this.lbCaption.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(222)));
             this.lbCaption.Location = new System.Drawing.Point(4, 5);
             this.lbCaption.Name = "lbCaption";
-            this.lbCaption.Size = new System.Drawing.Size(460, 24);
+            this.lbCaption.Size = new System.Drawing.Size(440, 24);
             this.lbCaption.TabIndex = 0;
             this.lbCaption.Text = "ตั้งกะให้พนักงาน (เลือกหลายคนได้ด้วย Ctrl / Shift)";
             this.lbCaption.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -115,7 +115,7 @@ namespace TorveLix
             this.gv.ReadOnly = true;
             this.gv.RowHeadersWidth = 25;
             this.gv.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.gv.Size = new System.Drawing.Size(470, 524);
+            this.gv.Size = new System.Drawing.Size(470, 484);
             this.gv.TabIndex = 5;
             this.gv.TabStop = false;
             // 

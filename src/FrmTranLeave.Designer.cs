@@ -305,7 +305,7 @@ namespace TorveLix
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.Color.Black;
             this.gv.RowsDefaultCellStyle = dataGridViewCellStyle2;
             this.gv.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.gv.Size = new System.Drawing.Size(880, 289);
+            this.gv.Size = new System.Drawing.Size(840, 289);
             this.gv.TabIndex = 1;
             this.gv.TabStop = false;
             this.gv.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.gv_RowEnter);
@@ -314,7 +314,7 @@ namespace TorveLix
             // 
             this.dtMonth.CustomFormat = "MM/yyyy";
             this.dtMonth.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dtMonth.Location = new System.Drawing.Point(770, 9);
+            this.dtMonth.Location = new System.Drawing.Point(730, 9);
             this.dtMonth.Name = "dtMonth";
             this.dtMonth.ShowUpDown = true;
             this.dtMonth.Size = new System.Drawing.Size(90, 22);
@@ -326,7 +326,7 @@ namespace TorveLix
             // 
             this.lbMonth.AccessibleDescription = "ประจำเดือน :";
             this.lbMonth.AccessibleName = "Month :";
-            this.lbMonth.Location = new System.Drawing.Point(660, 8);
+            this.lbMonth.Location = new System.Drawing.Point(620, 8);
             this.lbMonth.Name = "lbMonth";
             this.lbMonth.Size = new System.Drawing.Size(106, 24);
             this.lbMonth.TabIndex = 16;
