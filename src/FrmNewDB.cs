@@ -39,7 +39,7 @@ namespace TorveLix {
                 return;
             }
             bool passtest = false;
-            string connString = "Data Source="+ serverName + ",1433;Network Library=DBMSSOCN;Initial Catalog=master;User ID=sa;Password=" + pws + ";";
+            string connString = "Data Source=tcp:"+ serverName + ",1433;Initial Catalog=master;User ID=sa;Password=" + pws + ";";
             if(!cbRemote.Checked) {
                 connString = "Data Source=" + serverName + ";Initial Catalog=master;Integrated Security=True;";
             }
