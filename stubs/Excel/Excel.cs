@@ -15,7 +15,7 @@ namespace Microsoft.Office.Interop.Excel
         public void Quit() { }
     }
 
-    public class Workbooks
+    public partial class Workbooks
     {
         public Workbook Add(object template)
         {
@@ -25,7 +25,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Workbook
+    public partial class Workbook
     {
         private readonly ExcelPackage package;
 
@@ -63,7 +63,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Worksheet
+    public partial class Worksheet
     {
         private readonly ExcelWorksheet sheet;
 
@@ -72,7 +72,7 @@ namespace Microsoft.Office.Interop.Excel
         public Range Cells { get { return new Range(sheet, 1, 1); } }
     }
 
-    public class Range
+    public partial class Range
     {
         private readonly ExcelWorksheet sheet;
         private readonly int row, col;
@@ -84,5 +84,47 @@ namespace Microsoft.Office.Interop.Excel
             get { return new Range(sheet, row - 1 + System.Convert.ToInt32(rowIndex), col - 1 + System.Convert.ToInt32(columnIndex)); }
             set { sheet.Cells[row - 1 + System.Convert.ToInt32(rowIndex), col - 1 + System.Convert.ToInt32(columnIndex)].Value = value; }
         }
+    }
+}
+
+// FrmExcelimport: a workbook opened from a file, read through its first sheet's used range.
+namespace Microsoft.Office.Interop.Excel
+{
+    public enum XlPlatform { xlWindows = 2 }
+
+    public partial class Workbooks
+    {
+        public Workbook Open(string filename, object updateLinks, object readOnly, object format, object password, object writeResPassword,
+            object ignoreReadOnlyRecommended, object origin, object delimiter, object editable, object notify, object converter,
+            object addToMru, object local, object corruptLoad)
+        {
+            return new Workbook(new ExcelPackage(new FileInfo(filename)));
+        }
+    }
+
+    public partial class Workbook
+    {
+        public Sheets Worksheets { get { return new Sheets(package); } }
+
+        public void Close(object saveChanges) { package.Dispose(); }
+    }
+
+    public partial class Worksheet
+    {
+        public Range UsedRange
+        {
+            get { return sheet.Dimension == null ? new Range(sheet, 1, 1) : new Range(sheet, sheet.Dimension.Start.Row, sheet.Dimension.Start.Column); }
+        }
+    }
+
+    public partial class Range
+    {
+        public Range Cells { get { return this; } }
+
+        public object Value { get { return sheet.Cells[row, col].Value; } }
+
+        public object value { get { return Value; } }
+
+        public object value2 { get { return Value; } }
     }
 }

@@ -1185,7 +1185,7 @@ namespace TorveLix
                 {
                     int iResult;
                     FKAttendDLL.ConvertStructureToByteArray(aUserWeekPassTime, pWeekPassTime);
-                    iResult = FKAttendDLL.FK_HS_GetUserWeekPassTime(FKAttendDLL.nCommHandleIndex, pWeekPassTime);
+                    iResult = FKAttendDLL.FK_HS_GetUserWeekPassTime(iConnect, pWeekPassTime);
                     if (iResult == 1)
                     {
                         string emtz = ut.Language == "th" ? "ชุด-" : "TZ-";

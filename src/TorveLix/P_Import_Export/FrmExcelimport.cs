@@ -386,7 +386,7 @@ namespace TorveLix
 
                 if (dwRet == 1)
                 {
-                    dwRet = FKAttendDLL.FK_SaveEnrollData(FKAttendDLL.nCommHandleIndex);
+                    dwRet = FKAttendDLL.FK_SaveEnrollData(connected);
                     if (dwRet == 1)
                     {
                         lbStatus.Text = ut.Language=="th" ? "อัพโหลดสำเร็จ" : "Uploading...";
@@ -401,9 +401,12 @@ namespace TorveLix
                 wb.Close(true);
                 excel.Quit();
 
+                if (System.Runtime.InteropServices.Marshal.IsComObject(excel))
+                {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(ws);
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(wb);
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
+                }
                 ut.showMsg2("การทำงานสำเร็จ...", "");
 
                 ut.autoDnFlg = currentAutoDn;
