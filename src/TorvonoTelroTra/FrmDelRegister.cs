@@ -358,9 +358,9 @@ namespace TorveLix
                                     }
                                 }
                             }
-                        }
                           sql = " update   Student set levelcode = '9999' where enrollnumber = '" + sqlText(emcode) + "'";
                           ut.Execute(sql, 0);
+                        }
 
                         gvMachine["constatus", i - 1].Value = "Disconnect";
                         gvMachine["constatus", i - 1].Style.BackColor = cl;
