@@ -522,7 +522,7 @@ namespace TorveLix
                         }
                         else
                         {
-                            sql = "insert into studenttime (enrollnumber,tdate,time01,time11) values (";
+                            sql = "insert into studenttime (enrollnumber,tdate,time01,time21) values (";
                             sql = sql + strenrollnumber + ",N'" + sdate + "',N'" + stime + "',N'" + stime + "'";
                             sql += ")";
                         }
