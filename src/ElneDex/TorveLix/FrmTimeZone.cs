@@ -174,7 +174,7 @@ namespace TorveLix
             splitContainer3.SplitterDistance = ((xWidth * 5) + 23);
             splitContainer3.FixedPanel = FixedPanel.Panel1;
 
-            int tbro = splitContainer3.Panel1.Width / xWidth;
+            int tbro = splitContainer3.SplitterDistance / xWidth;
 
             for (int i = 1; i <= 255; i++)
             {
