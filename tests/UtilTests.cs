@@ -65,7 +65,7 @@ namespace TorveLix.Tests
         {
             Thread t = new Thread(ut.showSplash);
             t.Start();
-            for (int i = 0; i < 100 && (ut.frmWait == null || !ut.frmWait.Visible); i++) Thread.Sleep(50);
+            for (int i = 0; i < 100 && (ut.frmWait == null || !ut.frmWait.Visible || !ut.frmWait.IsHandleCreated); i++) Thread.Sleep(50);
             Assert.True(ut.frmWait.Visible);
             ut.frmWait.Invoke((System.Action)ut.closeSplash);
             Assert.True(t.Join(5000));
