@@ -209,10 +209,15 @@ namespace TorveLix
                 dlg.Filter = "Image Files|*.png;*.jpg;*.jpeg;*.bmp;*.gif";
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    loadPicture(dlg.FileName);
-                    newpict = picEmp.Image != null;
+                    setPicture(dlg.FileName);
                 }
             }
+        }
+        //รูปที่เลือกใหม่ บันทึกลงไฟล์ตอนกดบันทึก
+        private void setPicture(string fname)
+        {
+            loadPicture(fname);
+            newpict = picEmp.Image != null;
         }
 
         private void btnExit_Click(object sender, EventArgs e)
