@@ -195,7 +195,8 @@ namespace TorveLix
             picEmp.Image = null;
             if (File.Exists(fname))
             {
-                using (Image img = Image.FromFile(fname))
+                using (FileStream fs = File.OpenRead(fname))
+                using (Image img = Image.FromStream(fs))
                 {
                     picEmp.Image = new Bitmap(img);
                 }
@@ -326,7 +327,10 @@ namespace TorveLix
                     if (newpict)
                     {
                         Directory.CreateDirectory(ut.empPictPath);
-                        picEmp.Image.Save(pictFile(enr.ToString()), ImageFormat.Png);
+                        using (FileStream fs = File.Create(pictFile(enr.ToString())))
+                        {
+                            picEmp.Image.Save(fs, ImageFormat.Png);
+                        }
                     }
                     oldenroll = enr.ToString();
                     btnCancel_Click(sender, e);

@@ -257,6 +257,8 @@ namespace TorveLix.Tests
                 Ui.Answer(() => Ui.Click(f, "btnDel_Click"), DialogResult.Yes);
                 Assert.Equal("0", ut.haveData("select count(*) from student"));
             }
+            System.IO.Directory.Delete(ut.empPictPath, true);
+            System.IO.File.Delete(png);
         }
 
         [Fact]
@@ -271,7 +273,7 @@ namespace TorveLix.Tests
                 Ui.Click(f, "btnAdd_Click");
                 Fill(f, "cbStudent", null);
                 Assert.Contains("กรุณาเลือกพนักงาน", Save(f));
-                Fill(f, "cbStudent", "7", "cbSlot", "2");
+                Fill(f, "cbStudent", 7L, "cbSlot", "2");
                 Assert.Equal("", Save(f));
                 // Util.sendSms: the token of levelcode2
                 Assert.Equal("tok2", ut.haveData("select isnull(b.linetokenaccess,'') as linetokenaccess from student a left outer join level b on a.levelcode2 = b.levelcode where a.enrollnumber = 7"));
