@@ -2791,6 +2791,7 @@ namespace TorveLix
             try
             {
                 OleDbConnection cona = new OleDbConnection(strConAc);
+                GC.SuppressFinalize(cona); // Mono implements no OleDb: its finalizer throws NotImplementedException and ends the process
                 if (cona.State == ConnectionState.Open)
                 {
                     cona.Close();
@@ -2810,7 +2811,8 @@ namespace TorveLix
             DataTable dt = new DataTable();
             if (sql.Length == 0) { return null; }
 
-            using (OleDbCommand cmd = new OleDbCommand())
+            OleDbCommand cmd = new OleDbCommand();
+            GC.SuppressFinalize(cmd); // Mono implements no OleDb: its Dispose and finalizer throw NotImplementedException
             {
                 cmd.CommandText = sql;
                 cmd.CommandType = CommandType.Text;
@@ -3105,11 +3107,11 @@ namespace TorveLix
 					fetch next from cs into @leavecode
 					while @@FETCH_STATUS=0 
 					begin
-					update @tmptbl set personalleave =  (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลก' and b.levelcode=@leavecode)
-					update @tmptbl set sick =  (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลป' and b.levelcode=@leavecode)
-					update @tmptbl set vocation = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลพ' and b.levelcode=@leavecode)
-					update @tmptbl set maternity = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลค' and b.levelcode=@leavecode)
-					update @tmptbl set ordination = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลบ' and b.levelcode=@leavecode)
+					update @tmptbl set personalleave =  (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลก' and b.levelcode=@leavecode) where levelcode=@leavecode
+					update @tmptbl set sick =  (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลป' and b.levelcode=@leavecode) where levelcode=@leavecode
+					update @tmptbl set vocation = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลพ' and b.levelcode=@leavecode) where levelcode=@leavecode
+					update @tmptbl set maternity = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลค' and b.levelcode=@leavecode) where levelcode=@leavecode
+					update @tmptbl set ordination = (select count(*) from TranLeave a left outer join student b on a.studentcode=b.studentcode where a.leavedate = @xdate and a.leavecode=N'ลบ' and b.levelcode=@leavecode) where levelcode=@leavecode
 					fetch next from cs into @leavecode
 					end
 					close cs
@@ -3173,8 +3175,8 @@ namespace TorveLix
                             xlWorkShe.Cells[i + irow, 6] = row["personalleave"].ToString();
                             xlWorkShe.Cells[i + irow, 7] = row["sick"].ToString();
                             xlWorkShe.Cells[i + irow, 8] = row["vocation"].ToString();
-                            xlWorkShe.Cells[i + irow, 9] = row["maternity"].ToString();
-                            xlWorkShe.Cells[i + irow, 10] = row["ordination"].ToString();
+                            xlWorkShe.Cells[i + irow, 9] = row["ordination"].ToString();
+                            xlWorkShe.Cells[i + irow, 10] = row["maternity"].ToString();
 
                             str += "<tr>";
                             str += "<td align='left'>" + row["department"].ToString() + "</td>";
@@ -3362,13 +3364,11 @@ namespace TorveLix
             {
                 xmsg.Attachments.Add(new System.Net.Mail.Attachment(yf));
             }
-            SmtpClient xsmtp = new SmtpClient();
-            xsmtp.Port = 587;
+            SmtpClient xsmtp = new SmtpClient(); // port and STARTTLS (587, on) from App.config's system.net/mailSettings
             xsmtp.Host = cmpmailserver;
             xsmtp.DeliveryMethod = SmtpDeliveryMethod.Network;
             xsmtp.UseDefaultCredentials = false;
             xsmtp.Credentials = new NetworkCredential(cmpsendemail, cmpsendemailpassword);
-            xsmtp.EnableSsl = true;
 
             try
             {
