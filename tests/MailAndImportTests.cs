@@ -83,6 +83,7 @@ namespace TorveLix.Tests
                     new[] { "department", "fullqty", "comeqty", "absent", "personalleave", "sick", "vocation", "ordination", "maternity" }.Select(h => cell(4, h)));
                 Assert.StartsWith("66.67", cell(3, "come(%)"));
             }
+            File.Delete(Application.StartupPath + "/" + Today + ".xlsx"); // the program writes it beside itself: here, the test host
         }
 
         private static void Pump(int ms)
@@ -104,8 +105,6 @@ namespace TorveLix.Tests
             Ui.Get<TextBox>(f, "txtFile").Text = mdb;
             List<string> shown = Ui.Answer(() => Ui.Click(f, "btnImport_Click"));
             File.Delete(mdb);
-            GC.Collect();
-            GC.WaitForPendingFinalizers(); // the OleDb objects the import made must not end the process here
 
             Assert.Empty(shown);
             Assert.True(f.IsDisposed);

@@ -2790,8 +2790,8 @@ namespace TorveLix
         {
             try
             {
+                if (Type.GetType("Mono.Runtime") != null) throw new NotSupportedException("OleDb"); // Mono's OleDbConnection throws from its constructor and again from its finalizer, which ends the process
                 OleDbConnection cona = new OleDbConnection(strConAc);
-                GC.SuppressFinalize(cona); // Mono implements no OleDb: its finalizer throws NotImplementedException and ends the process
                 if (cona.State == ConnectionState.Open)
                 {
                     cona.Close();
