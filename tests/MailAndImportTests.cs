@@ -28,6 +28,8 @@ namespace TorveLix.Tests
         public void SummaryMailIsSentOnceAtStartTimePlusCutminute()
         {
             Util ut = Db.NewDatabase();
+            File.Delete("chSales.png");
+            File.Delete("chStore.png");
             string to = "boss-" + ut.dbname + "@example.com";
             ut.Execute("delete from school");
             Sql(ut, "insert into school (systemname,schoolname,starttime,endtime,cutminute,sendemail,sendemailpassword,recvemail,smtpserver,lastsendmail)"
@@ -77,10 +79,9 @@ namespace TorveLix.Tests
                 Assert.StartsWith("รายงาน ณ วันที่ " + Today.Substring(8, 2) + Today.Substring(4, 4) + Today.Substring(0, 4) + " 00:01", ws.Cells[1, 1].Text);
                 string[] head = Enumerable.Range(1, 10).Select(c => ws.Cells[2, c].Text).ToArray();
                 Func<int, string, string> cell = (r, h) => ws.Cells[r, Array.IndexOf(head, h) + 1].Text;
-                Assert.Equal(new[] { "Sales", "3", "2", "1", "0", "1", "0", "0", "0" },
-                    new[] { "department", "fullqty", "comeqty", "absent", "personalleave", "sick", "vocation", "ordination", "maternity" }.Select(h => cell(3, h)));
-                Assert.Equal(new[] { "Store", "2", "1", "1", "0", "0", "0", "0", "1" },
-                    new[] { "department", "fullqty", "comeqty", "absent", "personalleave", "sick", "vocation", "ordination", "maternity" }.Select(h => cell(4, h)));
+                string[] cols = { "department", "fullqty", "comeqty", "absent", "personalleave", "sick", "vocation", "ordination", "maternity" };
+                Assert.Equal(new[] { "Sales", "3", "2", "1", "0", "1", "0", "0", "0" }, cols.Select(h => cell(3, h)));
+                Assert.Equal(new[] { "Store", "2", "1", "1", "0", "0", "0", "0", "1" }, cols.Select(h => cell(4, h)));
                 Assert.StartsWith("66.67", cell(3, "come(%)"));
             }
             File.Delete(Application.StartupPath + "/" + Today + ".xlsx"); // the program writes it beside itself: here, the test host
