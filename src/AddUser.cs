@@ -15,7 +15,6 @@ using Emgu.CV;
 using System.Linq;
 using Emgu.CV.Structure;
 using Emgu.CV.CvEnum;
-using Emgu.CV.Util;
 
 namespace TorveLix
 {

@@ -229,7 +229,7 @@ namespace TorveLix
 
                 Ping ping1;
                 ping1 = new Ping();
-                PingReply pr1 = ping1.Send(IP, 1);
+                PingReply pr1 = ping1.Send(IP.Split(':')[0], 1);
                 string a = pr1.Status.ToString();
                 if (a != "TimedOut" && a != "DestinationHostUnreachable")
                 {
@@ -285,6 +285,7 @@ namespace TorveLix
                GtermsList.Add(Gstrjson);
 
             }
+            getuserall = usId.ToArray();
 
 
         }
@@ -340,9 +341,9 @@ namespace TorveLix
                         Directory.CreateDirectory(pathcopy + "\\bkImage");
                     }
 
-                    System.Drawing.Image imgg1 = System.Drawing.Image.FromFile(pathcopy + "\\bkImage\\cut.jpg");
+                    System.Drawing.Image imgg1 = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(pathcopy + "\\bkImage\\cut.jpg")));
                     imgg1 = resize(imgg1, newSize);
-                    imgg1.Save(pathcopy + "\\" + id + ".jpg", ImageFormat.Jpeg);
+                    using (FileStream s = File.Create(pathcopy + "\\" + id + ".jpg")) imgg1.Save(s, ImageFormat.Jpeg);
 
                 }
                 string facePosString = "{\"x\":\"74\",";
@@ -673,7 +674,7 @@ namespace TorveLix
                     }
                     bmp1 = aBitmap3.Clone(crop, aBitmap3.PixelFormat);
                 }
-                bmp1.Save(Gtxtfolder + "\\cut.jpg", ImageFormat.Jpeg);
+                using (FileStream s = File.Create(Gtxtfolder + "\\cut.jpg")) bmp1.Save(s, ImageFormat.Jpeg);
 
                 bmp1.Dispose();
             }

@@ -11,6 +11,7 @@ namespace TorveLix
         {
             InitializeComponent();
             Tag = "NOOK";
+            FaceReg.ckepass = false;
         }
 
         private void btnOk_Click(object sender, EventArgs e)
@@ -18,6 +19,7 @@ namespace TorveLix
             if (txtAskPassword.Text.Trim() == "1234")
             {
                 Tag = "OK";
+                FaceReg.ckepass = true;
             }
             Close();
         }
