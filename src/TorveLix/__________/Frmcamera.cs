@@ -1580,6 +1580,9 @@ namespace TorveLix
             {
                part = file1.FileName;
                 pictureBox1.Image = new Bitmap(part);
+                face.Gtxtfolder = txtFolder.Text + "\\bkImage";
+                Directory.CreateDirectory(face.Gtxtfolder);
+                face.cutimage(part);
 
             }
         }

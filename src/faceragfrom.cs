@@ -1,0 +1,48 @@
+using System;
+using System.Windows.Forms;
+
+namespace TorveLix
+{
+    // Hub of the "Camera" face series (FaceReg cameras), opened by the toolbar's camera button: the cameras
+    // (Frmcamera) and the persons on them (AddUser), each hosted in its panel as frmreal712 hosts its forms.
+    public partial class faceragfrom : Form
+    {
+        Util ut;
+
+        public faceragfrom(Util u)
+        {
+            InitializeComponent();
+            ut = u;
+        }
+
+        private void faceragfrom_Load(object sender, EventArgs e)
+        {
+            // the cameras first: Frmcamera's Load prepares the photo folder (ckelocation) that AddUser reads
+            btnfacemanage_Click(sender, e);
+        }
+
+        private void btnfacemanage_Click(object sender, EventArgs e)
+        {
+            host(panel3, new Frmcamera(ut));
+        }
+
+        private void btnadd_Click(object sender, EventArgs e)
+        {
+            host(panel1, new AddUser(ut));
+        }
+
+        private void host(Panel p, Form f)
+        {
+            panel1.Visible = p == panel1;
+            panel3.Visible = p == panel3;
+            while (p.Controls.Count > 0)
+            {
+                p.Controls[0].Dispose();
+            }
+            f.TopLevel = false;
+            f.AutoScroll = true;
+            p.Controls.Add(f);
+            f.Show();
+        }
+    }
+}
