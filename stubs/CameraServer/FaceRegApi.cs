@@ -55,7 +55,8 @@ public class FaceRegApi : ICameraApi
                 data = ok ? "add success" : "no face in the photo";
                 break;
             case "/person/delete":
-                ok = Remove(persons, r["faceId"] ?? "");
+                if (r["faceId"] == null) return null; // another family's /person/delete
+                ok = Remove(persons, r["faceId"]);
                 break;
             case "/person/delete/all":
                 persons.Clear();

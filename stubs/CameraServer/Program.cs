@@ -8,6 +8,7 @@
 // and written back after it, so a test seeds or resets a camera by writing that file) and its face photos (JPEG)
 // in <folder>/<family>/<id>.jpg. The object's shape is given at the top of the family's file (FaceRegApi.cs:
 // facereg.json). A family is one class implementing ICameraApi in its own file; it is found by reflection.
+// Families may share a path: each answers only the requests it recognises and returns null for the others.
 using System.Net;
 using System.Reflection;
 using System.Text;
