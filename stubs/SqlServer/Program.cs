@@ -7,7 +7,8 @@
 //   --password defaults to $SQLSTANDIN_SA_PASSWORD, then $MSSQL_SA_PASSWORD, then "YourStrong!Passw0rd".
 //   Other environment variables: SQLSTANDIN_BACKUP_DIR (root for Windows backup paths, default <data>/backup),
 //   SQLSTANDIN_LOCK_TIMEOUT_MS (30000), SQLSTANDIN_SERVERNAME, SQLSTANDIN_STRICT_ADD_DEFAULT=1,
-//   SQLSTANDIN_ORDINAL_COLLATION=1.
+//   SQLSTANDIN_ORDINAL_COLLATION=1. It also answers SSRP on UDP <host>:1434 (unless --no-ssrp), so
+//   ".\SQLEXPRESS"-style addresses reach it.
 using System.Net;
 using System.Net.Sockets;
 
@@ -23,6 +24,7 @@ public static class Program
         string password = Environment.GetEnvironmentVariable("SQLSTANDIN_SA_PASSWORD")
             ?? Environment.GetEnvironmentVariable("MSSQL_SA_PASSWORD") ?? "YourStrong!Passw0rd";
         string run = null;
+        bool ssrp = true;
         for (int i = 0; i < args.Length; i++)
         {
             string a = args[i];
@@ -34,8 +36,9 @@ public static class Program
                 case "--data": data = Next(); break;
                 case "--password": password = Next(); break;
                 case "--run": run = Next(); break; // debugging: run a .sql file against master and print results
+                case "--no-ssrp": ssrp = false; break;
                 case "-h": case "--help":
-                    Console.WriteLine("usage: SqlServerStandIn [--port 1433] [--data ./sqldata] [--password <sa password>]");
+                    Console.WriteLine("usage: SqlServerStandIn [--host 127.0.0.1] [--port 1433] [--data ./sqldata] [--password <sa password>] [--no-ssrp]");
                     return 0;
                 default: Console.Error.WriteLine("unknown argument " + a); return 2;
             }
@@ -45,6 +48,7 @@ public static class Program
         var listener = new TcpListener(host, port);
         listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
         listener.Start();
+        if (ssrp) StartSsrp(host, port, server.ServerName);
         Console.WriteLine($"listening on {host}:{port}");
         Console.Out.Flush();
         while (true)
@@ -54,6 +58,35 @@ public static class Program
             var t = new Thread(conn.Run) { IsBackground = true, Name = "tds" };
             t.Start();
         }
+    }
+
+    /// <summary>SQL Server Resolution Protocol on UDP &lt;host&gt;:1434, so that "host\INSTANCE" addresses
+    /// (any instance name) resolve to this server's TCP port. Skipped silently if 1434 is taken.</summary>
+    static void StartSsrp(IPAddress host, int port, string serverName)
+    {
+        UdpClient udp;
+        try { udp = new UdpClient(new IPEndPoint(host, 1434)); }
+        catch (SocketException) { return; }
+        new Thread(() =>
+        {
+            while (true)
+            {
+                try
+                {
+                    IPEndPoint from = null;
+                    var req = udp.Receive(ref from);
+                    if (req.Length == 0) continue;
+                    string inst = req[0] == 0x04 && req.Length > 1 ? System.Text.Encoding.ASCII.GetString(req, 1, req.Length - 1).TrimEnd('\0') : "MSSQLSERVER";
+                    var text = $"ServerName;{serverName};InstanceName;{inst.ToUpperInvariant()};IsClustered;No;Version;15.0.2000.5;tcp;{port};;";
+                    var body = System.Text.Encoding.ASCII.GetBytes(text);
+                    var resp = new byte[3 + body.Length];
+                    resp[0] = 0x05; resp[1] = (byte)(body.Length & 0xFF); resp[2] = (byte)(body.Length >> 8);
+                    Buffer.BlockCopy(body, 0, resp, 3, body.Length);
+                    udp.Send(resp, resp.Length, from);
+                }
+                catch (Exception) { Thread.Sleep(100); }
+            }
+        }) { IsBackground = true, Name = "ssrp" }.Start();
     }
 
     static int DebugRun(Server server, string file)
