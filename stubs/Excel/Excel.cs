@@ -12,6 +12,8 @@ namespace Microsoft.Office.Interop.Excel
     {
         public Workbooks Workbooks = new Workbooks();
 
+        public bool Visible { get; set; }
+
         public void Quit() { }
     }
 
@@ -25,7 +27,17 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Workbook
+    public interface _Workbook
+    {
+        object ActiveSheet { get; }
+    }
+
+    public interface _Worksheet
+    {
+        Range Cells { get; }
+    }
+
+    public class Workbook : _Workbook
     {
         private readonly ExcelPackage package;
 
@@ -63,7 +75,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Worksheet
+    public class Worksheet : _Worksheet
     {
         private readonly ExcelWorksheet sheet;
 

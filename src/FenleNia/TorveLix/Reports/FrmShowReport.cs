@@ -1767,8 +1767,8 @@ namespace TorveLix
                     {
                         try
                         {
-                            iTextSharp.text.pdf.BaseFont bf = iTextSharp.text.pdf.BaseFont.CreateFont(@"C:\WINDOWS\Fonts\tahoma.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, false);
-                            iTextSharp.text.Font font = new iTextSharp.text.Font(bf, 7, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK);
+                            iTextSharp.text.pdf.BaseFont bf = iTextSharp.text.pdf.BaseFont.CreateFont(File.Exists(@"C:\WINDOWS\Fonts\tahoma.ttf") ? @"C:\WINDOWS\Fonts\tahoma.ttf" : "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, false);
+                            iTextSharp.text.Font font = new iTextSharp.text.Font(bf, 7, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
                             iTextSharp.text.pdf.PdfPTable pdfTable = new iTextSharp.text.pdf.PdfPTable(gvshow.Columns.Count);
                             pdfTable.TotalWidth = 600f;
                             iTextSharp.text.pdf.PdfPCell cell = pdfTable.DefaultCell;
