@@ -134,7 +134,7 @@ namespace TorveLix
                             using (var ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
                             {
                                 Image image = Image.FromStream(ms, true);
-                                image.Save(Application.StartupPath + "\\datatabel.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                image.Save(Path.Combine(Application.StartupPath, "datatabel.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
                             }
                         }
                         else
@@ -146,7 +146,7 @@ namespace TorveLix
                         using (var ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
                         {
                             Image image = Image.FromStream(ms, true);
-                            image.Save(Application.StartupPath + "\\datatabel.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                            image.Save(Path.Combine(Application.StartupPath, "datatabel.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
                         }
                         chkimg = true;
                     }

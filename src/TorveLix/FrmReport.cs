@@ -116,6 +116,9 @@ namespace TorveLix {
                 sql += "declare @ed datetime = '" + sqlText(ut.dateTo) + "'; " + "\n";
                 sql += "declare @st nvarchar(10) = '" + sqlText(Convert.ToString(ut.starttime)) + "';" + "\n";
                 sql += "declare @et nvarchar(10) = '" + sqlText(Convert.ToString(ut.endtime)) + "';" + "\n";
+                sql += "declare @cd datetime = @sd; declare @scantimerange int = " + (ut.UseShiftTimeRange == true ? "1" : "0") + "; declare @shiftflg nvarchar(1) = '0';" + "\n";
+                sql += "declare @satwork nvarchar(1) = '" + sqlText(ut.satWork) + "'; declare @sunwork nvarchar(1) = '" + sqlText(ut.sunWork) + "'; declare @monwork nvarchar(1) = '" + sqlText(ut.MonWork) + "'; declare @tuework nvarchar(1) = '" + sqlText(ut.TueWork) + "';" + "\n";
+                sql += "declare @wedwork nvarchar(1) = '" + sqlText(ut.WedWork) + "'; declare @thuwork nvarchar(1) = '" + sqlText(ut.ThuWork) + "'; declare @friwork nvarchar(1) = '" + sqlText(ut.FriWork) + "';" + "\n";
                 sql += "declare @cs cursor;" + "\n";
                 sql += "set @cs = cursor for " + sqlx + ";" + "\n";
 

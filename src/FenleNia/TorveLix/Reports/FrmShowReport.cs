@@ -906,8 +906,8 @@ namespace TorveLix
         private void FrmShowReport_Load(object sender, EventArgs e)
         {
             this.cleardata();
-            this.dtFrom.Text = ut.dateFrom;
-            this.dtTo.Text = ut.dateTo;
+            this.dtFrom.Value = Convert.ToDateTime(ut.dateFrom);
+            this.dtTo.Value = Convert.ToDateTime(ut.dateTo);
 
             this.time01.Text = Convert.ToDateTime(ut.timeFrom).ToString("HH:mm:ss");
             this.time02.Text = Convert.ToDateTime(ut.timeTo).ToString("HH:mm:ss");
@@ -964,7 +964,7 @@ namespace TorveLix
                 this.gvshow.Columns["num"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 #endregion
 
-                this.gvshow.Columns["Enrollnumber"].Visible = false;
+                this.gvshow.Columns["enrollnumber"].Visible = false;
                 this.gvshow.Columns["studentcode"].HeaderText = ut.Language == "th" ? "รหัสที่เครื่อง" : "studentcode";
                 this.gvshow.Columns["studentcode"].Tag = "รหัสที่เครื่อง:studentcode";
                 this.gvshow.Columns["studentcode"].Width = 100;
@@ -1008,10 +1008,10 @@ namespace TorveLix
                 this.gvshow.Columns["num"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 #endregion
 
-                this.gvshow.Columns["Enrollnumber"].HeaderText = ut.Language == "th" ? "รหัสที่เครื่อง" : "Enrollnumber";
-                this.gvshow.Columns["Enrollnumber"].Tag = "รหัสที่เครื่อง:Enrollnumber";
-                this.gvshow.Columns["Enrollnumber"].Width = 80;
-                this.gvshow.Columns["Enrollnumber"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                this.gvshow.Columns["enrollnumber"].HeaderText = ut.Language == "th" ? "รหัสที่เครื่อง" : "Enrollnumber";
+                this.gvshow.Columns["enrollnumber"].Tag = "รหัสที่เครื่อง:Enrollnumber";
+                this.gvshow.Columns["enrollnumber"].Width = 80;
+                this.gvshow.Columns["enrollnumber"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 this.gvshow.Columns["studentname"].HeaderText = ut.Language == "th" ? "ชื่อ-นามสกุล" : "Name";
                 this.gvshow.Columns["studentname"].Tag = "ชื่อ-นามสกุล:Name";
                 this.gvshow.Columns["studentname"].Width = 150;
@@ -1093,10 +1093,10 @@ namespace TorveLix
                 this.gvshow.Columns["num"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 #endregion
 
-                this.gvshow.Columns["Enrollnumber"].HeaderText = ut.Language == "th" ? "รหัสที่เครื่อง" : "Enrollnumber";
-                this.gvshow.Columns["Enrollnumber"].Tag = "รหัสที่เครื่อง:Enrollnumber";
-                this.gvshow.Columns["Enrollnumber"].Width = 80;
-                this.gvshow.Columns["Enrollnumber"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                this.gvshow.Columns["enrollnumber"].HeaderText = ut.Language == "th" ? "รหัสที่เครื่อง" : "Enrollnumber";
+                this.gvshow.Columns["enrollnumber"].Tag = "รหัสที่เครื่อง:Enrollnumber";
+                this.gvshow.Columns["enrollnumber"].Width = 80;
+                this.gvshow.Columns["enrollnumber"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 this.gvshow.Columns["studentname"].HeaderText = ut.Language == "th" ? "ชื่อ-นามสกุล" : "Name";
                 this.gvshow.Columns["studentname"].Tag = "ชื่อ-นามสกุล:Name";
                 this.gvshow.Columns["studentname"].Width = 150;
@@ -1144,10 +1144,10 @@ namespace TorveLix
             if (num > 0)
             {
                 this.gvshow.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                this.gvshow.Columns["Enrollnumber"].HeaderText = ut.Language == "th" ? "รหัสที่เครื่อง" : "Enrollnumber";
-                this.gvshow.Columns["Enrollnumber"].Tag = "รหัสที่เครื่อง:Enrollnumber";
-                this.gvshow.Columns["Enrollnumber"].Width = 150;
-                this.gvshow.Columns["Enrollnumber"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                this.gvshow.Columns["enrollnumber"].HeaderText = ut.Language == "th" ? "รหัสที่เครื่อง" : "Enrollnumber";
+                this.gvshow.Columns["enrollnumber"].Tag = "รหัสที่เครื่อง:Enrollnumber";
+                this.gvshow.Columns["enrollnumber"].Width = 150;
+                this.gvshow.Columns["enrollnumber"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
                 this.gvshow.Columns["studentcode"].HeaderText = ut.Language == "th" ? "รหัสพนักงาน" : "studentcode";
                 this.gvshow.Columns["studentcode"].Tag = "รหัสพนักงาน:studentcode";
@@ -1780,7 +1780,7 @@ namespace TorveLix
                                 pdfTable.AddCell(c);
                             }
                             int[] borderWidths = new int[] { 20, 30, 50, 30 };
-                            pdfTable.SetWidths(borderWidths);
+                            if (borderWidths.Length == pdfTable.NumberOfColumns) pdfTable.SetWidths(borderWidths);
                             foreach (DataGridViewRow row in gvshow.Rows)
                             {
                                 foreach (DataGridViewCell cell2 in row.Cells)
