@@ -174,10 +174,12 @@ namespace TorveLix.Tests
                 Assert.Equal("2024-03-06 08:05:00", ws.Cells[10, 5].Text);
             }
             Ui.Answer(() => Ui.Click(f, "ExportToPDFFileToolStripMenuItem_Click_1"), SaveAs(pdf), DialogResult.OK);
-            iTextSharp.text.pdf.PdfReader pr = new iTextSharp.text.pdf.PdfReader(pdf);
-            Assert.Equal(1, pr.NumberOfPages);
-            Assert.True(pr.GetPageSizeWithRotation(1).Width > pr.GetPageSizeWithRotation(1).Height);
-            pr.Close();
+            using (UglyToad.PdfPig.PdfDocument doc = UglyToad.PdfPig.PdfDocument.Open(pdf))
+            {
+                UglyToad.PdfPig.Content.Page page = doc.GetPage(1);
+                Assert.True(page.Width > page.Height);
+                Assert.Contains("22BoonOffice2024-03-0608:05:001IHead officeFP", page.Text);
+            }
             f.Close();
         }
 
