@@ -77,6 +77,15 @@ namespace TorveLix.Tests
             return t.Rows.Cast<DataRow>().Select(r => string.Join("|", cols.Select(c => Convert.ToString(r[c])))).ToArray();
         }
 
+        // A report form opened as its caller opens it (Load runs; a "no data" box is answered), then the rows its report viewer shows.
+        private static DataTable Viewer(Form r)
+        {
+            Ui.Answer(() => r.Show());
+            DataTable shown = (DataTable)Ui.Get<DataGridView>(Ui.Get<CrystalReportViewer>(r, "rpView"), "gvReport").DataSource;
+            r.Close();
+            return shown;
+        }
+
         private static DataTable Grid(Form f, string grid)
         {
             return (DataTable)Ui.Get<DataGridView>(f, grid).DataSource;
@@ -145,13 +154,7 @@ namespace TorveLix.Tests
                 "insert into studenttime (enrollnumber,tdate,time01,time02) values (1,'2024-03-08','08:25:00','16:30:00')");
             SelectDate(ByShift, 1);
             Assert.Equal(3, ut.repIndicator);
-            DataTable shown = null;
-            FrmReport r = new FrmReport(ut) { Tag = ByShift };
-            Ui.Answer(() => r.ShowDialog(), (Action<Form>)(d =>
-            {
-                shown = (DataTable)Ui.Get<DataGridView>(Ui.Get<CrystalReportViewer>(d, "rpView"), "gvReport").DataSource;
-                d.Close();
-            }));
+            DataTable shown = Viewer(new FrmReport(ut) { Tag = ByShift });
             Assert.Equal(new[] { "1|04-03-2024|07:55|||08:00-17:00|09:00", "1|05-03-2024|08:10|00:10||08:00-17:00|08:50", "1|06-03-2024|||||",
                 "1|07-03-2024||||หยุดMakha Bucha|", "1|08-03-2024|08:25|00:25|00:30|08:00-17:00|08:05" },
                 Rows(shown, "rep02", "rep04", "rep05", "rep11", "rep12", "rep14", "rep16"));
@@ -239,23 +242,12 @@ namespace TorveLix.Tests
             return png;
         }
 
-        private static DataTable ShowCameraReport(Form r)
-        {
-            DataTable shown = null;
-            var seen = Ui.Answer(() => r.ShowDialog(), (Action<Form>)(d =>
-            {
-                shown = (DataTable)Ui.Get<DataGridView>(Ui.Get<CrystalReportViewer>(d, "rpView"), "gvReport").DataSource;
-                d.Close();
-            }));
-            Assert.True(shown != null, string.Join("\n", seen));
-            return shown;
-        }
 
         [Fact]
         public void CameraScanReport712()
         {
             CameraScans(false);
-            DataTable t = ShowCameraReport(new FrmReport712(ut) { Tag = "712" });
+            DataTable t = Viewer(new FrmReport712(ut) { Tag = "712" });
             Assert.Equal(new[] { "1|Anan|11-03-2024 08:00:00|Office|Gate|yes|36.5 C|ปกติ", "0|ไม่มีในระบบ|11-03-2024 08:01:00||Gate|NO|38.0 C|เกินกำหนด" },
                 Rows(t, "rep01", "rep02", "rep03", "rep08", "rep04", "rep05", "rep06", "rep09"));
             Assert.True(((byte[])t.Rows[0]["rep07"]).Length > 0);
@@ -266,7 +258,7 @@ namespace TorveLix.Tests
         {
             string png = CameraScans(true);
             ut.combotem = 2;
-            DataTable t = ShowCameraReport(new FrmReport718(ut));
+            DataTable t = Viewer(new FrmReport718(ut));
             Assert.Equal(new[] { "0|NO|38.0 C|เกินกำหนด" }, Rows(t, "rep01", "rep05", "rep06", "rep09"));
             Assert.Equal(File.ReadAllBytes(png), (byte[])t.Rows[0]["rep07"]);
         }

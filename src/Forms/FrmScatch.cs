@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace TorveLix
@@ -6,11 +8,28 @@ namespace TorveLix
     // Splash ("please wait") window run with Application.Run on a worker thread by Util.showSplash and the Splash() threads.
     public partial class FrmScatch : Form
     {
+        private static readonly List<FrmScatch> shown = new List<FrmScatch>();
+        private readonly Thread owner = Thread.CurrentThread;
         private Util ut;
         public FrmScatch(Util u)
         {
             InitializeComponent();
             ut = u;
+            lock (shown) shown.Add(this);
+            FormClosed += delegate { lock (shown) shown.Remove(this); };
+        }
+
+        // Ends a Splash() thread by closing its window: aborting a thread while it paints crashes Mono's X11 driver.
+        public static void Stop(Thread splash)
+        {
+            while (splash.IsAlive)
+            {
+                lock (shown)
+                    foreach (FrmScatch f in shown)
+                        if (f.owner == splash && f.IsHandleCreated)
+                            try { f.BeginInvoke((MethodInvoker)f.Close); } catch (InvalidOperationException) { }
+                splash.Join(100);
+            }
         }
 
         private void FrmScatch_Load(object sender, EventArgs e)

@@ -98,7 +98,7 @@ namespace TorveLix
             rpView.Visible = true;
             panel2.Visible = false;
 
-            t1.Abort();
+            FrmScatch.Stop(t1);
 
             if (res == null)
             {

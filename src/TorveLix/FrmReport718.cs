@@ -89,7 +89,7 @@ namespace TorveLix
             Cursor = Cursors.Default;
             rpView.Visible = true;
             panel2.Visible = false;
-            childThread.Abort();
+            FrmScatch.Stop(childThread);
             #region ตรวจสอบข้อมูล
             if (dt == null)
             {

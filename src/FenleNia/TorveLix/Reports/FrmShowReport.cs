@@ -1566,7 +1566,7 @@ namespace TorveLix
                             Process.Start(sfd.FileName);
                         }
                     }
-                    spt.Abort();
+                    FrmScatch.Stop(spt);
                 }
             }
             catch (Exception ee)
@@ -1739,7 +1739,7 @@ namespace TorveLix
             Thread spt = new Thread(new ThreadStart(Splash));
             spt.Start();
             ExportPDF();
-            spt.Abort();
+            FrmScatch.Stop(spt);
         }
         private void ExportPDF()
         {
