@@ -10,7 +10,7 @@ using Xunit;
 namespace TorveLix.Tests
 {
     // The report jobs (#7) as FrmMain runs them: FrmSelectDate, then FrmShowReport or FrmReport, on data seeded here.
-    // Week of Mon 2024-03-04 .. Fri 2024-03-08, shift 01 = 08:00-17:00 (in-window 06:00-10:00, lunch 11:00-13:00).
+    // Mon 2024-03-04 .. Fri 2024-03-08 (some reports run to Sun 03-10; weekends off), shift 01 = 08:00-17:00 (in-window 06:00-10:00, lunch 11:00-13:00).
     //   emp 1 (code 1): Mon 07:55-17:05, Tue 08:10-17:00 (10 min late), Wed sick leave, Thu holiday, Fri 08:25-16:30 (25 late, 30 early)
     //   emp 2 (code 2): Mon 08:00-17:00, Tue and Fri absent, Wed 08:05 only (5 late, no out scan)
     public class ReportTests
@@ -49,13 +49,13 @@ namespace TorveLix.Tests
         }
 
         // FrmSelectDate as the user fills it: the report's dates and kind of report, then OK.
-        private void SelectDate(string tag, int type)
+        private void SelectDate(string tag, int type, int lastDay = 8)
         {
             FrmSelectDate f = new FrmSelectDate(ut) { Tag = tag };
             Ui.Answer(() => f.ShowDialog(), (Action<Form>)(d =>
             {
                 Ui.Get<DateTimePicker>(d, "dtFrom").Value = new DateTime(2024, 3, 4);
-                Ui.Get<DateTimePicker>(d, "dtTo").Value = new DateTime(2024, 3, 8);
+                Ui.Get<DateTimePicker>(d, "dtTo").Value = new DateTime(2024, 3, lastDay);
                 Ui.Get<ComboBox>(d, "cbbScantimeType").SelectedIndex = type;
                 Ui.Click(d, "btnOk_Click");
             }));
@@ -63,10 +63,10 @@ namespace TorveLix.Tests
             Assert.True(ut.selecteDate);
         }
 
-        // FrmShowReport as FrmMain.menuRepInOut_Click / menuRepStatic_Click open it; returns the grid's rows.
-        private FrmShowReport ShowReport(string tag, int type, int gchkreport)
+        // FrmShowReport as FrmMain.menuRepInOut_Click / menuRepStatic_Click open it.
+        private FrmShowReport ShowReport(string tag, int type, int gchkreport, int lastDay = 8)
         {
-            SelectDate(tag, type);
+            SelectDate(tag, type, lastDay);
             FrmShowReport f = new FrmShowReport(ut) { Tag = tag, dtform = ut.dateFrom, dtend = ut.dateTo, tform = ut.timeFrom, tend = ut.timeTo, Gchkreport = gchkreport };
             f.Show();
             return f;
@@ -116,24 +116,24 @@ namespace TorveLix.Tests
             f.Close();
         }
 
-        // All scans of a day side by side (dynamic PIVOT), with the remark for days without scans.
+        // All scans of a day side by side (dynamic PIVOT), with the remark for days without scans, to Sunday (weekend days off).
         [Fact]
         public void InOutAllScansPivoted()
         {
-            FrmShowReport f = ShowReport(Inout, 0, 0);
+            FrmShowReport f = ShowReport(Inout, 0, 0, 10);
             Assert.Equal(new[] { "1|04-03-2024|07:55|17:05|", "1|05-03-2024|08:10|17:00|", "1|06-03-2024|||Sick", "1|07-03-2024|||Makha Bucha",
-                "1|08-03-2024|08:25|16:30|", "2|04-03-2024|08:00|17:00|", "2|05-03-2024|||ขาดงาน", "2|06-03-2024|08:05||",
-                "2|07-03-2024|||Makha Bucha", "2|08-03-2024|||ขาดงาน" },
+                "1|08-03-2024|08:25|16:30|", "1|09-03-2024|||เสาร์", "1|10-03-2024|||อาทิตย์", "2|04-03-2024|08:00|17:00|", "2|05-03-2024|||ขาดงาน",
+                "2|06-03-2024|08:05||", "2|07-03-2024|||Makha Bucha", "2|08-03-2024|||ขาดงาน", "2|09-03-2024|||เสาร์", "2|10-03-2024|||อาทิตย์" },
                 Rows(Grid(f, "gvshow"), "enrollnumber", "tdate", "1", "2", "detail1"));
             f.Close();
         }
 
-        // Absence / leave / late statistics over the week (4 working days after the holiday).
+        // Absence / leave / late statistics from Monday to Sunday: 7 days, 4 working days (weekend and holiday off).
         [Fact]
         public void AbsenceLateLeaveStatistics()
         {
-            FrmShowReport f = ShowReport(Stats, 1, 1);
-            Assert.Equal(new[] { "1|5|4|3|1|0|35|2|30|1|5|0", "2|5|4|2|0|2|5|1|0|0|0|0" },
+            FrmShowReport f = ShowReport(Stats, 1, 1, 10);
+            Assert.Equal(new[] { "1|7|4|3|1|0|35|2|30|1|5|0", "2|7|4|2|0|2|5|1|0|0|0|0" },
                 Rows(Grid(f, "gvshow"), "studentcode", "totalday", "totalworkdayshif", "totalworkday", "leave", "absence", "Late", "CountLate",
                     "Firstleave", "CountFirstleave", "FirstOT", "LastOT"));
             f.Close();
