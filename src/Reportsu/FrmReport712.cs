@@ -98,7 +98,7 @@ namespace TorveLix
             rpView.Visible = true;
             panel2.Visible = false;
 
-            t1.Abort();
+            FrmScatch.Stop(t1);
 
             if (res == null)
             {
@@ -134,7 +134,7 @@ namespace TorveLix
                             using (var ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
                             {
                                 Image image = Image.FromStream(ms, true);
-                                image.Save(Application.StartupPath + "\\datatabel.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                image.Save(Path.Combine(Application.StartupPath, "datatabel.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
                             }
                         }
                         else
@@ -146,7 +146,7 @@ namespace TorveLix
                         using (var ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
                         {
                             Image image = Image.FromStream(ms, true);
-                            image.Save(Application.StartupPath + "\\datatabel.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                            image.Save(Path.Combine(Application.StartupPath, "datatabel.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
                         }
                         chkimg = true;
                     }
