@@ -554,7 +554,7 @@ namespace TorveLix
         }
         private void facetem_Click(object sender, EventArgs e)
         {
-            Temfrom frm = new Temfrom(ut);
+            frmreal712 frm = new frmreal712(ut);
             showForm(frm, false);
 
         }

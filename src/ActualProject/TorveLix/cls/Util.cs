@@ -2947,7 +2947,7 @@ namespace TorveLix
             return dt;
         }
        
-        public DataTable getTable(string sql, int tmout = 3000, bool showsql = false, bool returnrecord = false)
+        public DataTable getTable(string sql, int comTimeOut = 3000, bool noForm = false, bool insert = false)
         {
             DataTable dt = new DataTable();
             if (sql.Length == 0) { return null; }
@@ -2956,9 +2956,9 @@ namespace TorveLix
             {
                 cmd.CommandText = sql;
                 cmd.CommandType = CommandType.Text;
-                if (tmout > 0)
+                if (comTimeOut > 0)
                 {
-                    cmd.CommandTimeout = tmout;
+                    cmd.CommandTimeout = comTimeOut;
                 }
                 cmd.Connection = Con();
                 try
@@ -2968,7 +2968,7 @@ namespace TorveLix
                     { dt.Load(dr); }
                     else
                     {
-                        if (returnrecord)
+                        if (insert)
                         {
                             dt.Load(dr);
                         }
@@ -2981,7 +2981,7 @@ namespace TorveLix
                 }
                 catch (Exception ex)
                 {
-                    if (showsql)
+                    if (noForm)
                     {
                         showMsg(ex.ToString() + "\n" + sql);
                     }

@@ -140,6 +140,7 @@ namespace TorveLix {
             this.button1.TabStop = false;
             this.button1.Text = "อัพโหลด";
             this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // ckeall
             // 
@@ -166,6 +167,7 @@ namespace TorveLix {
             this.exit_pn.TabIndex = 12;
             this.exit_pn.TabStop = false;
             this.exit_pn.UseVisualStyleBackColor = true;
+            this.exit_pn.Click += new System.EventHandler(this.exit_pn_Click);
             // 
             // gvMachine
             // 
@@ -283,6 +285,7 @@ namespace TorveLix {
             this.cbAllType.TabStop = false;
             this.cbAllType.Text = "ทั้งหมด";
             this.cbAllType.UseVisualStyleBackColor = true;
+            this.cbAllType.CheckedChanged += new System.EventHandler(this.cbAllType_CheckedChanged);
             // 
             // txtSearch2
             // 

@@ -25,6 +25,7 @@ namespace TorveLix {
         int faceflg = 0;
         bool autoDnflg = false;
         int nhMc = 0;
+        string locationll = ""; // ที่อยู่รูป (ckelocation)
 
         public Upload(Util u)
         {
@@ -52,7 +53,6 @@ namespace TorveLix {
                 sql = "select location from ckelocation"; // ที่อยู่รูป
                 DataTable dtll = new DataTable();
                 dtll = ut.getTable(sql, 3000, false, false);
-                string locationll;
                 locationll = dtll.Rows[0][0].ToString();
 
                 sql = "SELECT enrollnumber,studentname,l.levelname    FROM Student s join Level l on s.levelcode = l.levelcode ";
@@ -69,6 +69,7 @@ namespace TorveLix {
                 dt2 = ut.getTable(sql, 3000, false, false);
 
                 gv2.DataSource = dt2; // อันนี้อันแรก แล้วใช้อันนี้แสดง
+                gv2.ReadOnly = false;
                 if (gv2.Rows.Count > 0) // หากมีข้อมูล
                 {
 
@@ -194,6 +195,94 @@ namespace TorveLix {
         private void btnUpload_Click(object sender, EventArgs e)
         {
             pnselectm.Visible = true;
+            getEmp();
+        }
+
+        private void cbAllType_CheckedChanged(object sender, EventArgs e)
+        {
+            for (int i = 0; i < gv2.Rows.Count; i++)
+            {
+                gv2.Rows[i].Cells["delflg"].Value = cbAllType.Checked;
+            }
+        }
+
+        private void getEmp()
+        {
+            sql = "select machineno,isnull(machinename,'') as machinename,isnull(ip,'') as ip,isnull(port,'') as port,";
+            sql += "'Disconnect' as constatus,";
+            sql += "convert(bit,'0') as delflg from Machine where series = 'camera' order by machineno";
+            DataTable dataSrc = ut.getTable(sql, 3000, false, false);
+            if (dataSrc != null)
+            {
+                dataSrc.Columns["constatus"].ReadOnly = false;
+                dataSrc.Columns["delflg"].ReadOnly = false;
+            }
+            gvMachine.DataSource = dataSrc;
+            if (dataSrc != null)
+            {
+                gvMachine.Columns["machineno"].HeaderText = ut.Language == "th" ? "เลขที่เครื่อง" : "Machine#";
+                gvMachine.Columns["machineno"].Tag = "เลขที่เครื่อง:Machine#";
+                gvMachine.Columns["machinename"].HeaderText = ut.Language == "th" ? "ชื่อเครื่อง" : "Description";
+                gvMachine.Columns["machinename"].Tag = "ชื่อเครื่อง:Description";
+                gvMachine.Columns["ip"].HeaderText = "IP Address";
+                gvMachine.Columns["port"].HeaderText = "Port";
+                gvMachine.Columns["constatus"].HeaderText = ut.Language == "th" ? "สถานะ" : "Status";
+                gvMachine.Columns["constatus"].Tag = "สถานะ:Status";
+                gvMachine.Columns["delflg"].HeaderText = ut.Language == "th" ? "เลือกเครื่อง" : "select here";
+                gvMachine.Columns["delflg"].Tag = "เลือกเครื่อง:select here";
+            }
+        }
+
+        // อัพโหลด: the photo <ckelocation>\<enrollnumber>.jpg of each employee ticked, to each camera ticked
+        private void button1_Click(object sender, EventArgs e)
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("เลขที่");
+            table.Columns.Add("ชื่อ");
+            table.Columns.Add("สถานะ");
+            int con = 0, conreal = 0;
+            foreach (DataGridViewRow rs in gvMachine.Rows)
+            {
+                if (rs.Cells["delflg"].Value.ToString().ToLower() != "true")
+                {
+                    continue;
+                }
+                bool connect = face.ConnectFace(rs.Cells["ip"].Value.ToString(), 0);
+                rs.Cells["constatus"].Value = connect ? "Connect" : "Disconnect";
+                foreach (DataGridViewRow gv2r in gv2.Rows)
+                {
+                    if (connect && Convert.ToString(gv2r.Cells["delflg"].Value).ToLower() == "true")
+                    {
+                        string enroll = gv2r.Cells["enrollnumber"].Value.ToString();
+                        con++;
+                        if (face.upload(enroll, gv2r.Cells["studentname"].Value.ToString(), rs.Cells["ip"].Value.ToString(),
+                            locationll + "\\" + enroll + ".jpg", 55.ToString()))
+                        {
+                            conreal++;
+                            table.Rows.Add(enroll, gv2r.Cells["studentname"].Value, "สำเร็จ");
+                        }
+                        else
+                        {
+                            table.Rows.Add(enroll, gv2r.Cells["studentname"].Value, "ไม่สำเร็จ!");
+                        }
+                    }
+                }
+            }
+            gvse.DataSource = table;
+            gvse.Visible = true;
+            labelse.Visible = true;
+            labelfull.Visible = true;
+            label9.Visible = true;
+            labelcon.Visible = true;
+            labelcon.Text = conreal.ToString();
+            labelfull.Text = con.ToString();
+        }
+
+        private void exit_pn_Click(object sender, EventArgs e)
+        {
+            pnselectm.Visible = false;
+            gvse.Visible = false;
+            gvse.DataSource = null;
         }
 
         private void gv2_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)

@@ -692,7 +692,7 @@ namespace TorveLix
 
         private void getEmp()
         {
-            sql = "select machineno,isnull(machinename,'') as machinename,isnull(ip,'') as ip,";
+            sql = "select machineno,isnull(machinename,'') as machinename,isnull(ip,'') as ip,isnull(port,'') as port,";
             sql += "'Disconnect' as constatus,";
             sql += "convert(bit,'0') as delflg from Machine where series = 'CIF712' order by machineno";
             System.Data.DataTable dtselect = ut.getTable(sql, 3000, false, false);
@@ -832,13 +832,13 @@ namespace TorveLix
                                             base64strAdd = Convert.ToBase64String(imageBytes);
                                         }
                                     }
-                                    datauser = face.AddUser(dg.Cells["ip"].Value.ToString() + ":8899", dr.Cells["enrollnumber"].Value.ToString(),
+                                    datauser = face.AddUser(dg.Cells["ip"].Value.ToString() + ":" + dg.Cells["port"].Value.ToString(), dr.Cells["enrollnumber"].Value.ToString(),
                                     1, base64strAdd, "", "", "", "", "", "", 0, 0, "", "",
                                     "", "", 0, "", 0, 0, "", "", "", "");
                                 }
                                 else
                                 {
-                                    datauser = face.AddUser(dg.Cells["ip"].Value.ToString() + ":8899", dr.Cells["enrollnumber"].Value.ToString(),
+                                    datauser = face.AddUser(dg.Cells["ip"].Value.ToString() + ":" + dg.Cells["port"].Value.ToString(), dr.Cells["enrollnumber"].Value.ToString(),
                                     1, dtselect.Rows[0][0].ToString(), "", "", "", "", "", "", 0, 0, "", "",
                                     "", "", 0, "", 0, 0, "", "", "", "");
                                 }
