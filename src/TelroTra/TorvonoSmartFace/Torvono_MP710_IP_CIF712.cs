@@ -20,11 +20,11 @@ namespace TorveLix
 
         public int GetTimestamp(string date)
         {
-            int timestamp = Convert.ToInt32((Convert.ToDateTime(date).Ticks - 621355968000000000) / 10000000);
+            int timestamp = Convert.ToInt32((DateTime.ParseExact(date, "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture).Ticks - 621355968000000000) / 10000000);
             // 获取时间戳
 
             DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            timestamp = (int)Math.Floor((Convert.ToDateTime(date).ToUniversalTime() - startTime).TotalSeconds); // 相差秒数
+            timestamp = (int)Math.Floor((DateTime.ParseExact(date, "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture).ToUniversalTime() - startTime).TotalSeconds); // 相差秒数
             return timestamp;
         }
 
