@@ -5,14 +5,18 @@ namespace TorveLix
 {
     // Hub of the "Camera" face series (FaceReg cameras), opened by the toolbar's camera button: the cameras
     // (Frmcamera) and the persons on them (AddUser), each hosted in its panel as frmreal712 hosts its forms.
+    // For the series "facetab" (the face tablets) it hosts their copies, Frmcameratab and AddUsertab.
     public partial class faceragfrom : Form
     {
         Util ut;
+        string series;
 
-        public faceragfrom(Util u)
+        public faceragfrom(Util u, string s = "Camera")
         {
             InitializeComponent();
             ut = u;
+            series = s;
+            vi.Text = s;
         }
 
         private void faceragfrom_Load(object sender, EventArgs e)
@@ -23,12 +27,12 @@ namespace TorveLix
 
         private void btnfacemanage_Click(object sender, EventArgs e)
         {
-            host(panel3, new Frmcamera(ut));
+            host(panel3, series == "facetab" ? new Frmcameratab(ut) : (Form)new Frmcamera(ut));
         }
 
         private void btnadd_Click(object sender, EventArgs e)
         {
-            host(panel1, new AddUser(ut));
+            host(panel1, series == "facetab" ? new AddUsertab(ut) : (Form)new AddUser(ut));
         }
 
         private void host(Panel p, Form f)

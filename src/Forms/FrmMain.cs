@@ -280,6 +280,11 @@ namespace TorveLix
                 throw;
             }
         }
+        private void facetab_Click(object sender, EventArgs e)
+        {
+            faceragfrom frm = new faceragfrom(ut, "facetab");
+            showForm(frm, false);
+        }
         static void p_PingCompleted(object sender, PingCompletedEventArgs e)
         {
 

@@ -212,6 +212,7 @@ namespace TorveLix
         private ToolStripSeparator toolStripSeparator45;
         private ToolStripButton wiegand;
         private ToolStripButton camaraicon;
+        private ToolStripButton facetab;
         private ToolStripSeparator toolStripSeparator46;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem;
         private ToolStripButton facetem;

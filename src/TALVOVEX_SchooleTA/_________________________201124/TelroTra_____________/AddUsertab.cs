@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using System.IO;
 using System.Drawing.Drawing2D;
 using System.Net;
-using UniversalOfflineSDK;
 
 namespace TorveLix
 {
