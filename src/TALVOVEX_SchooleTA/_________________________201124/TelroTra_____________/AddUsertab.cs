@@ -313,9 +313,9 @@ namespace TorveLix
                 Size size = new Size(300, 400);
                 Image fullsizeImage = Image.FromFile(part);
                 fullsizeImage = resize(fullsizeImage, size);
-                fullsizeImage.Save(Application.StartupPath + @"\cut.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                using (FileStream s = File.Create(Application.StartupPath + @"\cut.jpg")) fullsizeImage.Save(s, System.Drawing.Imaging.ImageFormat.Jpeg);
                 pictureBox1.Image = fullsizeImage;
-                using (Image image = Image.FromFile(Application.StartupPath + @"\cut.jpg"))
+                using (Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + @"\cut.jpg"))))
                 {
                     using (MemoryStream m = new MemoryStream())
                     {
@@ -962,9 +962,9 @@ namespace TorveLix
                                             Size size = new Size(300, 400);
                                             Image fullsizeImage = Image.FromFile(dt.Rows[0][0].ToString());
                                             fullsizeImage = resize(fullsizeImage, size);
-                                            fullsizeImage.Save(Application.StartupPath + @"\upcut.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                            using (FileStream s = File.Create(Application.StartupPath + @"\upcut.jpg")) fullsizeImage.Save(s, System.Drawing.Imaging.ImageFormat.Jpeg);
                                             base64String = "";
-                                            using (Image image = Image.FromFile(Application.StartupPath + @"\upcut.jpg"))
+                                            using (Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + @"\upcut.jpg"))))
                                             {
                                                 using (MemoryStream m = new MemoryStream())
                                                 {
