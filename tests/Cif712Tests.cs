@@ -10,15 +10,6 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // frmreal712 opens FrmReport712 (#7) and is built with it: until then the tests of the hub are skipped.
-    public class HubFactAttribute : FactAttribute
-    {
-        public HubFactAttribute()
-        {
-            if (typeof(Util).Assembly.GetType("TorveLix.frmreal712") == null) Skip = "frmreal712 is built with FrmReport712 (#7)";
-        }
-    }
-
     // The CIF712 temperature camera (#12): the hub frmreal712 and the forms it hosts against the camera stand-in that
     // tests/run starts (TORVELIX_CAMERA_DATA/cif712.json, see stubs/CameraServer/Cif712Api.cs) and the SQL stand-in.
     public class Cif712Tests : IDisposable
@@ -263,7 +254,7 @@ namespace TorveLix.Tests
             }
         }
 
-        [HubFact]
+        [Fact]
         public void DownloadsTheScansWithTheirPhotosAndTemperatures()
         {
             Form hub = Hub();
@@ -277,7 +268,7 @@ namespace TorveLix.Tests
             hub.Dispose();
         }
 
-        [HubFact]
+        [Fact]
         public void TheHubListsTheScansFilteredByMaskAndTemperature()
         {
             ut.Execute("insert into transcantime (enrollnumber,machineno,verifymode,verifymodestr,datetimescan,sendsmsflg,pic,mask,tem) values "

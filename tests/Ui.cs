@@ -60,16 +60,23 @@ namespace TorveLix.Tests
             HashSet<Form> before = new HashSet<Form>();
             foreach (Form f in Application.OpenForms) before.Add(f);
             Timer timer = new Timer { Interval = 50 };
+            Form last = null;
+            object a = null;
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
                 {
                     if (before.Contains(f) || !f.Visible || !f.Modal) continue;
                     timer.Stop();
-                    seen.Add(f.Text + ": " + AllText(f));
-                    object a = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
-                    if (a is Action<Form>) ((Action<Form>)a)(f);
-                    else f.DialogResult = (DialogResult)a;
+                    if (f != last)
+                    {
+                        seen.Add(f.Text + ": " + AllText(f));
+                        last = f;
+                        a = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
+                        if (a is Action<Form>) ((Action<Form>)a)(f);
+                    }
+                    // a result given before ShowDialog's loop starts is reset by it: give it again while the box is open
+                    if (!(a is Action<Form>)) f.DialogResult = (DialogResult)a;
                     timer.Start();
                     return;
                 }

@@ -820,8 +820,8 @@ namespace TorveLix
                                     Size size = new Size(300, 400);
                                     Image img = Image.FromFile(dtselect.Rows[0][0].ToString());
                                     img = resize(img, size);
-                                    img.Save(Application.StartupPath + "\\cut.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                                    using (Image image = Image.FromFile(Application.StartupPath + "\\cut.jpg"))
+                                    using (FileStream s = File.Create(Application.StartupPath + "\\cut.jpg")) img.Save(s, System.Drawing.Imaging.ImageFormat.Jpeg);
+                                    using (Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + "\\cut.jpg"))))
                                     {
                                         using (MemoryStream m = new MemoryStream())
                                         {
@@ -1126,9 +1126,9 @@ namespace TorveLix
                 Image img = Image.FromFile(part);
 
                 img = resize(img, size);
-                img.Save(Application.StartupPath + "\\cut.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                using (FileStream s = File.Create(Application.StartupPath + "\\cut.jpg")) img.Save(s, System.Drawing.Imaging.ImageFormat.Jpeg);
                 pictureBox1.Image = img;
-                using (Image image = Image.FromFile(Application.StartupPath + "\\cut.jpg"))
+                using (Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + "\\cut.jpg"))))
                 {
                     using (MemoryStream m = new MemoryStream())
                     {
