@@ -61,8 +61,9 @@ public static class Program
                 reply = new Reply(500, ex.Message);
                 Console.WriteLine(ex);
             }
-            byte[] body = Encoding.UTF8.GetBytes(reply.Body);
+            byte[] body = reply.Bytes ?? Encoding.UTF8.GetBytes(reply.Body);
             c.Response.StatusCode = reply.Status;
+            c.Response.Headers.Add(reply.Headers);
             c.Response.ContentType = reply.ContentType;
             c.Response.ContentLength64 = body.Length;
             c.Response.OutputStream.Write(body, 0, body.Length);

@@ -11,13 +11,13 @@ namespace CameraServer;
 public class Request
 {
     public string Method, Path, Body;
-    public NameValueCollection Query, Form = new NameValueCollection();
+    public NameValueCollection Query, Headers, Form = new NameValueCollection();
     public Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
 
     // Query string, and the body as form fields (urlencoded or multipart, with files) or as plain text (JSON).
     public static Request Read(HttpListenerRequest h)
     {
-        var r = new Request { Method = h.HttpMethod, Path = h.Url.AbsolutePath.TrimEnd('/'), Query = HttpUtility.ParseQueryString(h.Url.Query) };
+        var r = new Request { Method = h.HttpMethod, Path = h.Url.AbsolutePath.TrimEnd('/'), Query = HttpUtility.ParseQueryString(h.Url.Query), Headers = h.Headers };
         var ms = new MemoryStream();
         h.InputStream.CopyTo(ms);
         byte[] b = ms.ToArray();
@@ -76,6 +76,8 @@ public class Reply
 {
     public int Status;
     public string ContentType = "application/json; charset=utf-8", Body;
+    public byte[] Bytes;   // a binary body (a photo), sent instead of Body
+    public NameValueCollection Headers = new NameValueCollection();
 
     public Reply(int status, string body)
     {
