@@ -2514,11 +2514,11 @@ namespace TorveLix
                 System.Drawing.Size size = new System.Drawing.Size(300, 400);
                 System.Drawing.Image tempImage = System.Drawing.Image.FromFile(part);
                 tempImage = resize(tempImage, size);
-                tempImage.Save(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\cut.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                using (System.IO.FileStream s = System.IO.File.Create(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\cut.jpg")) tempImage.Save(s, System.Drawing.Imaging.ImageFormat.Jpeg);
 
                 pictureBox1.Image = tempImage;
 
-                using (System.Drawing.Image image = System.Drawing.Image.FromFile(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\cut.jpg"))
+                using (System.Drawing.Image image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\cut.jpg"))))
                 {
                     using (System.IO.MemoryStream m = new System.IO.MemoryStream())
                     {
@@ -3000,7 +3000,7 @@ namespace TorveLix
                         {
                             if (dr1.Cells["delflg"].Value.ToString().ToLower() == "true")
                             {
-                                string ipn = "http://" + dr.Cells["ip"].Value.ToString() + ":8090/";
+                                string ipn = "http://" + dr.Cells["ip"].Value.ToString() + ":" + ut.haveData("select isnull(port,'8090') from Machine where machineno = " + machineno) + "/";
                                 string jsonx1 = face.UserAdd("abc123", dr1.Cells["enrollnumber"].Value.ToString(), 0.ToString(), dr1.Cells["studentname"].Value.ToString(), 0, ipn, "person/create");
                                 string jsonx23 = face.FaceAdd("abc123", dr1.Cells["enrollnumber"].Value.ToString(), dr1.Cells["enrollnumber"].Value.ToString().Trim(), dtpict.Rows[0][0].ToString(), ipn, "face/create");
                                 string jsonx31 = face.createPasstime("abc123", dr1.Cells["enrollnumber"].Value.ToString(), ipn , "person/createPasstime");
@@ -3162,7 +3162,7 @@ namespace TorveLix
                         sFname = Convert.ToString((range.Cells[rc, 2]).Value);
 
                         tempPicFileName = textBox1.Text + "\\" + sEcode + ".jpg";
-                        using (System.Drawing.Image image = System.Drawing.Image.FromFile(tempPicFileName))
+                        using (System.Drawing.Image image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(tempPicFileName))))
                         {
                             using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
                             {
