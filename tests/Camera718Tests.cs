@@ -313,8 +313,14 @@ namespace TorveLix.Tests
                 Ui.Click(r, "button1_Click");
                 Assert.Equal(new[] { "0" }, listed());
 
-                Assert.NotEmpty(Ui.Answer(() => Ui.Click(r, "btnreportex_Click"), DialogResult.Cancel));
-                Assert.Equal(1, ut.combotem);
+                // the report (FrmReport718) of the same days and filter
+                DataTable shown = null;
+                Ui.Answer(() => Ui.Click(r, "btnreportex_Click"), (Action<Form>)(d =>
+                {
+                    shown = (DataTable)Ui.Get<DataGridView>(Ui.Get<Control>(d, "rpView"), "gvReport").DataSource;
+                    d.Close();
+                }));
+                Assert.Equal(new[] { "0" }, shown.Rows.Cast<DataRow>().Select(x => x["rep01"].ToString()));
 
                 Ui.Click(r, "button3_Click_1");
                 Monitor718 m = Application.OpenForms.OfType<Monitor718>().Single();
