@@ -748,7 +748,7 @@ namespace TorveLix
 
             if (gvMachine.Rows.Count == 0)
             {
-                t.Abort();
+                FrmScatch.Stop(t);
                 return;
             }
 
@@ -771,7 +771,7 @@ namespace TorveLix
             }
             if (h == 0)
             {
-                t.Abort();
+                FrmScatch.Stop(t);
                 ut.showMsg2(ut.Language == "th" ? "กรุณาเลือกกล้องอย่างน้อยหนึ่งเครื่องที่ต้องการจะอัพโหลดข้อมูลผู้ใช้" : "Please select at least one Time Attendace Machine you want to Management", "");
 
                 gvMachine.Focus();
@@ -894,7 +894,7 @@ namespace TorveLix
                     }
 
                 }
-                t.Abort();
+                FrmScatch.Stop(t);
                 ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
                 listBox.Items.Add("-------------------------------");
                 listBox.TopIndex = listBox.Items.Count - 1;
@@ -944,7 +944,7 @@ namespace TorveLix
             else if (dr == DialogResult.No)
             {
             }
-            t.Abort();
+            FrmScatch.Stop(t);
         }
 
         private void button4_Click(object sender, EventArgs e)
@@ -965,7 +965,7 @@ namespace TorveLix
             else if (dr == DialogResult.No)
             {
             }
-            t.Abort();
+            FrmScatch.Stop(t);
 
         }
 
@@ -1108,12 +1108,12 @@ namespace TorveLix
                                     {
                                         listdownload.Items.Add("     " + authorsList[47] + "      :      ไม่สำเร็จ");
                                     }
-                                    t.Abort();
+                                    FrmScatch.Stop(t);
                                 }
 
                             }
                         }
-                        t.Abort();
+                        FrmScatch.Stop(t);
                         ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
                         listdownload.Items.Add("-------------------------------");
                         listdownload.Items.Add("จำนวน :" + n + " user");
@@ -1122,7 +1122,7 @@ namespace TorveLix
                 }
                 catch (Exception)
                 {
-                    t.Abort();
+                    FrmScatch.Stop(t);
 
                 }
             }
@@ -1309,7 +1309,7 @@ namespace TorveLix
 
                     }
                 }
-                t.Abort();
+                FrmScatch.Stop(t);
                 ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
                 listdownload.Items.Add("-------------------------------");
                 listdownload.Items.Add("จำนวน :" + n + " user");
@@ -1390,7 +1390,7 @@ namespace TorveLix
 
                     }
                 }
-                t.Abort();
+                FrmScatch.Stop(t);
                 ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
                 listdownload.Items.Add("-------------------------------");
                 listdownload.Items.Add("จำนวน :" + n + " user");

@@ -317,7 +317,7 @@ namespace TorveLix.Tests
                 Ui.Answer(() => Ui.Click(r, "btnreportex_Click"), (Action<Form>)(d =>
                 {
                     shown = (DataTable)Ui.Get<DataGridView>(Ui.Get<Control>(d, "rpView"), "gvReport").DataSource;
-                    d.Close();
+                    if (shown != null) d.Close();
                 }));
                 Assert.Equal(new[] { "0" }, shown.Rows.Cast<DataRow>().Select(x => x["rep01"].ToString()));
 

@@ -13,6 +13,7 @@ namespace TorveLix.Tests
         // as FrmMain_Load joins it from schcare.ini (SQL login).
         public static Util NewDatabase()
         {
+            Ui.CloseLeftovers();
             string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 12);
             Util ut = new Util();
             using (FrmNewDB f = new FrmNewDB(ut))

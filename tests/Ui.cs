@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -52,7 +53,8 @@ namespace TorveLix.Tests
         }
 
         // Runs action while each modal window it opens is answered in turn: the answers are the DialogResults to
-        // give, or an Action<Form> that fills the dialog and closes it. Returns the texts the boxes showed.
+        // give, or an Action<Form> that fills the dialog and closes it (it is run again while the window stays open).
+        // Returns the texts the boxes showed.
         public static List<string> Answer(Action action, params object[] answers)
         {
             List<string> seen = new List<string>();
@@ -73,10 +75,11 @@ namespace TorveLix.Tests
                         seen.Add(f.Text + ": " + AllText(f));
                         last = f;
                         a = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
-                        if (a is Action<Form>) ((Action<Form>)a)(f);
                     }
-                    // a result given before ShowDialog's loop starts is reset by it: give it again while the box is open
-                    if (!(a is Action<Form>)) f.DialogResult = (DialogResult)a;
+                    // given again while the window stays open: a result set before ShowDialog's loop starts is reset by
+                    // it, and a window still in its Load (which pumps events) may not be ready for an action yet
+                    if (a is Action<Form>) ((Action<Form>)a)(f);
+                    else f.DialogResult = (DialogResult)a;
                     timer.Start();
                     return;
                 }
@@ -85,6 +88,22 @@ namespace TorveLix.Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return seen;
+        }
+
+        // Closes the windows an earlier test left open, among them splash windows whose thread a failed step never
+        // stopped: under Mono a second thread pumping X events can deadlock the next test's window.
+        public static void CloseLeftovers()
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+            {
+                if (f.InvokeRequired) f.BeginInvoke((MethodInvoker)f.Close);
+                else f.Dispose();
+            }
+            for (int i = 0; i < 100 && Application.OpenForms.Count > 0; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
         }
 
         private static string AllText(Control c)

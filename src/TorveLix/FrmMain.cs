@@ -229,7 +229,7 @@ namespace TorveLix
             s.Start();
             Thread.Sleep(1000);
             InitializeComponent();
-            s.Abort();
+            FrmScatch.Stop(s);
         }
         Image image;
         private void MenuClose_Click(object sender, EventArgs e)
@@ -412,7 +412,7 @@ namespace TorveLix
                             Thread.Sleep(1000);
                             recordToStudent();
 
-                            s.Abort();
+                            FrmScatch.Stop(s);
                             FrmReport frmx = new FrmReport(ut);
                             frmx.Tag = frm2.Tag;
                             ut.selecteDate = false;
@@ -636,7 +636,7 @@ namespace TorveLix
                                     Thread.Sleep(1000);
                                     recordToStudent();  //เพิ่มเติม ปรับปรุง และ สแกนใหม่
 
-                                    s.Abort();
+                                    FrmScatch.Stop(s);
                                     FrmReport frmx = new FrmReport(ut);
                                     frmx.Tag = frm21.Tag;
                                     ut.selecteDate = false;

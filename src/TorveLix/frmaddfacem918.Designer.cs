@@ -2254,7 +2254,7 @@ namespace TorveLix
             System.Threading.Thread.Sleep(1000);
             td.Start();
             DialogResult dr = MessageBox.Show("คุณต้องการ Restart กล้องหรือไม่", "Restart", MessageBoxButtons.YesNo);
-            td.Abort();
+            FrmScatch.Stop(td);
         }
 
         private void txtse_TextChanged(object sender, System.EventArgs e)
@@ -2285,7 +2285,7 @@ namespace TorveLix
                         sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
 
                         DataTable x = ut.getTable(sql, 3000, false, false);
-                        td.Abort();
+                        FrmScatch.Stop(td);
                         ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
                     }
                 }
@@ -2364,7 +2364,7 @@ namespace TorveLix
                 sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
 
                 DataTable x = ut.getTable(sql, 3000, false, false);
-                td.Abort();
+                FrmScatch.Stop(td);
                 ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
             }
             catch (Exception ex)
@@ -2394,7 +2394,7 @@ namespace TorveLix
                 sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
 
                 DataTable x = ut.getTable(sql, 3000, false, false);
-                td.Abort();
+                FrmScatch.Stop(td);
                 ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
             }
             catch (Exception ex)
@@ -2953,7 +2953,7 @@ namespace TorveLix
 
             if (gvMachine.Rows.Count == 0)
             {
-                td.Abort();
+                FrmScatch.Stop(td);
                 return;
             }
             int checkval = 0;
@@ -2974,7 +2974,7 @@ namespace TorveLix
             }
             if (checkval == 0)
             {
-                td.Abort();
+                FrmScatch.Stop(td);
                 ut.showMsg2(ut.Language == "th" ? "กรุณาเลือกกล้องอย่างน้อยหนึ่งเครื่องที่ต้องการจะอัพโหลดข้อมูลผู้ใช้" : "Please select at least one Time Attendace Machine you want to Management", "");
                 gvMachine.Focus(); return;
             }
@@ -3024,7 +3024,7 @@ namespace TorveLix
 
             }
 
-            td.Abort();
+            FrmScatch.Stop(td);
             ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
 
             listBox.Items.Add("-------------------------------");

@@ -1006,7 +1006,7 @@ namespace TorveLix
 
                 }
 
-                eTh.Abort();
+                FrmScatch.Stop(eTh);
                 ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
 
 
@@ -1064,7 +1064,7 @@ namespace TorveLix
             else if (dr == DialogResult.No)
             {
             }
-            eTh.Abort();
+            FrmScatch.Stop(eTh);
         }
 
         private void button4_Click(object sender, EventArgs e)
@@ -1085,7 +1085,7 @@ namespace TorveLix
             else if (dr == DialogResult.No)
             {
             }
-            eTh.Abort();
+            FrmScatch.Stop(eTh);
         }
 
         private void txtse_TextChanged(object sender, EventArgs e)
@@ -1175,7 +1175,7 @@ namespace TorveLix
                                 catch (Exception) { }
                             }
                         }
-                        eTh.Abort();
+                        FrmScatch.Stop(eTh);
 
                         ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
                     }
@@ -1346,7 +1346,7 @@ namespace TorveLix
                         catch (Exception) { }
                     }
                 }
-                eTh.Abort();
+                FrmScatch.Stop(eTh);
 
                 ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
             }
@@ -1416,7 +1416,7 @@ namespace TorveLix
                             catch (Exception) { }
                         }
                     }
-                    eTh.Abort();
+                    FrmScatch.Stop(eTh);
 
                     ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
                 }
@@ -1558,7 +1558,7 @@ namespace TorveLix
                 }
               
 
-                eTh.Abort();
+                FrmScatch.Stop(eTh);
 
             }
             catch (Exception s)

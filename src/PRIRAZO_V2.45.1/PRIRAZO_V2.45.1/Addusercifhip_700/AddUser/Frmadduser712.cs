@@ -165,7 +165,7 @@ namespace TorveLix
                     label1.Visible = true;
                     lbconnect.Text = "เชื่อมต่อสำเร็จ.....";
                     lbconnect.ForeColor = Color.Green;
-                    th.Abort();
+                    FrmScatch.Stop(th);
                     try
                     {
                     }
@@ -174,7 +174,7 @@ namespace TorveLix
                 }
                 else
                 {
-                    th.Abort();
+                    FrmScatch.Stop(th);
                     button4.Visible = false;
                     lbconnect.Text = "ใม่สามารถเชื่อมต่อได้.....";
                     lbconnect.ForeColor = Color.Red;
@@ -186,7 +186,7 @@ namespace TorveLix
             }
             catch (Exception)
             {
-                th.Abort();
+                FrmScatch.Stop(th);
             }
         }
         //หน้าเพิ่ม
@@ -770,7 +770,7 @@ namespace TorveLix
             listBox.Items.Add("---------------------------");
             if (gvMachine.Rows.Count == 0)
             {
-                th.Abort();
+                FrmScatch.Stop(th);
                 return;
             }
             int con1 = 0;
@@ -788,7 +788,7 @@ namespace TorveLix
             }
             if (con1 == 0)
             {
-                th.Abort();
+                FrmScatch.Stop(th);
                 this.ut.showMsg2(this.ut.Language == "th" ? "กรุณาเลือกกล้องอย่างน้อยหนึ่งเครื่องที่ต้องการจะอัพโหลดข้อมูลผู้ใช้" : "Please select at least one Time Attendace Machine you want to Management", "");
                 gvMachine.Focus();
                 return;
@@ -863,7 +863,7 @@ namespace TorveLix
                     }
                 }
             }
-            th.Abort();
+            FrmScatch.Stop(th);
             ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
             listBox.Items.Add("-------------------------------");
             listBox.TopIndex = listBox.Items.Count - 1;
@@ -919,7 +919,7 @@ namespace TorveLix
 
                 }
             }
-            th.Abort();
+            FrmScatch.Stop(th);
         }
 
         private void button4_Click(object sender, System.EventArgs e)
@@ -939,7 +939,7 @@ namespace TorveLix
             else if (check == DialogResult.No)
             {
             }
-            th.Abort();
+            FrmScatch.Stop(th);
         }
 
         private void txtse_TextChanged(object sender, EventArgs e)
@@ -994,7 +994,7 @@ namespace TorveLix
                         this.authorsList = null;
                         sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
                         System.Data.DataTable dtselect = this.ut.getTable(sql, 3000, false, false);
-                        th.Abort();
+                        FrmScatch.Stop(th);
                         ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
                     }
                 }
@@ -1241,7 +1241,7 @@ namespace TorveLix
                 System.Data.DataTable dtselect = new System.Data.DataTable();
                 sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
                 dtselect = this.ut.getTable(sql, 3000, false, false);
-                th.Abort();
+                FrmScatch.Stop(th);
                 ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
             }
             catch (Exception er)
@@ -1267,7 +1267,7 @@ namespace TorveLix
                 System.Data.DataTable dtselect = new System.Data.DataTable();
                 sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
                 dtselect = this.ut.getTable(sql, 3000, false, false);
-                th.Abort();
+                FrmScatch.Stop(th);
                 ut.showMsg2(ut.Language == "th" ? "ทำการดาวโหลดผู้ใช้สำเร็จ" : "Download user Success.", "");
             }
             catch (Exception er)
