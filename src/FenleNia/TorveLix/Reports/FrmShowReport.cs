@@ -1561,12 +1561,12 @@ namespace TorveLix
                         }
 
                         excelPackage.SaveAs(new FileInfo(sfd.FileName));
+                        FrmScatch.Stop(spt);
                         if (File.Exists(sfd.FileName))
                         {
                             Process.Start(sfd.FileName);
                         }
                     }
-                    FrmScatch.Stop(spt);
                 }
             }
             catch (Exception ee)
