@@ -61,14 +61,12 @@ namespace TorveLix.Tests
         }
 
         [Fact]
-        public void SplashRunsOnItsOwnThreadUntilClosed()
+        public void SplashThreadEndsWithoutAWindowUnderMono()
         {
             Thread t = new Thread(ut.showSplash);
             t.Start();
-            for (int i = 0; i < 100 && (ut.frmWait == null || !ut.frmWait.IsHandleCreated || !ut.frmWait.Visible); i++) Thread.Sleep(50);
-            Assert.True(ut.frmWait.Visible);
-            ut.frmWait.Invoke((System.Action)ut.closeSplash);
             Assert.True(t.Join(5000));
+            Assert.False(ut.frmWait.Visible);
         }
 
         [Theory]

@@ -32,6 +32,20 @@ namespace TorveLix
             }
         }
 
+        // Under Mono a second thread with a message loop of its own takes X events meant for the main thread's windows,
+        // which deadlocks or crashes its X11 driver: there the splash thread ends at once and shows nothing (its
+        // loop's quit message goes to the window's handle, so the handle is made, unmapped).
+        protected override void SetVisibleCore(bool value)
+        {
+            if (value && Type.GetType("Mono.Runtime") != null)
+            {
+                CreateHandle();
+                Application.ExitThread();
+                return;
+            }
+            base.SetVisibleCore(value);
+        }
+
         private void FrmScatch_Load(object sender, EventArgs e)
         {
             lbWait.Text = (ut == null || ut.Language == "th") ? lbWait.AccessibleDescription : lbWait.AccessibleName;
