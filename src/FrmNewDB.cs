@@ -149,7 +149,7 @@ namespace TorveLix {
             else 
                 lbSuggest.Text = "For example => hiptime, atdtime,LogTime, etc. (Database Name)";
         }
-        private string dbStructure(string dbname) {
+        internal static string dbStructure(string dbname) {
             string script = @"USE [" + dbname.Replace("]", "]]") + @"]
 CREATE TABLE [dbo].[AutoLoadErr](
 	[id] [int] IDENTITY(1,1) NOT NULL,

@@ -17,13 +17,9 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using System.Runtime.InteropServices;
-using TorveLix.CheckFaceIN;
-using TorveLix.Models;
-using TorveLix.ZKY;
 using System.Drawing.Imaging;
 using System.Net.Http;
 using Newtonsoft.Json;
-using TorveLix.CheckFaceIN.BodyRequest;
 
 namespace TorveLix
 {
@@ -644,7 +640,7 @@ namespace TorveLix
                                         {
                                             try
                                             {
-                                                scanDatetime = Convert.ToDateTime(this.UnixTimeStampToDateTime(Convert.ToDouble(checkscanLog.Rows[k]["signTime"])
+                                                scanDatetime = Convert.ToDateTime(UnixTimeStampToDateTime(Convert.ToDouble(checkscanLog.Rows[k]["signTime"])
                                             ).ToString());
                                                 string userid = checkscanLog.Rows[k]["userid"].ToString();
                                                 string pathImg = checkscanLog.Rows[k]["signAvatar"].ToString();

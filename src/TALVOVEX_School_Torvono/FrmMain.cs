@@ -13,8 +13,6 @@ using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Emgu.CV;
-using Emgu.CV.Structure;
 using System.Data.SqlClient;
 using RestSharp;
 using System.Net.Http;
@@ -23,7 +21,6 @@ using Newtonsoft.Json;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System.Windows.Forms.DataVisualization.Charting;
-using AxRealSvrOcxTcpLib;
 using CrystalDecisions;
 using Image = System.Drawing.Image;
 

@@ -11,8 +11,6 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
-using Emgu.CV;
-using Emgu.CV.Structure;
 
 
 namespace TorveLix

@@ -2,24 +2,13 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using TorveLix.MyUserControl;
 using System.IO;
-using AxRealSvrOcxTcpLib;
-using AxAIMAGELib;
-using TorveLix.Util_Class;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Security.Cryptography;
-using mb;
-using OfflineSDK_Import;
-using Emgu.CV.Structure;
-using Emgu.CV;
-using Emgu.CV.Util;
 using System.Windows;
 using RestSharp;
 using RestSharp.Authenticators;
-using NoticeBoard.Util_Class;
-using NoticeBoard.MyUserControl;
 
 namespace TorveLix
 {

@@ -6,12 +6,8 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
 
-using Maticsoft.BLL;
 using System.Diagnostics;
-using zkemkeeper;
-using TorveLix.HolidayWork;
 using System.Data.SqlClient;
-using OfflineSdk.Struct;
 
 namespace TorveLix
 {
@@ -40,7 +36,7 @@ namespace TorveLix
                                 command.CommandText = sget;
                                 command.ExecuteNonQuery();
                                 Application.DoEvents();
-                                sget = dbStructure(vdb);
+                                sget = FrmNewDB.dbStructure(vdb);
 
                                 sget = sget + "; ";
                                 sget = sget + "insert into machinemodel (modelcode,fingerflg,cardflg,faceflg,doorflg,qtyrecord,series) values ('Ci100S', 0, 1, 0, 1, 160000,N'S'); ";
