@@ -202,6 +202,28 @@ namespace TorveLix
         {
         }
 
+        // หน้าแรก: จำนวนพนักงานแต่ละแผนก มา/ขาด (home screen head count per department from Level.fullqty/comeqty)
+        private void showStudent()
+        {
+            Control p = splitContainer3.Panel2.Controls["pnStudentQty"];
+            if (p == null)
+            {
+                p = new FlowLayoutPanel { Name = "pnStudentQty", Dock = DockStyle.Bottom, Height = 130, AutoScroll = true, BackColor = Color.Transparent };
+                splitContainer3.Panel2.Controls.Add(p);
+                lbSchoolName.VisibleChanged += (s, e) => p.Visible = lbSchoolName.Visible;
+            }
+            while (p.Controls.Count > 0) p.Controls[0].Dispose();
+            DataTable dt = ut.getTable("select levelname,isnull(fullqty,0) as fullqty,isnull(comeqty,0) as comeqty from level where active=1 and fullqty>0 order by levelcode", 3000, false, false);
+            if (dt == null) return;
+            foreach (DataRow r in dt.Rows)
+            {
+                Button b = new Button { Size = new Size(170, 56), BackColor = Color.White };
+                b.Text = r["levelname"] + "\n" + (ut.Language == "th" ? "มา [" : "Present [") + r["comeqty"] + "]  " + (ut.Language == "th" ? "ขาด [" : "Absent [") + (Convert.ToInt32(r["fullqty"]) - Convert.ToInt32(r["comeqty"])) + "]";
+                b.Click += DeptClick;
+                p.Controls.Add(b);
+            }
+        }
+
         private void btnEscape_Click(object sender, EventArgs e)
         {
             pnPassword.Visible = false;
