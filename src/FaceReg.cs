@@ -203,7 +203,7 @@ namespace TorveLix
             {
                 try
                 {
-                    using (var client = new TcpClient(IP, 8899))
+                    using (var client = new TcpClient(IP, Port > 0 ? Port : 8899))
                     {
                         Isconnect = true;
                     }

@@ -604,7 +604,7 @@ namespace TorveLix
                     for (int i = 0; i < ips.Rows.Count; i++)
                     {
 
-                        if (face.ConnectFace712(ips.Rows[i][0].ToString(), 0))
+                        if (face.ConnectFace712(ips.Rows[i][0].ToString(), Convert.ToInt32(ips.Rows[i][1])))
                         {
                             sqlc = " select top 1 datetimescan from Transcantime where machineno = " + ips.Rows[i]["machineno"] + " order by datetimescan desc";
                             DataTable dtTrans = ut.getTable(sqlc, 3000, false, false);

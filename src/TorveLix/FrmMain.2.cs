@@ -566,7 +566,7 @@ namespace TorveLix
                     string fName = ut.empPictPath + "\\" + studid + "_1.png";
                     if (File.Exists(fName))
                     {
-                        pictureBox2.Image = Image.FromFile(fName);
+                        pictureBox2.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(fName)));
                     }
                     else
                     {

@@ -525,7 +525,6 @@ namespace TorveLix
             this.Font = xFont;
             f.Font = xFont;
             this.IsMdiContainer = true;
-            f.MdiParent = this;
             f.TopLevel = false;
 
             f.Dock = DockStyle.Fill; //new form fill the parent form
@@ -809,7 +808,7 @@ namespace TorveLix
         private void changeLang2(object sender , EventArgs e)
         {
             ut.Language = ut.Language == "th" ? "en" : "th";
-            ((ToolStripButton)sender).Image = ut.Language == "en" ? Image.FromFile(Application.StartupPath + "\\icon\\Menu013.png") : Image.FromFile(Application.StartupPath + "\\icon\\Menu013.png");
+            ((ToolStripButton)sender).Image = ut.Language == "en" ? Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(Application.StartupPath + "\\icon\\Menu013.png"))) : Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(Application.StartupPath + "\\icon\\Menu013.png")));
             ((ToolStripButton)sender).Text = ut.Language == "th" ? "Eng" : "Thai";
             ((Button)(Controls.Find("lbLang", true).FirstOrDefault())).BackgroundImage = ((ToolStripButton)sender).Image;
             ut.changeLange(this);

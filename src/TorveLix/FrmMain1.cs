@@ -21,7 +21,7 @@ namespace TorveLix
                 _sender.Tag = "Th";
 
                 try
-                { _sender.BackgroundImage = Image.FromFile(Application.StartupPath + @"\icon\Menu013.png"); }
+                { _sender.BackgroundImage = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(Application.StartupPath + @"\icon\Menu013.png"))); }
                 catch (Exception ex)
                 { ut.showMsg(ex.ToString() + "\nLine 581", ""); }
             }
@@ -30,7 +30,7 @@ namespace TorveLix
                 _sender.Tag = "En";
 
                 try
-                { _sender.BackgroundImage = Image.FromFile(Application.StartupPath + @"\icon\Menu013.png"); }
+                { _sender.BackgroundImage = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(Application.StartupPath + @"\icon\Menu013.png"))); }
                 catch (Exception ex)
                 { ut.showMsg(ex.ToString() + "\nLine : 594", ""); }
             }

@@ -106,7 +106,7 @@ namespace TorveLix
                     Cursor = new System.Windows.Forms.Cursor(Cursor.Current.Handle);
                     Cursor.Position = new Point(this.Width / 2, this.Height / 2);
                     Cursor.Clip = new Rectangle(this.Location, this.Size);
-                    BlockInput(true);
+                    try { BlockInput(true); } catch (TypeLoadException) { } // no user32 under Mono
 
                     Thread THR3 = new Thread(msgFewMin);
 
@@ -128,7 +128,7 @@ namespace TorveLix
 
                     
 
-                    BlockInput(false);
+                    try { BlockInput(false); } catch (TypeLoadException) { }
 
 
                 }

@@ -479,15 +479,15 @@ namespace TorveLix
         {
             // This Function will Change The Default Dateformat when you start the program.
             RegistryKey date;
-            date = Registry.CurrentUser.OpenSubKey(@"Control Panel\International",
-             true);
+            date = Registry.CurrentUser.CreateSubKey(@"Control Panel\International");
             date.SetValue("sShortDate", @fm);
         }
 
         public bool IsInternetAvailable()
         {
             int Desc;
-            return InternetGetConnectedState(out Desc, 0);
+            try { return InternetGetConnectedState(out Desc, 0); }
+            catch (DllNotFoundException) { return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable(); } // no wininet under Mono
         }
         public System.Globalization.CultureInfo setCultureInfo()
         {
@@ -4511,6 +4511,7 @@ namespace TorveLix
             en.Open();
             MyData = new SqlDataAdapter(strSQL, en);
             MyData.Fill(dt);
+            en.Close();
             return dt;
         }
 

@@ -304,7 +304,7 @@ namespace TorveLix
                     splitContainer3.SplitterDistance = menuStrip1.Height + 2;
                     splitContainer3.FixedPanel = FixedPanel.Panel1;
 
-                    pnChangeDate.Left = (splitContainer3.Panel2.Width - pnChangeDate.Width) / 2;
+                    pnChangeDate.Left = (splitContainer3.Width - pnChangeDate.Width) / 2;
 
                     ut.addNode(tv);
 
@@ -699,11 +699,11 @@ namespace TorveLix
                     {
                         if (ut.Language == "th")
                         {
-                            btn.BackgroundImage = Image.FromFile(Application.StartupPath + "\\icon\\Icon0013.png");
+                            btn.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + "\\icon\\Icon0013.png")));
                         }
                         else
                         {
-                            btn.BackgroundImage = Image.FromFile(Application.StartupPath + "\\icon\\Icon0013.png");
+                            btn.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + "\\icon\\Icon0013.png")));
                         }
                     }
                     catch (Exception ex)
@@ -712,7 +712,7 @@ namespace TorveLix
                     }
                     btn.Click += new EventHandler(changeLang);
                     pn.Controls.Add(btn);
-                    toolStrip1.Items.Add(ut.Language == "th" ? "Eng" : "Thai", ut.Language == "th" ? Image.FromFile(Application.StartupPath + "\\icon\\Icon0013.png") : (btn.BackgroundImage = Image.FromFile(Application.StartupPath + "\\icon\\Icon0013.png"))).TextImageRelation = TextImageRelation.TextAboveImage;
+                    toolStrip1.Items.Add(ut.Language == "th" ? "Eng" : "Thai", ut.Language == "th" ? Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + "\\icon\\Icon0013.png"))) : (btn.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + "\\icon\\Icon0013.png"))))).TextImageRelation = TextImageRelation.TextAboveImage;
                     toolStrip1.Items[toolStrip1.Items.Count - 1].AutoSize = false;
                     toolStrip1.Items[toolStrip1.Items.Count - 1].Click += new EventHandler(changeLang2);
                     toolStrip1.Items[toolStrip1.Items.Count - 1].Name = "menuChangeLang";
@@ -720,7 +720,7 @@ namespace TorveLix
 
                     toolStrip1.Items.Add(new ToolStripSeparator());
 
-                    Image imgg = Image.FromFile(Application.StartupPath + "\\icon\\Icon0014.gif");
+                    Image imgg = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + "\\icon\\Icon0014.gif")));
                     toolStrip1.Items.Add(imgg).ToolTipText = ut.Language == "th" ? "กรณีฉุกเฉินพิมพ์ผู้ที่อยู่ในโรงานแบบอัตโนมัติ" : "Emergency Print in person working to the default Printer";
                     toolStrip1.Items[toolStrip1.Items.Count - 1].AutoSize = true;
                     toolStrip1.Items[toolStrip1.Items.Count - 1].Text = ut.Language == "th" ? "พิมพ์ฉุกเฉิน" : "Emergency";
