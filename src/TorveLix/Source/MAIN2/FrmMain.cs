@@ -640,6 +640,8 @@ namespace TorveLix
                         UpdateComeQty("");
                     }
 
+                    ut.timeAuto1 = timerAutoLoad; // the auto-download timers the machine and camera forms stop while they work
+                    ut.timeAuto2 = timerAutoLoad2;
                     timerAutoLoad.Enabled = ut.autoDnFlg;
                     timerAutoLoad2.Enabled = ut.autoDnFlg;
                     if (ut.empPictPath.Length <= 0 && ut.sendPhotoSms == 1 && ut.sendPicFlg)
