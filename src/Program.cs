@@ -31,6 +31,7 @@ namespace TorveLix
                             System.Windows.Forms.Application.Run(f);
                         }
                     }
+                    catch (ObjectDisposedException) when (f.IsDisposed) { } // Mono: an Application.Exit() in Load disposes the form before Show has made its window
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message.ToString() + "\n\n" + ex.ToString());

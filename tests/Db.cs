@@ -35,8 +35,8 @@ namespace TorveLix.Tests
             return ut;
         }
 
-        // The columns FrmMain_Load adds at start-up (src/TorveLix/Source/MAIN2/FrmMain.cs). Until FrmMain is built (#16)
-        // the tests add them the same way; then FrmMain's own start-up does it.
+        // The columns FrmMain_Load adds at start-up (src/TorveLix/Source/MAIN2/FrmMain.cs), added the same way so that a
+        // test needs no main window (tests/MainWindowTests.cs runs FrmMain's own start-up).
         private static void Upgrade(Util ut)
         {
             string[] add =
@@ -50,7 +50,7 @@ namespace TorveLix.Tests
                 "Shift,flgShift,int DEFAULT 0", "Shift,breaktime,nvarchar(10) DEFAULT 0", "student,pic,nvarchar(MAX)",
                 "Transcantime,pic,nvarchar(MAX)", "school,chkrestart,int DEFAULT 0", "ExportFormat,timeformat,nvarchar(50)",
                 "ExportFormat,ScantimeType,int DEFAULT 0", "ExportFormat,symbol1,nvarchar(50)",
-                "ExportFormat,usesymbolflg1,int DEFAULT 0", "ExportFormat,fixcol_oneflg,int DEFAULT 0"
+                "ExportFormat,usesymbolflg1,int DEFAULT 0", "ExportFormat,fixcol_oneflg,int DEFAULT 0", "Transcantime,export,nvarchar(1)"
             };
             foreach (string a in add)
             {

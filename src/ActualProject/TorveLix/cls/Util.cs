@@ -159,7 +159,13 @@ namespace TorveLix
         {
             Control focusedControl = null;
             // To get hold of the focused control:
-            IntPtr focusedHandle = GetFocus();
+            IntPtr focusedHandle;
+            try { focusedHandle = GetFocus(); }
+            catch (TypeLoadException) // no user32 under Mono: the focused control of the active form's chain instead
+            {
+                for (Control c = Form.ActiveForm; c != null; c = c is ContainerControl ? ((ContainerControl)c).ActiveControl : null) focusedControl = c;
+                return focusedControl;
+            }
             if (focusedHandle != IntPtr.Zero)
                 // Note that if the focused Control is not a .Net control, then this will return null.
                 focusedControl = Control.FromHandle(focusedHandle);
