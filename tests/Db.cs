@@ -50,7 +50,7 @@ namespace TorveLix.Tests
                 "Shift,flgShift,int DEFAULT 0", "Shift,breaktime,nvarchar(10) DEFAULT 0", "student,pic,nvarchar(MAX)",
                 "Transcantime,pic,nvarchar(MAX)", "school,chkrestart,int DEFAULT 0", "ExportFormat,timeformat,nvarchar(50)",
                 "ExportFormat,ScantimeType,int DEFAULT 0", "ExportFormat,symbol1,nvarchar(50)",
-                "ExportFormat,usesymbolflg1,int DEFAULT 0", "ExportFormat,fixcol_oneflg,int DEFAULT 0", "Transcantime,export,nvarchar(1)"
+                "ExportFormat,usesymbolflg1,int DEFAULT 0", "ExportFormat,fixcol_oneflg,int DEFAULT 0"
             };
             foreach (string a in add)
             {

@@ -92,14 +92,13 @@ namespace TorveLix.Tests
         {
             ut.Execute("alter table studenttime drop column " + string.Join(",", Enumerable.Range(21, 20).Select(i => "time" + i)));
             ut.Execute("alter table school drop column cutminute,sendemail,sendemailpassword,recvemail,lastsendmail,smtpserver");
-            ut.Execute("alter table transcantime drop column export");
             Assert.Empty(Start(ut.dbname));
             Assert.True(main.Visible);
             Assert.Equal(-1, main.ut.usertype);
             Assert.Equal("Example Trading Co., Ltd.", Get<Label>("lbSchoolName").Text);
             Assert.Equal("Server  Name : " + Db.Server, Get<Label>("lbServerName").Text);
             Assert.Equal(4, Get<TreeView>("tv").Nodes.Count);
-            Assert.Equal("100 4 2", Rows("select COL_LENGTH('studenttime','time40'),COL_LENGTH('school','cutminute'),COL_LENGTH('transcantime','export')"));
+            Assert.Equal("100 4", Rows("select COL_LENGTH('studenttime','time40'),COL_LENGTH('school','cutminute')"));
             Assert.True(Get<ToolStripMenuItem>("MenuData").Available);
         }
 
@@ -239,6 +238,7 @@ namespace TorveLix.Tests
             foreach (string t in new[] { "08:00:00", "12:01:00", "17:05:00" })
                 ut.Execute("insert into transcantime (enrollnumber,machineno,verifymode,datetimescan,adddate,recordtostudent) values (5,1,1,N'2024-01-02 " + t + "',getdate(),0)");
             Start(ut.dbname);
+            Click("menuExport_Click"); // the export settings, whose window adds Transcantime.export
             Assert.Empty(Ui.Answer(() => Ui.Click(main, "timer1_Tick")));
             Assert.Equal("08:00:00 12:01:00 17:05:00 08:00:00 17:05:00", Rows("select time01,time02,time03,time21,time23 from studenttime where enrollnumber=5 and tdate='2024-01-02'"));
             Assert.Equal("1", ut.haveData("select distinct recordtostudent from transcantime"));

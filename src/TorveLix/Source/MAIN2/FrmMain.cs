@@ -502,7 +502,6 @@ namespace TorveLix
                         sql += "end; ";
                         ut.Execute(sql, 0);
 
-                        ut.Execute("if COL_LENGTH('Transcantime','export') is null alter table Transcantime add export nvarchar(1);", 0);
                         sql = "if COL_LENGTH('ExportFormat','timeformat') is null ";
                         sql += "begin ";
                         sql += "alter table ExportFormat add timeformat  nvarchar(50); ";
