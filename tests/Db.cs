@@ -35,8 +35,8 @@ namespace TorveLix.Tests
             return ut;
         }
 
-        // The columns FrmMain_Load adds at start-up (src/TorveLix/Source/MAIN2/FrmMain.cs). Until FrmMain is built (#16)
-        // the tests add them the same way; then FrmMain's own start-up does it.
+        // The columns FrmMain_Load adds at start-up (src/TorveLix/Source/MAIN2/FrmMain.cs), added the same way so that a
+        // test needs no main window (tests/MainWindowTests.cs runs FrmMain's own start-up).
         private static void Upgrade(Util ut)
         {
             string[] add =

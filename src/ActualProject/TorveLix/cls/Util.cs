@@ -159,7 +159,13 @@ namespace TorveLix
         {
             Control focusedControl = null;
             // To get hold of the focused control:
-            IntPtr focusedHandle = GetFocus();
+            IntPtr focusedHandle;
+            try { focusedHandle = GetFocus(); }
+            catch (TypeLoadException) // no user32 under Mono: the focused control of the active form's chain instead
+            {
+                for (Control c = Form.ActiveForm; c != null; c = c is ContainerControl ? ((ContainerControl)c).ActiveControl : null) focusedControl = c;
+                return focusedControl;
+            }
             if (focusedHandle != IntPtr.Zero)
                 // Note that if the focused Control is not a .Net control, then this will return null.
                 focusedControl = Control.FromHandle(focusedHandle);
@@ -479,15 +485,15 @@ namespace TorveLix
         {
             // This Function will Change The Default Dateformat when you start the program.
             RegistryKey date;
-            date = Registry.CurrentUser.OpenSubKey(@"Control Panel\International",
-             true);
+            date = Registry.CurrentUser.CreateSubKey(@"Control Panel\International");
             date.SetValue("sShortDate", @fm);
         }
 
         public bool IsInternetAvailable()
         {
             int Desc;
-            return InternetGetConnectedState(out Desc, 0);
+            try { return InternetGetConnectedState(out Desc, 0); }
+            catch (DllNotFoundException) { return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable(); } // no wininet under Mono
         }
         public System.Globalization.CultureInfo setCultureInfo()
         {
@@ -4511,6 +4517,7 @@ namespace TorveLix
             en.Open();
             MyData = new SqlDataAdapter(strSQL, en);
             MyData.Fill(dt);
+            en.Close();
             return dt;
         }
 
