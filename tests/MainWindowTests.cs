@@ -141,7 +141,9 @@ namespace TorveLix.Tests
                 { "menuStudentShift_Click", "FrmStudentShift" }, { "menuExport_Click", "FrmExport" }, { "menuPayroll_Click", "FrmPayroll" },
                 { "menuSetUser_Click", "FrmUser" }, { "btnSetTime_Click", "FrmSendSms" }, { "btnTimeZone_Click", "FrmTimeZone" },
                 { "menuDeptMonitor_Click", "FrmDeptMonitor" }, { "menuRawScanData_Click", "FrmShowRealTimeScan" },
-                { "MenuImportUP_Click", "FrmExcelimport" }, { "menuDatFromUSB_Click", "FrmFromUSB" }
+                { "MenuImportUP_Click", "FrmExcelimport" }, { "menuDatFromUSB_Click", "FrmFromUSB" },
+                { "menuViewErrorLog_Click", "FrmShowRealTimeScan" }, { "MenuTimeZone_Click", "FrmTimeZone" },
+                { "camaraicon_Click", "faceragfrom" }, { "facetab_Click", "faceragfrom" }, { "facetem_Click", "frmreal712" }
             };
             for (int i = 0; i < embedded.GetLength(0); i++)
             {
@@ -155,8 +157,42 @@ namespace TorveLix.Tests
 
             List<string> modal = new List<string>();
             Action<Form> close = f => { modal.Add(f.GetType().Name); f.DialogResult = DialogResult.Cancel; };
-            foreach (string handler in new[] { "MenuAbout_Click", "btnSetDb_Click", "menuBackup_Click" }) Click(handler, close);
-            Assert.Equal(new[] { "FrmAbout", "FrmSetDb", "FrmBackup" }, modal);
+            foreach (string handler in new[] { "MenuAbout_Click", "btnSetDb_Click", "menuBackup_Click", "menuRestore_Click", "menuReUse_Click", "menuNewDatabase_Click", "menuFromPT_Click" }) Click(handler, close);
+            Ui.Answer(() => Ui.Call(main, "splitContainer3_Panel2_MouseClick", main, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)), close);
+            Assert.Equal(new[] { "FrmAbout", "FrmSetDb", "FrmBackup", "FrmBackup", "FrmResetData", "FrmNewDB", "FrmAccessImport", "FrmUtil" }, modal);
+
+            Ui.Call(main, "splitContainer2_MouseDoubleClick", main, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+            Assert.Equal(new[] { "FrmMachineModel" }, Embedded());
+        }
+
+        // The report menus: the dates first (FrmSelectDate), then the report, embedded or in its own window; the shift
+        // report asks for dates again until the user leaves.
+        [Fact]
+        public void TheReportMenusAskForTheDatesThenShowTheReport()
+        {
+            ut.Execute("insert into level (levelcode,levelname,active) values (N'L1',N'Office',1)"); // the date window lists departments and employees
+            ut.Execute("insert into student (studentcode,enrollnumber,studentname,levelcode,active) values (N'S1',1,N'Somchai',N'L1',1)");
+            Start(ut.dbname);
+            List<Form> shown = new List<Form>();
+            Action<Form> dates = f =>
+            {
+                if (!shown.Contains(f)) shown.Add(f);
+                Ui.Get<ComboBox>(f, "cbbScantimeType").SelectedIndex = 0;
+                Ui.Click(f, "btnOk_Click");
+            };
+            Click("menuRepInOut_Click", dates);
+            Assert.Equal(new[] { "FrmShowReport" }, Embedded());
+
+            Action<Form> leave = f =>
+            {
+                if (!shown.Contains(f)) shown.Add(f);
+                if (f is FrmSelectDate) Ui.Click(f, "btnExit_Click"); else f.DialogResult = DialogResult.Cancel;
+            };
+            Click("menuRepShift_Click", dates, leave, leave, leave);
+            string[] kinds = shown.Select(f => f.GetType().Name).ToArray();
+            Assert.Equal(new[] { "FrmSelectDate", "FrmSelectDate" }, kinds.Take(2));
+            Assert.Contains("FrmReport", kinds);
+            Assert.Equal("FrmSelectDate", kinds.Last());
         }
 
         [Fact]
@@ -192,6 +228,22 @@ namespace TorveLix.Tests
             Assert.Equal(4, Get<TreeView>("tv").Nodes.Count);
             Assert.True(Get<ToolStripMenuItem>("MenuData").Available);
             Assert.True(Get<ToolStripItem>("btnStudent").Available);
+        }
+
+        // In the tray (where FrmMain_Resize puts the minimised window; minimising and maximising need a window manager, which Xvfb has not),
+        // a click on the icon asks for a login and brings the window back.
+        [Fact]
+        public void TheTrayIconAsksForALoginAndBringsTheWindowBack()
+        {
+            ut.Execute("insert into users (usercode,username,usertype,userusertype,password) values (N'u1',N'Somchai',N'1',N'1',N'Pw1')");
+            Start(ut.dbname, Login("u1", "Pw1"));
+            NotifyIcon tray = Get<NotifyIcon>("notifyIcon1");
+            main.Hide();
+            tray.Visible = true;
+
+            Assert.Single(Ui.Answer(() => Ui.Call(main, "notifyIcon1_Click", tray, EventArgs.Empty), Login("u1", "Pw1")));
+            Assert.True(main.Visible);
+            Assert.False(tray.Visible);
         }
 
         [Fact]

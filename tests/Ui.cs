@@ -39,7 +39,7 @@ namespace TorveLix.Tests
                     if (m.Name == method && m.GetParameters().Length == args.Length)
                     {
                         try { return m.Invoke(m.IsStatic ? null : form, args); }
-                        catch (TargetInvocationException e) { throw e.InnerException; }
+                        catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
                     }
                 }
             }
