@@ -246,6 +246,23 @@ namespace TorveLix.Tests
             Assert.False(tray.Visible);
         }
 
+        // Emergency print: who scanned in today, printed through the report (Crystal stand-in: a text file).
+        [Fact]
+        public void TheEmergencyButtonPrintsWhoIsInToday()
+        {
+            ut.Execute("insert into level (levelcode,levelname,active) values (N'L1',N'Office',1)");
+            ut.Execute("insert into student (studentcode,enrollnumber,studentname,levelcode,active) values (N'S1',1,N'Somchai',N'L1',1)");
+            ut.Execute("insert into student (studentcode,enrollnumber,studentname,levelcode,active) values (N'S2',2,N'Somsri',N'L1',1)");
+            ut.Execute("insert into transcantime (enrollnumber,machineno,verifymode,datetimescan,adddate,timetype) values (1,1,1,N'" + DateTime.Today.ToString("yyyy-MM-dd") + " 08:00:00',getdate(),N'IN')");
+            Start(ut.dbname);
+            DateTime started = DateTime.Now.AddSeconds(-1);
+            ToolStripItem button = Get<ToolStrip>("toolStrip1").Items["menuPrintInPerson"];
+            Ui.Answer(() => Ui.Call(main, "inPersonPrint", button, EventArgs.Empty), DialogResult.OK);
+            string printed = File.ReadAllText(new DirectoryInfo(CrystalDecisions.CrystalReports.Engine.ReportDocument.PrinterFolder).GetFiles().Single(f => f.LastWriteTime >= started).FullName);
+            Assert.Contains("Somchai", printed);
+            Assert.DoesNotContain("Somsri", printed);
+        }
+
         [Fact]
         public void TheQueryPanelRunsSelectsAndRefusesChanges()
         {
