@@ -151,9 +151,21 @@ namespace TorveLix.Tests
                 Assert.Equal(new[] { embedded[i, 1] }, Embedded());
             }
 
-            TreeNode departments = Get<TreeView>("tv").Nodes[0].Nodes.Cast<TreeNode>().Single(n => (string)n.Tag == "2");
-            Ui.Answer(() => Ui.Call(main, "tv_NodeMouseDoubleClick", main, new TreeNodeMouseClickEventArgs(departments, MouseButtons.Left, 2, 0, 0)));
-            Assert.Equal(new[] { "FrmLevel" }, Embedded());
+            // each tree node that embeds a form opens the same one as its menu twin
+            Dictionary<string, string> byTag = new Dictionary<string, string>
+            {
+                { "1", "FrmSchool" }, { "9", "FrmBranch" }, { "2", "FrmLevel" }, { "4", "FrmStudent" }, { "99", "FrmLevelstudent" },
+                { "3", "FrmShift" }, { "5", "FrmHoliday" }, { "6", "FrmLeave" }, { "7", "FrmMachine" }, { "8", "FrmAutoDnTime" },
+                { "21", "FrmTranLeave" }, { "22", "FrmEditStudenTime" }, { "23", "FrmStudentShift" }, { "41", "FrmShowRealTimeScan" },
+                { "42", "FrmTimeZone" }, { "43", "FrmShowRealTimeScan" }, { "44", "FrmDeptMonitor" }
+            };
+            List<TreeNode> nodes = Get<TreeView>("tv").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Where(n => n.Tag != null && byTag.ContainsKey((string)n.Tag)).ToList();
+            Assert.Equal(byTag.Count, nodes.Count);
+            foreach (TreeNode node in nodes)
+            {
+                Ui.Answer(() => Ui.Call(main, "tv_NodeMouseDoubleClick", main, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0)), DialogResult.Yes);
+                Assert.Equal(new[] { byTag[(string)node.Tag] }, Embedded());
+            }
 
             List<string> modal = new List<string>();
             Action<Form> close = f => { modal.Add(f.GetType().Name); f.DialogResult = DialogResult.Cancel; };
