@@ -340,7 +340,9 @@ namespace TorveLix.Tests
             ut.Execute("insert into machine (machineno,machinename,ip,port,password,modelcode,autodownloadtype,series) values (3,N'M3',N'127.0.0.3',N'5005',N'0',N'H22',1,N'H')");
             Start(ut.dbname);
             main.ut.autoDnFlg = true;
-            Ui.Answer(() => Ui.Call(main, "autoDn2"));
+            Ui.Click(main, "timerAutoLoad2_Tick"); // the every-time download group: a tick starts its thread
+            System.Threading.Thread download = Get<System.Threading.Thread>("THR2");
+            Ui.Answer(() => { while (download.IsAlive) { Application.DoEvents(); System.Threading.Thread.Sleep(50); } });
             Assert.Equal("5 1 2024-01-02 08:00:00 AM|6 3 2024-01-02 09:00:00", Rows("select enrollnumber,machineno,datetimescan from transcantime order by enrollnumber"));
         }
 
