@@ -229,7 +229,7 @@ namespace TorveLix
 
                 Ping ping1;
                 ping1 = new Ping();
-                PingReply pr1 = ping1.Send(IP.Split(':')[0], 1);
+                PingReply pr1 = ping1.Send(IP.Split(':')[0], 100); // Windows takes a reply later than a 1 ms timeout, Mono does not
                 string a = pr1.Status.ToString();
                 if (a != "TimedOut" && a != "DestinationHostUnreachable")
                 {

@@ -35,7 +35,7 @@ namespace TorveLix
             {
                 Ping p = new Ping();
 
-                PingReply pr = p.Send(IP, 1);
+                PingReply pr = p.Send(IP, 100); // Windows takes a reply later than a 1 ms timeout, Mono does not
 
                 String err = pr.Status.ToString();
 
