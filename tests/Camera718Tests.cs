@@ -16,15 +16,15 @@ namespace TorveLix.Tests
     // stubs/CameraServer/Camera718Api.cs).
     public class Camera718Tests : IDisposable
     {
-        private static readonly string Port = Environment.GetEnvironmentVariable("TORVELIX_CAMERA_PORT");
-        private static readonly string Data = Environment.GetEnvironmentVariable("TORVELIX_CAMERA_DATA");
+        private static readonly string Port = Cameras.Port;
+        private static readonly string Data = Cameras.Data;
         private readonly Util ut = Db.NewDatabase();
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "c718" + Guid.NewGuid().ToString("N"))).FullName;
         private readonly Frmadduser718 f;
 
         public Camera718Tests()
         {
-            // the columns and settings row that frmreal718's Load adds (until frmreal718 joins the build)
+            // the columns and settings row that frmreal718's Load adds
             foreach (string c in new[] { "Transcantime,mask", "Transcantime,tem", "ExportFormat,tem", "ExportFormat,mask", "ExportFormat,temin", "ExportFormat,vol", "ExportFormat,lag" })
                 ut.Execute("alter table " + c.Split(',')[0] + " add [" + c.Split(',')[1] + "] nvarchar(10)");
             ut.Execute("insert into exportformat (filetype,symbol,qty,usesymbolflg,saveflg,savelocation,dateformat,openflg,tem,mask,temin,vol) values (N'T',N',',1,1,1,N'D:\\ExportTime',N'dd-MM-yyyy',1,'37.50','true','true','50')");
@@ -48,9 +48,7 @@ namespace TorveLix.Tests
 
         private static JObject Camera(string seed = null)
         {
-            string file = Path.Combine(Data, "cif718.json");
-            if (seed != null) File.WriteAllText(file, JObject.Parse(seed).ToString());
-            return JObject.Parse(File.ReadAllText(file));
+            return Cameras.State("cif718", seed);
         }
 
         private static string[] Persons()

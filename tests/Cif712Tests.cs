@@ -14,8 +14,8 @@ namespace TorveLix.Tests
     // tests/run starts (TORVELIX_CAMERA_DATA/cif712.json, see stubs/CameraServer/Cif712Api.cs) and the SQL stand-in.
     public class Cif712Tests : IDisposable
     {
-        private static readonly string Port = Environment.GetEnvironmentVariable("TORVELIX_CAMERA_PORT");
-        private static readonly string Data = Environment.GetEnvironmentVariable("TORVELIX_CAMERA_DATA");
+        private static readonly string Port = Cameras.Port;
+        private static readonly string Data = Cameras.Data;
         private readonly Util ut = Db.NewDatabase();
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cif" + Guid.NewGuid().ToString("N"))).FullName;
 
@@ -45,9 +45,7 @@ namespace TorveLix.Tests
 
         private static JObject Camera(string seed = null, string family = "cif712")
         {
-            string file = Path.Combine(Data, family + ".json");
-            if (seed != null) File.WriteAllText(file, JObject.Parse(seed).ToString());
-            return JObject.Parse(File.ReadAllText(file));
+            return Cameras.State(family, seed);
         }
 
         private string Jpeg(string name, int w, int h)

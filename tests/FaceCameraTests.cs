@@ -14,8 +14,8 @@ namespace TorveLix.Tests
     // (TORVELIX_CAMERA_PORT; its state is TORVELIX_CAMERA_DATA/facereg.json, see stubs/CameraServer/FaceRegApi.cs).
     public class FaceCameraTests : IDisposable
     {
-        private static readonly string Ip = "127.0.0.1:" + Environment.GetEnvironmentVariable("TORVELIX_CAMERA_PORT");
-        private static readonly string Data = Environment.GetEnvironmentVariable("TORVELIX_CAMERA_DATA");
+        private static readonly string Ip = "127.0.0.1:" + Cameras.Port;
+        private static readonly string Data = Cameras.Data;
         private readonly Util ut = Db.NewDatabase();
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cam" + Guid.NewGuid().ToString("N"))).FullName;
         private readonly AddUser f;
@@ -43,9 +43,7 @@ namespace TorveLix.Tests
 
         private static JObject Camera(string seed = null)
         {
-            string file = Path.Combine(Data, "facereg.json");
-            if (seed != null) File.WriteAllText(file, JObject.Parse(seed).ToString());
-            return JObject.Parse(File.ReadAllText(file));
+            return Cameras.State("facereg", seed);
         }
 
         private static string[] Persons()

@@ -13,8 +13,8 @@ namespace TorveLix.Tests
     // (its state is TORVELIX_CAMERA_DATA/facetab.json, see stubs/CameraServer/FaceTabApi.cs).
     public class FaceTabletTests : IDisposable
     {
-        private static readonly string Ip = "127.0.0.1:" + Environment.GetEnvironmentVariable("TORVELIX_CAMERA_PORT");
-        private static readonly string Data = Environment.GetEnvironmentVariable("TORVELIX_CAMERA_DATA");
+        private static readonly string Ip = "127.0.0.1:" + Cameras.Port;
+        private static readonly string Data = Cameras.Data;
         private readonly Util ut = Db.NewDatabase();
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tab" + Guid.NewGuid().ToString("N"))).FullName;
         private readonly AddUsertab f;
@@ -43,9 +43,7 @@ namespace TorveLix.Tests
 
         private static JObject Tablet(string seed = null)
         {
-            string file = Path.Combine(Data, "facetab.json");
-            if (seed != null) File.WriteAllText(file, JObject.Parse(seed).ToString());
-            return JObject.Parse(File.ReadAllText(file));
+            return Cameras.State("facetab", seed);
         }
 
         private static string[] Persons()

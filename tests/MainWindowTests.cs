@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace TorveLix.Tests
@@ -16,8 +15,7 @@ namespace TorveLix.Tests
     {
         private static readonly string Ini = Application.StartupPath + "\\schcare.ini";
         private static readonly string Icons = Path.Combine(Application.StartupPath, "icon");
-        private static readonly string Port = Environment.GetEnvironmentVariable("TORVELIX_CAMERA_PORT");
-        private static readonly string Data = Environment.GetEnvironmentVariable("TORVELIX_CAMERA_DATA");
+        private static readonly string Port = Cameras.Port;
         private readonly string before = File.Exists(Ini) ? File.ReadAllText(Ini) : null;
         private readonly bool installed = !Directory.Exists(Icons);
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "main" + Guid.NewGuid().ToString("N"))).FullName;
@@ -80,11 +78,6 @@ namespace TorveLix.Tests
         private string[] Embedded()
         {
             return Get<SplitContainer>("splitContainer3").Panel2.Controls.OfType<Form>().Select(f => f.GetType().Name).ToArray();
-        }
-
-        private static void Camera(string family, string seed)
-        {
-            File.WriteAllText(Path.Combine(Data, family + ".json"), JObject.Parse(seed).ToString());
         }
 
         [Fact]
@@ -356,7 +349,7 @@ namespace TorveLix.Tests
             ut.Execute("ALTER TABLE Transcantime ADD [result] nvarchar(10)");
             ut.Execute("insert into Machine (machineno,machinename,ip,modelcode,series) values (1,N'Cam1',N'" + ip + "',N'CMQ101',N'camera')");
             ut.Execute("insert into student (studentcode,enrollnumber,studentname,active) values (N'7',7,N'Somchai',1)");
-            Camera("facereg", "{persons:[{faceId:'7',username:'Somchai',idcard:'7'}],records:[{faceId:'7',datetime:'2024-05-02 08:01:00'},{faceId:'0123456789abcdef0123456789',datetime:'2024-05-02 08:02:00'}]}");
+            Cameras.State("facereg", "{persons:[{faceId:'7',username:'Somchai',idcard:'7'}],records:[{faceId:'7',datetime:'2024-05-02 08:01:00'},{faceId:'0123456789abcdef0123456789',datetime:'2024-05-02 08:02:00'}]}");
             Start(ut.dbname);
             Ui.Answer(() => main.FaceRagGetScan());
             Assert.Equal("7 2024-05-02 08:01:00", Rows("select enrollnumber,datetimescan from transcantime"));
@@ -382,7 +375,7 @@ namespace TorveLix.Tests
             Start(ut.dbname);
             main.ut.empPictPath = folder;
             ut.Execute("insert into Machine (machineno,machinename,ip,port,modelcode,series) values (1,N'Gate',N'127.0.0.1',N'" + Port + "',N'CIF712',N'CIF712')");
-            Camera("cif712", "{persons:[{userId:'7',userType:1,name:'7'}],records:[{userId:'7',signTime:'" + day + " 08:01:00',temperature:36.5,wearMask:1,signAvatar:'"
+            Cameras.State("cif712", "{persons:[{userId:'7',userType:1,name:'7'}],records:[{userId:'7',signTime:'" + day + " 08:01:00',temperature:36.5,wearMask:1,signAvatar:'"
                 + Convert.ToBase64String(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "icon", "noimage.png"))) + "'},{userId:'',signTime:'" + day + " 08:02:00',temperature:37.8,wearMask:0}]}");
             Ui.Answer(() => Ui.Call(main, "getlog712"));
             Ui.Answer(() => Ui.Call(main, "getlog712"));
@@ -396,7 +389,7 @@ namespace TorveLix.Tests
             Start(ut.dbname);
             main.ut.empPictPath = folder;
             ut.Execute("insert into Machine (machineno,machinename,ip,port,modelcode,series) values (1,N'Cam718',N'127.0.0.1',N'" + Port + "',N'CIF718',N'CIF718')");
-            Camera("cif718", "{persons:[{id:'7',name:'Somchai'}],records:[{id:1,personId:'7',time:'2024-05-02 08:01:00',temperature:36.5,mask:1},"
+            Cameras.State("cif718", "{persons:[{id:'7',name:'Somchai'}],records:[{id:1,personId:'7',time:'2024-05-02 08:01:00',temperature:36.5,mask:1},"
                 + "{id:2,personId:'STRANGER',time:'2024-05-02 08:02:00',temperature:38.1,mask:0}]}");
             Ui.Answer(() => Ui.Call(main, "getlog718"));
             Ui.Answer(() => Ui.Call(main, "getlog718"));
