@@ -191,6 +191,23 @@ namespace TorveLix.Tests
             }
         }
 
+        // The all-scans layout numbers its columns from the data: with three scans a day the remark and machine are items 9
+        // and 10, and every reader cuts the item's first three characters.
+        [Fact]
+        public void ExcelWorkbookKeepsTheRemarkAndMachineWithFewScanColumns()
+        {
+            Open(0, "รหัสพนักงาน", "วันที่", "หมายเหตุ", "เครื่อง");
+            Export("rdBExcelFile");
+            using (ExcelPackage p = new ExcelPackage(new FileInfo(Path.Combine(dir, "ExportExcel.Xls"))))
+            {
+                ExcelWorksheet ws = p.Workbook.Worksheets["Export"];
+                Func<int, string> row = r => string.Join("|", Enumerable.Range(1, ws.Dimension.End.Column).Select(c => Convert.ToString(ws.Cells[r, c].Value)));
+                Assert.Equal("รหัสพนักงาน|วันที่|หมายเหตุ|เครื่อง", row(1));
+                Assert.Equal(new[] { "1001|01-10-2024||3", "1001|02-10-2024|ขาดงาน|", "1002|01-10-2024||3", "1002|02-10-2024|Flu|" },
+                    Enumerable.Range(2, ws.Dimension.End.Row - 1).Select(row).OrderBy(r => r, StringComparer.Ordinal));
+            }
+        }
+
         [Fact]
         public void PdfFileHasTheTableUnderTheCompanyName()
         {
@@ -199,6 +216,7 @@ namespace TorveLix.Tests
             Export("rdBPDFFile");
             ProcessStartInfo pdftotext = new ProcessStartInfo("pdftotext", "-layout \"" + Path.Combine(dir, "ExportPdf.Pdf") + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
             string text = Process.Start(pdftotext).StandardOutput.ReadToEnd();
+            Assert.Contains("รหัสพนักงาน", text); // the column titles, in the Thai font the PDF embeds
             Assert.Matches(ut.CompName + @"[\s\S]*\d\s+1001\s+Anan\s+01\.10\.2024\s+08:01\s+17:02", text);
             Assert.Matches(@"\d\s+1002\s+Boon\s+01\.10\.2024\s+08:30\s+08:30", text);
             Assert.Matches(@"\d\s+1002\s+Boon\s+02\.10\.2024\s", text);

@@ -172,6 +172,41 @@ namespace TorveLix.Tests
             Assert.Equal(new[] { "FrmMachineModel" }, Embedded());
         }
 
+        // A mouse move over the work area shows the home screen's labels and department tiles again: the open form stays above them.
+        [Fact]
+        public void AnEmbeddedFormStaysAboveTheHomeScreen()
+        {
+            ut.Execute("insert into level (levelcode,levelname,active,fullqty,comeqty) values (N'L1',N'Office',1,2,1)");
+            Start(ut.dbname);
+            Click("MenuBranch_Click");
+            Ui.Call(main, "splitContainer3_Panel2_MouseMove", main, new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
+            Control.ControlCollection work = Get<SplitContainer>("splitContainer3").Panel2.Controls;
+            Form form = work.OfType<Form>().Single();
+            Assert.True(Get<Label>("lbSchoolName").Visible && work["pnStudentQty"].Visible);
+            Assert.All(new[] { Get<Label>("lbSchoolName"), Get<Label>("lbAddress1"), Get<Label>("lbUser"), work["pnStudentQty"] },
+                c => Assert.True(work.GetChildIndex(form) < work.GetChildIndex(c)));
+        }
+
+        // อื่น ๆ -> ข้อมูล Auto Download Error Log: the AutoLoadErr rows, not the day's scans.
+        [Fact]
+        public void TheErrorLogViewKeepsItsRows()
+        {
+            ut.Execute("insert into AutoLoadErr (machineno,errmsg,machinename,errcode) values (3,N'Connect failed',N'PC1',N'-7')");
+            ut.Execute("insert into level (levelcode,levelname,active) values (N'L1',N'Office',1)");
+            Start(ut.dbname);
+            Click("menuViewErrorLog_Click");
+            DataGridView gv = Ui.Get<DataGridView>(Get<SplitContainer>("splitContainer3").Panel2.Controls.OfType<Form>().Single(), "gv");
+            Assert.Equal(new[] { "Connect failed" }, gv.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["errmsg"].Value)));
+        }
+
+        [Fact]
+        public void TheCif718ToolbarButtonOpensItsCamera()
+        {
+            Start(ut.dbname);
+            Ui.Answer(() => Get<ToolStripButton>("btnFace718").PerformClick());
+            Assert.Equal(new[] { "frmreal718" }, Embedded());
+        }
+
         // The report menus: the dates first (FrmSelectDate), then the report, embedded or in its own window; the shift
         // report asks for dates again until the user leaves.
         [Fact]

@@ -181,7 +181,7 @@ namespace TorveLix.Tests
             {
                 UglyToad.PdfPig.Content.Page page = doc.GetPage(1);
                 Assert.True(page.Width > page.Height);
-                Assert.Contains("22BoonOffice2024-03-0608:05:001IHead officeFP", page.Text);
+                Assert.Contains("22BoonOffice2024-03-06 08:05:001IHead officeFP", page.Text);
             }
             f.Close();
         }

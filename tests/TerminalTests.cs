@@ -118,7 +118,7 @@ namespace TorveLix.Tests
                 Ui.Get<TextBox>(f, "txtName").Text = "Other";
                 Ui.Get<ComboBox>(f, "cbbModel").SelectedValue = "CiF69S";
                 Ui.Get<TextBox>(f, "txtIP").Text = "127.0.0.1";
-                Ui.Click(f, "btnSave_Click");
+                Assert.Contains(Ui.Answer(() => Ui.Click(f, "btnSave_Click")), m => m.Contains("IP Address ซ้ำ"));
                 Assert.Equal("1", ut.haveData("select count(*) from machine"));
                 Ui.Click(f, "btnCancel_Click");
 

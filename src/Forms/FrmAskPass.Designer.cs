@@ -41,18 +41,18 @@ namespace TorveLix
             // 
             // btnOk
             // 
-            this.btnOk.Location = new System.Drawing.Point(116, 65);
+            this.btnOk.Location = new System.Drawing.Point(46, 65);
             this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new System.Drawing.Size(75, 25);
+            this.btnOk.Size = new System.Drawing.Size(110, 32);
             this.btnOk.TabIndex = 2;
             this.btnOk.Text = "ตกลง / OK";
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // btnEscape
             // 
-            this.btnEscape.Location = new System.Drawing.Point(197, 65);
+            this.btnEscape.Location = new System.Drawing.Point(162, 65);
             this.btnEscape.Name = "btnEscape";
-            this.btnEscape.Size = new System.Drawing.Size(75, 25);
+            this.btnEscape.Size = new System.Drawing.Size(110, 32);
             this.btnEscape.TabIndex = 3;
             this.btnEscape.Text = "ยกเลิก / Esc";
             this.btnEscape.Click += new System.EventHandler(this.btnEscape_Click);
@@ -61,7 +61,7 @@ namespace TorveLix
             // 
             this.AcceptButton = this.btnOk;
             this.CancelButton = this.btnEscape;
-            this.ClientSize = new System.Drawing.Size(284, 100);
+            this.ClientSize = new System.Drawing.Size(284, 109);
             this.Controls.Add(this.btnEscape);
             this.Controls.Add(this.btnOk);
             this.Controls.Add(this.txtAskPassword);

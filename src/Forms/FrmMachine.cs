@@ -269,7 +269,7 @@ namespace TorveLix
             }
             if (cNext != null)
             {
-                ut.showMsg2(nm);
+                ut.showMsg(nm);
                 cNext.Focus();
                 return;
             }
@@ -644,7 +644,7 @@ namespace TorveLix
             lBox.Items.Clear();
             if (clb.Items.Count == 0)
             {
-                ut.showMsg2(ut.Language == "th" ? "คุณยังไม่ได้สอบถามข้อมูลผู้ใช้จากเครื่องบันทึกเวลา" : "Please inquiery enroll detail from Time Attendance Machine First");
+                ut.showMsg(ut.Language == "th" ? "คุณยังไม่ได้สอบถามข้อมูลผู้ใช้จากเครื่องบันทึกเวลา" : "Please inquiery enroll detail from Time Attendance Machine First");
                 return;
             }
             if (clb.CheckedItems.Count == 0)
@@ -764,7 +764,7 @@ namespace TorveLix
             DataTable dt = ut.getTable(sql, 3000, false, false);
             if (dt == null)
             {
-                ut.showMsg2(ut.Language == "th" ? "ไม่มีข้อมูลลายนิ้วมือ บัตร หรือใบหน้าของพนักงานในระบบ" : "No enroll data of the employees");
+                ut.showMsg(ut.Language == "th" ? "ไม่มีข้อมูลลายนิ้วมือ บัตร หรือใบหน้าของพนักงานในระบบ" : "No enroll data of the employees");
                 return;
             }
             FKAttendDLL.nCommHandleIndex = nhMc;

@@ -442,7 +442,7 @@ namespace TorveLix
         private void cbbLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            showScanRealtime(dtp.Value.ToString("dd-MM-yyyy"));
+            if (otherView == 2) showScanRealtime(dtp.Value.ToString("dd-MM-yyyy")); // the error view keeps its AutoLoadErr rows
         }
 
         private void datag_Click(object sender, EventArgs e)

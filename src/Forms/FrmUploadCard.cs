@@ -95,7 +95,7 @@ namespace TorveLix
             DataTable mt = ut.getTable(sql, 3000, false, false);
             if (mt == null || gv.Rows.Count == 0)
             {
-                ut.showMsg2(ut.Language == "th" ? "ไม่มีเครื่องบันทึกเวลาหรือหมายเลขบัตรที่จะส่ง" : "No machine or card to upload");
+                ut.showMsg(ut.Language == "th" ? "ไม่มีเครื่องบันทึกเวลาหรือหมายเลขบัตรที่จะส่ง" : "No machine or card to upload");
                 return;
             }
             string mno = mt.Rows[0]["machineno"].ToString();

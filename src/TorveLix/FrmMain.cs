@@ -216,6 +216,7 @@ namespace TorveLix
         private ToolStripSeparator toolStripSeparator46;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem;
         private ToolStripButton facetem;
+        private ToolStripButton btnFace718;
         private ToolStripSeparator toolStripSeparator12;
         private BackgroundWorker backgroundWorker1;
         private BackgroundWorker backgroundWorker2;
@@ -535,6 +536,7 @@ namespace TorveLix
             f.MaximizeBox = false;
             f.Visible = true;
             splitContainer3.Panel2.Controls.Add(f);
+            f.BringToFront(); // above the home screen's labels and tiles, which a mouse move shows again
             f.Focus();
 
             lbSchoolName.Visible = false;

@@ -323,8 +323,8 @@ namespace TorveLix
                 item[2] = "03.รหัสพนักงาน";
                 item[3] = "04.ชื่อพนักงาน";
                 item[4] = "05.วันที่";
-                item[colsNumber + 5] = (colsNumber + 6).ToString() + ".หมายเหตุ";
-                item[colsNumber + 6] = (colsNumber + 7).ToString() + ".เครื่อง";
+                item[colsNumber + 5] = (colsNumber + 5 > 8 ? "" : "0") + (colsNumber + 6).ToString() + ".หมายเหตุ";
+                item[colsNumber + 6] = (colsNumber + 6 > 8 ? "" : "0") + (colsNumber + 7).ToString() + ".เครื่อง";
                 for (int i = 0; i < colsNumber; i++)
                 {
                     if (i + 5 > 8)

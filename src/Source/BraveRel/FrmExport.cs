@@ -517,7 +517,7 @@ namespace TorveLix
 
                       pdfTable.SetWidths(widths);
 
-                      BaseFont fBase = BaseFont.CreateFont(Array.Find(new[] { System.Environment.GetEnvironmentVariable("windir") + "\\fonts\\Tahoma.ttf", "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf" }, File.Exists),
+                      BaseFont fBase = BaseFont.CreateFont(Array.Find(new[] { System.Environment.GetEnvironmentVariable("windir") + "\\fonts\\Tahoma.ttf", "/usr/share/fonts/truetype/tlwg/Garuda.ttf" }, File.Exists),
                           BaseFont.IDENTITY_H, true);
 
                       iTextSharp.text.Font fo = new iTextSharp.text.Font(fBase, 8, iTextSharp.text.Font.NORMAL);

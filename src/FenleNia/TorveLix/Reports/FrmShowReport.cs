@@ -1767,7 +1767,7 @@ namespace TorveLix
                     {
                         try
                         {
-                            iTextSharp.text.pdf.BaseFont bf = iTextSharp.text.pdf.BaseFont.CreateFont(File.Exists(@"C:\WINDOWS\Fonts\tahoma.ttf") ? @"C:\WINDOWS\Fonts\tahoma.ttf" : "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, false);
+                            iTextSharp.text.pdf.BaseFont bf = iTextSharp.text.pdf.BaseFont.CreateFont(File.Exists(@"C:\WINDOWS\Fonts\tahoma.ttf") ? @"C:\WINDOWS\Fonts\tahoma.ttf" : "/usr/share/fonts/truetype/tlwg/Garuda.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, false);
                             iTextSharp.text.Font font = new iTextSharp.text.Font(bf, 7, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
                             iTextSharp.text.pdf.PdfPTable pdfTable = new iTextSharp.text.pdf.PdfPTable(gvshow.Columns.Count);
                             pdfTable.TotalWidth = 600f;
