@@ -148,7 +148,7 @@ namespace TorveLix
             ut.WedWork = r["wedwork"].ToString();
             ut.ThuWork = r["thuwork"].ToString();
             ut.FriWork = r["friwork"].ToString();
-            ut.empPictPath = r["emppictpath"].ToString();
+            ut.empPictPath = ut.localFolder(r["emppictpath"].ToString());
             ut.smsAsLevel = Convert.ToInt32(r["sendaslevel"].ToString());
             ut.intervaltime = Convert.ToInt32(r["intervaltime"].ToString()) * 1000;
             ut.cmpcutminute = Convert.ToInt32(r["cutminute"].ToString());

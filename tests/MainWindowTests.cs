@@ -372,14 +372,16 @@ namespace TorveLix.Tests
             TemperatureColumns();
             string day = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
             ut.Execute("insert into transcantime (enrollnumber,machineno,verifymode,datetimescan,adddate) values (9,1,12,N'" + day + " 07:00:00',getdate())");
-            Start(ut.dbname);
-            main.ut.empPictPath = folder;
+            Start(ut.dbname); // the photos go to the program's own folder, C:\TALVOVEX_IMAGE, set at start-up
             ut.Execute("insert into Machine (machineno,machinename,ip,port,modelcode,series) values (1,N'Gate',N'127.0.0.1',N'" + Port + "',N'CIF712',N'CIF712')");
             Cameras.State("cif712", "{persons:[{userId:'7',userType:1,name:'7'}],records:[{userId:'7',signTime:'" + day + " 08:01:00',temperature:36.5,wearMask:1,signAvatar:'"
                 + Convert.ToBase64String(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "icon", "noimage.png"))) + "'},{userId:'',signTime:'" + day + " 08:02:00',temperature:37.8,wearMask:0}]}");
             Ui.Answer(() => Ui.Call(main, "getlog712"));
             Ui.Answer(() => Ui.Call(main, "getlog712"));
             Assert.Equal(day + " 08:01:00 7 36.5 1|" + day + " 08:02:00 0 37.8 0", Rows("select datetimescan,enrollnumber,tem,mask from transcantime where enrollnumber<>9 order by datetimescan"));
+            string photo = "C:/TALVOVEX_IMAGE/" + DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy") + "/080100_7.jpg"; // in the working folder (README)
+            Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes(ut.haveData("select pic from transcantime where enrollnumber=7")));
+            Directory.Delete(main.ut.empPictPath, true);
         }
 
         [Fact]

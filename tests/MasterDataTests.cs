@@ -226,7 +226,12 @@ namespace TorveLix.Tests
         public void EmployeeRowAndPhotoAsScansAndReportsReadThem()
         {
             Util ut = Db.NewDatabase();
-            ut.empPictPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "i5pict" + Guid.NewGuid().ToString("N"));
+            Timer t1 = new Timer(), t2 = new Timer();
+            using (FrmSchool s = Open(new FrmSchool(ut, ref t1, ref t2)))
+            {
+                Ui.Click(s, "btnEdit_Click");
+                Assert.Equal("", Save(s)); // no photo folder given: the program's own, C:\TALVOVEX_IMAGE
+            }
             string png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
             using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(8, 8)) b.Save(png, System.Drawing.Imaging.ImageFormat.Png);
             ut.Execute("insert into level (levelcode,levelname) values (N'D1',N'หนึ่ง');insert into branch (branchcode,branchname,active) values (N'B1',N'สาขา',1);"
@@ -239,7 +244,7 @@ namespace TorveLix.Tests
                 Assert.Equal("", Save(f));
                 Assert.Equal("E001|สมหญิง ใจดี [หนึ่ง]|B1|01|0|0012345|1", ut.haveData("select s.studentcode + '|' + studentname+ ' ['+isnull(l.levelname ,'')+']' + '|' + branchcode + '|' + shiftcode + '|' "
                     + "+ convert(varchar,shiftflg) + '|' + cardno + '|' + convert(varchar,convert(int,s.active)) from student s join Level l on s.levelcode = l.levelcode where enrollnumber=25"));
-                Assert.True(System.IO.File.Exists(ut.empPictPath + "\\" + "25_1.png"));
+                Assert.True(System.IO.File.Exists("C:/TALVOVEX_IMAGE/25_1.png")); // in the working folder (README)
 
                 Ui.Click(f, "btnAdd_Click");
                 Fill(f, "txtCode", "E002", "txtEnroll", "25", "txtName", "x");

@@ -18,7 +18,7 @@ namespace TorveLix
                            
                     }
                    
-                   ImagesFolder= "C:\\TALVOVEX_IMAGE";
+                   ImagesFolder= ut.localFolder("C:\\TALVOVEX_IMAGE");
                     //Create Folder
                     if (Directory.Exists(ImagesFolder) == false)
                     {

@@ -580,6 +580,14 @@ namespace TorveLix
             }
         }
 
+        // A stored Windows folder (C:\TALVOVEX_IMAGE) as a folder of this machine. Off Windows (Mono) it is C:/TALVOVEX_IMAGE
+        // under the working folder, made absolute: Mono creates "C:\TALVOVEX_IMAGE\<day>" as one folder of that name but
+        // writes a file there to C:/TALVOVEX_IMAGE/<day>/..., while the "\" after an absolute folder it maps alike for both.
+        public string localFolder(string folder)
+        {
+            return folder.Length == 0 || Path.DirectorySeparatorChar == '\\' ? folder : Path.GetFullPath(folder.Replace('\\', '/'));
+        }
+
         public bool chkTimeVal(string st)
         {
             bool chkFlg = false;

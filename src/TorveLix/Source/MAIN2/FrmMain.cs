@@ -584,12 +584,12 @@ namespace TorveLix
                                 ut.FriWork = bs.Rows[0]["friwork"].ToString();
 
 
-                                ut.empPictPath = bs.Rows[0]["emppictp"].ToString();
+                                ut.empPictPath = ut.localFolder(bs.Rows[0]["emppictp"].ToString());
                                 if (ut.empPictPath == string.Empty)
                                 {
                                     string ppp = "update  school set emppictpath =N'C:\\TALVOVEX_IMAGE'";
                                     ut.Execute(ppp, 0);
-                                    ut.empPictPath = "C:\\TALVOVEX_IMAGE";
+                                    ut.empPictPath = ut.localFolder("C:\\TALVOVEX_IMAGE");
                                 }
                                 ut.smsAsLevel = Convert.ToInt32(bs.Rows[0]["sendaslevel"].ToString());
                                 ut.intervaltime = Convert.ToInt32(bs.Rows[0]["intervaltime"].ToString()) * 1000;
