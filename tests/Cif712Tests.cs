@@ -274,6 +274,11 @@ namespace TorveLix.Tests
                 + "(7,1,12,'Face','" + DateTime.Today.ToString("yyyy-MM-dd") + " 12:00:00',0,'" + Jpeg("b.jpg", 50, 50) + "','0','37.8'),"
                 + "(0,1,12,'Face','" + DateTime.Today.ToString("yyyy-MM-dd") + " 13:00:00',0,'" + Jpeg("c.jpg", 50, 50) + "','1','38.1')");
             Form hub = Hub();
+            // the list button, reached from the live view: the panel shows the day's scans under the list's headers
+            Ui.Click(hub, "btnface_Click");
+            Ui.Click(hub, "btnreport_Click");
+            Assert.True(Ui.Get<Panel>(hub, "panel4").Visible);
+            Assert.Equal("ID|TIME|Name", string.Join("|", Ui.Get<DataGridView>(hub, "dataGridView1").Columns.Cast<DataGridViewColumn>().Take(3).Select(c => c.HeaderText)));
             Func<string[]> listed = () => { Ui.Click(hub, "button1_Click"); return Rows(Ui.Get<DataGridView>(hub, "dataGridView1"), "enrollnumber", "mask", "tem"); };
             Assert.Equal(new[] { "0:yes:38.1 C", "7:NO:37.8 C", "7:yes:36.5 C" }, listed());
             Ui.Get<ComboBox>(hub, "combomask").SelectedIndex = 1;
