@@ -59,6 +59,7 @@ namespace TorveLix
         private Button btnEdit;
         private Button btnAdd;
         private Panel pnSave;
+        private Button btnConnect;
         private Button btnCancel;
         private Button btnSave;
         private Label lbStatus;
@@ -736,7 +737,7 @@ namespace TorveLix
 
             if (face.cameraC == 0)
             {
-                face.IP = txtIP.Text;
+                face.IP = txtIP.Text + ":" + txtPort.Text; // the camera's port (was the HTTP default 80)
                 face.getuser();
                 paneladd.Visible = false;
                 getdataG();
@@ -2447,6 +2448,7 @@ namespace TorveLix
             this.pnEdit = new System.Windows.Forms.Panel();
             this.label10 = new System.Windows.Forms.Label();
             this.pnSave = new System.Windows.Forms.Panel();
+            this.btnConnect = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
             this.lbStatus = new System.Windows.Forms.Label();
@@ -2807,6 +2809,7 @@ namespace TorveLix
             this.pnEdit.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.pnEdit.Controls.Add(this.label10);
             this.pnEdit.Controls.Add(this.pnSave);
+            this.pnEdit.Controls.Add(this.btnConnect);
             this.pnEdit.Controls.Add(this.lbStatus);
             this.pnEdit.Controls.Add(this.btnOpenFolder);
             this.pnEdit.Controls.Add(this.txtPort);
@@ -2875,6 +2878,21 @@ namespace TorveLix
             this.btnSave.Text = "F9 - บันทึก";
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+            // 
+            // btnConnect
+            // 
+            this.btnConnect.AccessibleDescription = "เชื่อมต่อ";
+            this.btnConnect.AccessibleName = "Connect";
+            this.btnConnect.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
+            this.btnConnect.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnConnect.Location = new System.Drawing.Point(317, 176);
+            this.btnConnect.Name = "btnConnect";
+            this.btnConnect.Size = new System.Drawing.Size(89, 34);
+            this.btnConnect.TabIndex = 22;
+            this.btnConnect.TabStop = false;
+            this.btnConnect.Text = "เชื่อมต่อ";
+            this.btnConnect.UseVisualStyleBackColor = true;
+            this.btnConnect.Click += new System.EventHandler(this.menuConnect_Click);
             // 
             // lbStatus
             // 

@@ -12,7 +12,7 @@ using Xunit;
 namespace TorveLix.Tests
 {
     // The CIF718 face/temperature cameras (#13): Frmadduser718, Frmcamera718, Monitor718 and frmreal718 through
-    // Camera718, against the camera stand-in that tests/run starts (its state: TORVELIX_CAMERA_DATA/cif718.json, see
+    // Camera718, against the camera stand-in that tests/run starts (its state: TORVELIX_CAMERA_DATA/127.0.0.1/cif718.json, see
     // stubs/CameraServer/Camera718Api.cs).
     public class Camera718Tests : IDisposable
     {
@@ -94,7 +94,6 @@ namespace TorveLix.Tests
         {
             string photo = Path.Combine(folder, "pick.jpg");
             File.WriteAllBytes(photo, Jpeg(Color.Tan));
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             Ui.Click(f, "adduser_Click");
             Ui.Get<TextBox>(f, "txtEnrollNumber").Text = "9";
             Ui.Get<TextBox>(f, "txtName").Text = "Somsak";

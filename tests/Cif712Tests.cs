@@ -11,7 +11,7 @@ using Xunit;
 namespace TorveLix.Tests
 {
     // The CIF712 temperature camera (#12): the hub frmreal712 and the forms it hosts against the camera stand-in that
-    // tests/run starts (TORVELIX_CAMERA_DATA/cif712.json, see stubs/CameraServer/Cif712Api.cs) and the SQL stand-in.
+    // tests/run starts (TORVELIX_CAMERA_DATA/127.0.0.1/cif712.json, see stubs/CameraServer/Cif712Api.cs) and the SQL stand-in.
     public class Cif712Tests : IDisposable
     {
         private static readonly string Port = Cameras.Port;
@@ -205,6 +205,23 @@ namespace TorveLix.Tests
                 Ui.Click(f, "btnSave_Click");
                 Assert.Equal("Lobby|127.0.0.2|8899|CIF712|CIF712", string.Join("|", ut.getTable("select machinename,ip,port,modelcode,series from machine where machineno=2").Rows[0].ItemArray));
                 Assert.Equal(new[] { "Gate", "Lobby" }, Rows(Ui.Get<DataGridView>(f, "gv"), "machinename"));
+            }
+        }
+
+        // Connect: the camera at the address and port of the chosen row lists its persons (through FaceReg, as the "Camera" series)
+        [Fact]
+        public void ConnectsToTheChosenCameraAndListsItsPersons()
+        {
+            ut.timeAuto1 = new Timer();
+            ut.timeAuto2 = new Timer();
+            Camera("{persons:[{faceId:'7',username:'Somchai',idcard:'7'},{faceId:'8',username:'Somsri',idcard:'8'}]}", "facereg");
+            using (Frmcamera712 f = new Frmcamera712(ut))
+            {
+                f.Show();
+                Assert.Equal("127.0.0.1|" + Port, Ui.Get<TextBox>(f, "txtIP").Text + "|" + Ui.Get<TextBox>(f, "txtPort").Text);
+                Assert.Empty(Ui.Answer(() => Ui.Click(f, "menuConnect_Click")));
+                Assert.Equal(new[] { "7:Somchai", "8:Somsri" }, Rows(Ui.Get<DataGridView>(f, "dataGridView1"), "เลขที่ในกล้อง", "ชื่อในกล้อง"));
+                Assert.True(Ui.Get<Panel>(f, "pnTab").Visible);
             }
         }
 

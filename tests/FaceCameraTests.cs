@@ -11,7 +11,7 @@ using Xunit;
 namespace TorveLix.Tests
 {
     // The "Camera" face series (#11): AddUser and FaceReg against the camera stand-in that tests/run starts
-    // (TORVELIX_CAMERA_PORT; its state is TORVELIX_CAMERA_DATA/facereg.json, see stubs/CameraServer/FaceRegApi.cs).
+    // (TORVELIX_CAMERA_PORT; its state is TORVELIX_CAMERA_DATA/127.0.0.1/facereg.json, see stubs/CameraServer/FaceRegApi.cs).
     public class FaceCameraTests : IDisposable
     {
         private static readonly string Ip = "127.0.0.1:" + Cameras.Port;

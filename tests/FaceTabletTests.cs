@@ -10,7 +10,7 @@ using Xunit;
 namespace TorveLix.Tests
 {
     // The face tablet, series "facetab" (#14): AddUsertab and Frmcameratab through FaceregK against the camera stand-in
-    // (its state is TORVELIX_CAMERA_DATA/facetab.json, see stubs/CameraServer/FaceTabApi.cs).
+    // (its state is TORVELIX_CAMERA_DATA/127.0.0.1/facetab.json, see stubs/CameraServer/FaceTabApi.cs).
     public class FaceTabletTests : IDisposable
     {
         private static readonly string Ip = "127.0.0.1:" + Cameras.Port;
