@@ -11,7 +11,7 @@ using Xunit;
 namespace TorveLix.Tests
 {
     // The CIF712 temperature camera (#12): the hub frmreal712 and the forms it hosts against the camera stand-in that
-    // tests/run starts (TORVELIX_CAMERA_DATA/cif712.json, see stubs/CameraServer/Cif712Api.cs) and the SQL stand-in.
+    // tests/run starts (TORVELIX_CAMERA_DATA/127.0.0.1/cif712.json, see stubs/CameraServer/Cif712Api.cs) and the SQL stand-in.
     public class Cif712Tests : IDisposable
     {
         private static readonly string Port = Cameras.Port;
@@ -208,6 +208,23 @@ namespace TorveLix.Tests
             }
         }
 
+        // Connect: the camera at the address and port of the chosen row lists its persons (through FaceReg, as the "Camera" series)
+        [Fact]
+        public void ConnectsToTheChosenCameraAndListsItsPersons()
+        {
+            ut.timeAuto1 = new Timer();
+            ut.timeAuto2 = new Timer();
+            Camera("{persons:[{faceId:'7',username:'Somchai',idcard:'7'},{faceId:'8',username:'Somsri',idcard:'8'}]}", "facereg");
+            using (Frmcamera712 f = new Frmcamera712(ut))
+            {
+                f.Show();
+                Assert.Equal("127.0.0.1|" + Port, Ui.Get<TextBox>(f, "txtIP").Text + "|" + Ui.Get<TextBox>(f, "txtPort").Text);
+                Assert.Empty(Ui.Answer(() => Ui.Click(f, "menuConnect_Click")));
+                Assert.Equal(new[] { "7:Somchai", "8:Somsri" }, Rows(Ui.Get<DataGridView>(f, "dataGridView1"), "เลขที่ในกล้อง", "ชื่อในกล้อง"));
+                Assert.True(Ui.Get<Panel>(f, "pnTab").Visible);
+            }
+        }
+
         [Fact]
         public void UploadsTheTickedPhotosToTheTickedCameras()
         {
@@ -274,6 +291,11 @@ namespace TorveLix.Tests
                 + "(7,1,12,'Face','" + DateTime.Today.ToString("yyyy-MM-dd") + " 12:00:00',0,'" + Jpeg("b.jpg", 50, 50) + "','0','37.8'),"
                 + "(0,1,12,'Face','" + DateTime.Today.ToString("yyyy-MM-dd") + " 13:00:00',0,'" + Jpeg("c.jpg", 50, 50) + "','1','38.1')");
             Form hub = Hub();
+            // the list button, reached from the live view: the panel shows the day's scans under the list's headers
+            Ui.Click(hub, "btnface_Click");
+            Ui.Click(hub, "btnreport_Click");
+            Assert.True(Ui.Get<Panel>(hub, "panel4").Visible);
+            Assert.Equal("ID|TIME|Name", string.Join("|", Ui.Get<DataGridView>(hub, "dataGridView1").Columns.Cast<DataGridViewColumn>().Take(3).Select(c => c.HeaderText)));
             Func<string[]> listed = () => { Ui.Click(hub, "button1_Click"); return Rows(Ui.Get<DataGridView>(hub, "dataGridView1"), "enrollnumber", "mask", "tem"); };
             Assert.Equal(new[] { "0:yes:38.1 C", "7:NO:37.8 C", "7:yes:36.5 C" }, listed());
             Ui.Get<ComboBox>(hub, "combomask").SelectedIndex = 1;
