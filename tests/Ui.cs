@@ -66,7 +66,10 @@ namespace TorveLix.Tests
             object a = null;
             timer.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms)
+                Form[] open;
+                try { open = Application.OpenForms.Cast<Form>().ToArray(); }
+                catch (InvalidOperationException) { return; } // a job's own thread opened or closed a window meanwhile: the next tick looks again
+                foreach (Form f in open)
                 {
                     if (before.Contains(f) || !f.Visible || !f.Modal) continue;
                     timer.Stop();
