@@ -145,6 +145,8 @@ namespace TorveLix.Tests
                 Click(embedded[i, 0], DialogResult.Yes); // Yes: close the form shown before if it asks
                 Assert.Equal(new[] { embedded[i, 1] }, Embedded());
             }
+            Ui.Answer(() => Get<ToolStripButton>("btnFace718").PerformClick(), DialogResult.Yes); // the CIF718 button (its field name face718 is the camera client's)
+            Assert.Equal(new[] { "frmreal718" }, Embedded());
 
             // each tree node that embeds a form opens the same one as its menu twin
             Dictionary<string, string> byTag = new Dictionary<string, string>
@@ -197,14 +199,6 @@ namespace TorveLix.Tests
             Click("menuViewErrorLog_Click");
             DataGridView gv = Ui.Get<DataGridView>(Get<SplitContainer>("splitContainer3").Panel2.Controls.OfType<Form>().Single(), "gv");
             Assert.Equal(new[] { "Connect failed" }, gv.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["errmsg"].Value)));
-        }
-
-        [Fact]
-        public void TheCif718ToolbarButtonOpensItsCamera()
-        {
-            Start(ut.dbname);
-            Ui.Answer(() => Get<ToolStripButton>("btnFace718").PerformClick());
-            Assert.Equal(new[] { "frmreal718" }, Embedded());
         }
 
         // The report menus: the dates first (FrmSelectDate), then the report, embedded or in its own window; the shift
