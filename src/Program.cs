@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
+using System.Runtime.InteropServices;
 
 namespace TorveLix
 {
@@ -45,8 +46,15 @@ namespace TorveLix
                             System.Windows.Forms.Application.Exit();
                         }
                 }
+                // Mono: a return from Main aborts the background workers (the camera pollers) and waits for their catch
+                // blocks, whose message boxes kept the program running, and Environment.Exit can hang while they poll;
+                // on Windows they end with the process
+                if (Type.GetType("Mono.Runtime") != null) _exit(0);
             }
         }
         public static string cke = "";
+
+        [DllImport("libc")]
+        private static extern void _exit(int status);
     }
 }

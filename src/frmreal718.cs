@@ -680,8 +680,8 @@ namespace TorveLix
             try
             {
                 Application.DoEvents();
+                panel4.Visible = true; // first: under Mono a grid bound while hidden makes its columns anew when shown
                 getdatareport();
-                panel4.Visible = true;
             }
             catch (Exception)
             {

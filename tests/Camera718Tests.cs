@@ -298,7 +298,10 @@ namespace TorveLix.Tests
                 Assert.Equal("0|ไม่มีในระบบ|36.5 C", Ui.Get<TextBox>(r, "lblid").Text + "|" + Ui.Get<TextBox>(r, "lbname").Text + "|" + Ui.Get<TextBox>(r, "txttem").Text);
                 Assert.NotNull(Ui.Get<PictureBox>(r, "pictureBox1").Image);
 
+                Ui.Click(r, "btnface_Click"); // the list button, reached from the live view as frmreal712's
                 Ui.Click(r, "btnreport_Click");
+                Assert.True(Ui.Get<Panel>(r, "panel4").Visible);
+                Assert.Equal("ID|TIME|Name", string.Join("|", Ui.Get<DataGridView>(r, "dataGridView1").Columns.Cast<DataGridViewColumn>().Take(3).Select(c => c.HeaderText)));
                 Func<string[]> listed = () => Ui.Get<DataGridView>(r, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(x => x.Cells["enrollnumber"].Value.ToString()).ToArray();
                 Assert.Equal(new[] { "7", "0" }, listed());
                 Ui.Get<ComboBox>(r, "combotype").SelectedIndex = 1;

@@ -284,7 +284,7 @@ namespace TorveLix
                     {
                         if (face.ConnectFace(dt.Rows[i][0].ToString(), 0))//ping
                         {
-                            ip712 = "http://" + dt.Rows[i][0].ToString() + ":" + dt.Rows[i][1].ToString() + "/";
+                            string ip712 = "http://" + dt.Rows[i][0].ToString() + ":" + dt.Rows[i][1].ToString() + "/"; // its own: getlog712 keeps its camera in the field ip712 on another thread at the same time
                             //ดึง url ข้อมูล json log
                             string ret = face718.DeviceLogScan("abc123", "-1", 0, 0, d2, td2, ip712, "findRecords");
                             if (ret == "The operation has timed out")
