@@ -46,13 +46,19 @@ namespace TorveLix
                             System.Windows.Forms.Application.Exit();
                         }
                 }
-                // Mono: a return from Main aborts the background workers (the camera pollers) and waits for their catch
-                // blocks, whose message boxes kept the program running, and Environment.Exit can hang while they poll;
-                // on Windows they end with the process
-                if (Type.GetType("Mono.Runtime") != null) _exit(0);
+                End();
             }
         }
         public static string cke = "";
+
+        // Ends the process as Windows does once the main window is gone, the background workers (the camera pollers) with
+        // it. Under Mono a return from Main aborts them and waits for their catch blocks, whose message boxes kept the
+        // program running, and Environment.Exit can hang while they poll.
+        internal static void End()
+        {
+            if (Type.GetType("Mono.Runtime") != null) _exit(0);
+            Environment.Exit(0);
+        }
 
         [DllImport("libc")]
         private static extern void _exit(int status);

@@ -498,7 +498,7 @@ namespace TorveLix
             fb.Tag = "R";
             fb.ShowDialog();
             fb.Dispose();
-            if (IsDisposed) Environment.Exit(0); // the restore's Application.Exit() closed every window; Mono ends only the dialog's loop
+            if (IsDisposed) Program.End(); // the restore's Application.Exit() closed every window; Mono ends only the dialog's loop
         }
 
         private void menuDatFromUSB_Click(object sender, EventArgs e)
