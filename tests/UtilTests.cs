@@ -12,6 +12,16 @@ namespace TorveLix.Tests
     {
         private readonly Util ut = new Util();
 
+        // a server that does not answer: the statement fails instead of throwing from closing no connection
+        [Fact]
+        public void ExecuteFailsWhenTheDatabaseCannotBeReached()
+        {
+            bool polling = Util.timercke;
+            Util down = new Util { strCon = "server=" + Db.Server + ",1;database=torvelix;uid=sa;password=x;Connect Timeout=1" };
+            Assert.False(down.Execute("update level set levelname = levelname"));
+            Util.timercke = polling;
+        }
+
         [Theory]
         [InlineData("", true)]
         [InlineData("23:59", true)]

@@ -1205,7 +1205,7 @@ namespace TorveLix
             nmc = haveData("select isnull(machinename,'') as mcn from machine where machineno=" + mcno);
 
             strSQL = "insert into transcantime (enrollnumber,machineno,verifymode,verifymodestr,datetimescan,sendsmsflg,pic,mask,tem) values (";
-            strSQL += strenrollno + "," + mcno + "," + verify + ",'Face','" + strDateTime + "',0,'" + pic + "','" + mask + "','" + tem + "'";
+            strSQL += strenrollno + "," + mcno + "," + verify + ",'Face','" + strDateTime + "',0,'" + (pic ?? "").Replace("'", "''") + "','" + (mask ?? "").Replace("'", "''") + "','" + (tem ?? "").Replace("'", "''") + "'";
             strSQL += ")";
             Execute(strSQL);
             strSQL = "select count(id) from transcantime where timetype=N'IN' and sendsmsflg=1 and enrollnumber=" + strenrollno +
@@ -1570,7 +1570,7 @@ namespace TorveLix
             nmc = haveData("select isnull(machinename,'') as mcn from machine where machineno=" + mcno);
 
             strSQL = "insert into transcantime (enrollnumber,machineno,verifymode,verifymodestr,datetimescan,sendsmsflg,pic,mask,tem) values (";
-            strSQL += strenrollno + "," + mcno + "," + verify + ",'Face','" + strDateTime + "',0,'" + pic + "','"+ mask + "','" + tem + "'";
+            strSQL += strenrollno + "," + mcno + "," + verify + ",'Face','" + strDateTime + "',0,'" + (pic ?? "").Replace("'", "''") + "','" + (mask ?? "").Replace("'", "''") + "','" + (tem ?? "").Replace("'", "''") + "'";
             strSQL += ")";
             Execute(strSQL);
             popupwin(strenrollno, vDate, pic, mcno);
@@ -2697,7 +2697,7 @@ namespace TorveLix
                             finally
                             {
                                 // close() は必ず行う
-                                cmd.Connection.Close();
+                                if (cmd.Connection != null) cmd.Connection.Close();
                             }
                         }
                         String Gfl;
@@ -2894,7 +2894,7 @@ namespace TorveLix
                 }
                 finally
                 {
-                    cmd.Connection.Close();
+                    if (cmd.Connection != null) cmd.Connection.Close();
                 }
 
             }
@@ -3555,7 +3555,7 @@ namespace TorveLix
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd.Connection != null) cmd.Connection.Close();
             }
             return data;
         }
@@ -3579,7 +3579,7 @@ namespace TorveLix
                 }
                 finally
                 {
-                    cmd.Connection.Close();
+                    if (cmd.Connection != null) cmd.Connection.Close();
                 }
 
             }
@@ -3604,7 +3604,7 @@ namespace TorveLix
                 }
                 finally
                 {
-                    cmd.Connection.Close();
+                    if (cmd.Connection != null) cmd.Connection.Close();
                 }
 
             }
@@ -3630,7 +3630,7 @@ namespace TorveLix
                 }
                 finally
                 {
-                    cmd.Connection.Close();
+                    if (cmd.Connection != null) cmd.Connection.Close();
                 }
 
             }
@@ -3928,6 +3928,7 @@ namespace TorveLix
             {
                 myConn.Open();
                 myCommand.ExecuteNonQuery();
+                isCreated = true;
                 showMsg("สร้างฐานข้อมูล " + nDbName + " เสร็จเรียบร้อย");
                 MessageBox.Show("DataBase is Created Successfully", "MyProgram", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -4372,7 +4373,7 @@ namespace TorveLix
                 string field = enroll.Split(':')[0];
                 byte[] images;
 
-                if (msg.ToLower().Contains("Face Recognition") || (!msg.ToLower().Contains("Face Recognition") && sendPhotoSms == 1))
+                if (msg.ToLower().Contains("face recognition") || (!msg.ToLower().Contains("face recognition") && sendPhotoSms == 1))
                 {
 
                     string mcno = enroll.Split(':')[1];
