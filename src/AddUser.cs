@@ -308,7 +308,7 @@ namespace TorveLix
                                 if (ut.haveData(sql).Length == 0)
                                 {
                                     sql = "insert into student (studentcode,enrollnumber,studentnamee,cardno,webusercode) values (";
-                                    sql = sql + "N'" + txtEnrollNumber.Text + "'," + txtEnrollNumber.Text + ",N'" + txtnameuser.Text + "',N'camera','" + txtEnrollNumber.Text + "')";
+                                    sql = sql + "N'" + txtEnrollNumber.Text.Replace("'", "''") + "','" + txtEnrollNumber.Text.Replace("'", "''") + "',N'" + txtnameuser.Text.Replace("'", "''") + "',N'camera','" + txtEnrollNumber.Text.Replace("'", "''") + "')";
                                     ut.Execute(sql, 0);
                                 }
                                 else
@@ -402,7 +402,6 @@ namespace TorveLix
             {
                 pictureBox1.Image = null;
                 pictureBox1.Update();
-                pictureBox1.Dispose();
 
             }
         }
@@ -455,8 +454,8 @@ namespace TorveLix
                 sql = "SELECT enrollnumber,studentnamee,(select levelname from Level l where l.levelcode = s.levelcode) as levelname    FROM Student s  where s.enrollnumber != 0 ";
                 if (txtSearch2.Text.Length > 0)
                 {
-                    sql = sql + " and (enrollnumber like N'%" + txtSearch2.Text + "%' ";
-                    sql = sql + " or studentname like N'%" + txtSearch2.Text + "%') ";
+                    sql = sql + " and (enrollnumber like N'%" + txtSearch2.Text.Replace("'", "''") + "%' ";
+                    sql = sql + " or studentname like N'%" + txtSearch2.Text.Replace("'", "''") + "%') ";
                 }
                 sql += " order by s.enrollnumber";
 
@@ -1041,7 +1040,7 @@ namespace TorveLix
                                 {
                                     string idcard = usersetting.data[a].idcard;
                                     string facici = usersetting.data[a].faceId;
-                                    string mane = usersetting.data[a].username;
+                                    string mane = usersetting.data[a].username?.Replace("'", "''");
                                     string fname;
                                     if (face.model == "CMQ102")
                                     {
@@ -1102,11 +1101,11 @@ namespace TorveLix
                                 {
                                     if (face.model == "CMQ102")
                                     {
-                                        listdownload.Items.Add("     " + authorsList[17] + "      :      ไม่สำเร็จ");
+                                        listdownload.Items.Add("     " + (a < usersetting.data.Count ? usersetting.data[a].idcard : "") + "      :      ไม่สำเร็จ");
                                     }
                                     else
                                     {
-                                        listdownload.Items.Add("     " + authorsList[47] + "      :      ไม่สำเร็จ");
+                                        listdownload.Items.Add("     " + (a < usersetting.data.Count ? usersetting.data[a].idcard : "") + "      :      ไม่สำเร็จ");
                                     }
                                     FrmScatch.Stop(t);
                                 }
@@ -1224,6 +1223,7 @@ namespace TorveLix
 
         private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
         {
+            if (pictureBox1.Image == null || points.Count < 3) return;
             GP = new GraphicsPath();
             GP.AddClosedCurve(points.ToArray());
 
@@ -1279,7 +1279,7 @@ namespace TorveLix
                         {
                             string idcard = usersetting.data[a].idcard;
                             string facici = usersetting.data[a].faceId;
-                            string mane = usersetting.data[a].username;
+                            string mane = usersetting.data[a].username?.Replace("'", "''");
                             name = facici;
                             sql = "select enrollnumber from student where  enrollnumber=" + idcard;
                             if (ut.haveData(sql).Length == 0)
@@ -1296,7 +1296,7 @@ namespace TorveLix
                             else
                             {
 
-                                sql = "update student set cardno = 'camera',webusercode = '" + facici + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + facici;
+                                sql = "update student set cardno = 'camera',webusercode = '" + facici + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + idcard;
                                 ut.Execute(sql, 0);
                             }
                             listdownload.Items.Add("     " + facici + "      :      สำเร็จ");
@@ -1358,7 +1358,7 @@ namespace TorveLix
                         {
                             string idcard = usersetting.data[a].idcard;
                             string facici = usersetting.data[a].faceId;
-                            string mane = usersetting.data[a].username;
+                            string mane = usersetting.data[a].username?.Replace("'", "''");
                             name = facici;
                             sql = "select enrollnumber from student where  enrollnumber=" + facici;
                             if (ut.haveData(sql).Length == 0)
