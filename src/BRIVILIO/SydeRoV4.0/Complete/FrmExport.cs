@@ -338,7 +338,7 @@ namespace TorveLix
                     DateTime dt = Convert.ToDateTime(Dt.Rows[i]["datetimescan"]);
 
                     str = string.Format("{0:0000000}",(Dt.Rows[i]["enrollnumber"])) + "    " + string.Format("{0:yyyyMMdd}", dt) + " " + string.Format("{0:HHmm}", dt) + " " + string.Format("{0:0000}",Dt.Rows[i]["machineno"]);
-                        using (StreamWriter outputFile = new StreamWriter(machineno, true))
+                        using (StreamWriter outputFile = new StreamWriter(machineno, i > 0))
                         {
                         outputFile.WriteLine(str);
                     }
