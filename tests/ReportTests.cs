@@ -206,11 +206,13 @@ namespace TorveLix.Tests
             }
         }
 
-        // FrmUtil: who scanned in today and is still inside, and that list printed (the stand-in printer writes a file).
+        // FrmUtil: who scanned in today and is still inside (once, however often they scanned in), and that list printed
+        // (the stand-in printer writes a file).
         [Fact]
         public void EmergencyListOfWhoIsInsideAndItsPrint()
         {
             Seed("insert into transcantime (enrollnumber,machineno,verifymodestr,datetimescan,adddate,timetype) values (1,1,'FP',convert(nvarchar(19),getdate(),120),getdate(),'IN')",
+                "insert into transcantime (enrollnumber,machineno,verifymodestr,datetimescan,adddate,timetype) values (1,2,'FP',convert(nvarchar(19),getdate(),120),getdate(),'IN')",
                 "insert into transcantime (enrollnumber,machineno,verifymodestr,datetimescan,adddate,timetype) values (2,1,'FP',convert(nvarchar(19),getdate(),120),getdate(),'OUT')");
             FrmUtil f = new FrmUtil(ut);
             f.Show();

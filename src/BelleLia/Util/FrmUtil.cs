@@ -294,9 +294,9 @@ namespace TorveLix
             sql += "isnull(a.studentname, '') + ' ' + isnull(a.studentnamee, '') as studentname,";
             sql += "ISNULL(a.mobile, '') + ' ' + isnull(a.mobilerecvmsg, '') as mobile from student a";
             sql += " left join level b on a.levelcode = b.levelcode";
-            sql += " inner join Transcantime c on a.enrollnumber = c.enrollnumber";
-            sql += " where substring(c.datetimescan, 1, 10) = replace(convert(nvarchar, getdate(), 111), '/', '-')";
-            sql += " and a.active = 1 and c.timetype = 'IN'";
+            sql += " where exists (select 1 from Transcantime c where a.enrollnumber = c.enrollnumber";
+            sql += " and substring(c.datetimescan, 1, 10) = replace(convert(nvarchar, getdate(), 111), '/', '-')";
+            sql += " and c.timetype = 'IN') and a.active = 1";
             sql += " order by b.levelcode + a.studentname";
 
             dtInPerson = null;
@@ -350,9 +350,9 @@ namespace TorveLix
             }
             sql += " from student a";
             sql += " left join level b on a.levelcode = b.levelcode";
-            sql += " inner join Transcantime c on a.enrollnumber = c.enrollnumber";
-            sql += " where substring(c.datetimescan, 1, 10) = replace(convert(nvarchar, getdate(), 111), '/', '-')";
-            sql += " and a.active = 1 and c.timetype = 'IN'";
+            sql += " where exists (select 1 from Transcantime c where a.enrollnumber = c.enrollnumber";
+            sql += " and substring(c.datetimescan, 1, 10) = replace(convert(nvarchar, getdate(), 111), '/', '-')";
+            sql += " and c.timetype = 'IN') and a.active = 1";
             sql += " order by b.levelcode + a.studentname";
 
             DataTable dt = ut.getTable(sql, 3000, false, false);
