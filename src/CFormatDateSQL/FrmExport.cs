@@ -112,6 +112,7 @@ namespace TorveLix
                 sql = sql + "    left join TranLeave trl " + Environment.NewLine;
                 sql = sql + "   on tempall.studentcode = trl.studentcode and tempall.theDate = trl.leavedate" + Environment.NewLine;
                 sql = sql + "  )AS x" + Environment.NewLine;
+                sql = sql + " option(maxrecursion 0)" + Environment.NewLine;
 
                 if (ut.repScanTimeType == 5)
                 {
@@ -422,6 +423,7 @@ namespace TorveLix
                     }
                     sql += " order by  tempall.enrollnumber,tempall.theDate ";
                 }
+                sql += " option(maxrecursion 0)" + Environment.NewLine;
             }
 
             Dt = ut.getTable(sql, 3000, false, false);
