@@ -1168,7 +1168,7 @@ namespace TorveLix
             aUserWeekPassTime.UserId = FKAttendDLL.GetInt(enrollNumber);
             sql = "select ip,port,password from machine where machineno=" + machineNo;
             DataTable dtMachine = ut.getTable(sql, 3000, false);
-            if (dtMachine == null)
+            if (dtMachine == null || dtMachine.Rows.Count == 0)
             {
                 ut.showMsg2(ut.Language == "th" ? "ไม่มีข้อมูลเครื่องบันทึกเวลา..." : "No any time attendance machine...");
             }
