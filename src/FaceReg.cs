@@ -264,7 +264,7 @@ namespace TorveLix
                 request = new RestRequest(Method.POST);
 
                 request.AddParameter("index", cep);
-                request.AddParameter("count", countUser);
+                request.AddParameter("count", 50);
                 request.AddHeader("cache-control", "no-cache");
                 request.AddHeader("content-type", "application/x-www-form-urlencoded");
                 IRestResponse response = client.Execute(request);
@@ -577,7 +577,14 @@ namespace TorveLix
             }
             catch (Exception)
             {
-                dtDateTim = dtDateTim.AddSeconds(Convert.ToDouble(authorsLis[3])).ToLocalTime();
+                if (authorsLis != null && authorsLis.Length > 3)
+                {
+                    double secs;
+                    if (double.TryParse(authorsLis[3], out secs))
+                    {
+                        dtDateTim = dtDateTim.AddSeconds(secs).ToLocalTime();
+                    }
+                }
             }
 
         }
@@ -659,7 +666,7 @@ namespace TorveLix
                 }
                 watch.Stop();
                 var stream2 = new FileStream(Gtxtfolder + "\\test.jpg", FileMode.Open);
-                var imgg3 = System.Drawing.Image.FromStream(stream2);
+                var imgg3 = new Bitmap(System.Drawing.Image.FromStream(stream2));
                 stream2.Close();
                 Bitmap bmp1;
                 using (var aBitmap3 = new Bitmap(imgg3))
@@ -745,12 +752,13 @@ namespace TorveLix
                     try
                     {
                         crop = new Rectangle(xer, yer - 40, wer, her);
+                        bmp1 = aBitmap3.Clone(crop, aBitmap3.PixelFormat);
                     }
                     catch (Exception)
                     {
                         crop = new Rectangle(xer, yer, wer, her);
+                        bmp1 = aBitmap3.Clone(crop, aBitmap3.PixelFormat);
                     }
-                    bmp1 = aBitmap3.Clone(crop, aBitmap3.PixelFormat);
                 }
                 bmp1.Save(path + "\\" + filename + ".jpg", ImageFormat.Jpeg);
 
