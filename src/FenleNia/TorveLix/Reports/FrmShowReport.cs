@@ -186,7 +186,7 @@ namespace TorveLix
                 {
                     if (cbbStudent.Visible)
                     {
-                        sql = sql + " and ( enrollnumber =" + ut.repEmpCode + " or studentcode =" + ut.repEmpCode + ")" + Environment.NewLine;
+                        sql = sql + " and ( enrollnumber =''" + ut.repEmpCode + "'' or studentcode =''" + ut.repEmpCode + "'')" + Environment.NewLine;
                     }
 
                 }
