@@ -196,8 +196,8 @@ namespace TorveLix
                     }
                 }
             }
-            sql = "select machineno,machinename,ip from Machine where series = 'CIF712'";
-            DataTable dt = ut.getTable(sql, 3000, false, false);
+            string sqlm = "select machineno,machinename,ip from Machine where series = 'CIF712'";
+            DataTable dt = ut.getTable(sqlm, 3000, false, false);
             if (dt != null)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -208,27 +208,34 @@ namespace TorveLix
                         if (face.ConnectFace(dt.Rows[i]["ip"].ToString(), 0))
                         {
                             string xmachineno = dt.Rows[i]["machineno"].ToString().Trim();
-                            for (int j = 0; j < gvMonitor.Rows.Count; j++)
+                            gvMonitor.Invoke((MethodInvoker)delegate
                             {
-                                if (gvMonitor.Rows[j].Cells["machineno"].Value.ToString() == xmachineno)
+                                for (int j = 0; j < gvMonitor.Rows.Count; j++)
                                 {
-                                    gvMonitor.Rows[j].Cells[3].Value = "Online";
-                                    gvMonitor.Rows[j].Cells[3].Style.BackColor = Color.Green;
-                                    gvMonitor.Rows[j].Cells[3].Style.ForeColor = Color.White;
+                                    if (gvMonitor.Rows[j].Cells["machineno"].Value.ToString() == xmachineno)
+                                    {
+                                        gvMonitor.Rows[j].Cells[3].Value = "Online";
+                                        gvMonitor.Rows[j].Cells[3].Style.BackColor = Color.Green;
+                                        gvMonitor.Rows[j].Cells[3].Style.ForeColor = Color.White;
+                                    }
                                 }
-                            }
+                            });
                         }
                         else
                         {
-                            for (int j = 0; j < gvMonitor.Rows.Count; j++)
+                            string xmachineno = dt.Rows[i]["machineno"].ToString().Trim();
+                            gvMonitor.Invoke((MethodInvoker)delegate
                             {
-                                if (gvMonitor.Rows[j].Cells["machineno"].Value.ToString() == dt.Rows[i]["machineno"].ToString().Trim())
+                                for (int j = 0; j < gvMonitor.Rows.Count; j++)
                                 {
-                                    gvMonitor.Rows[j].Cells[3].Value = "offline";
-                                    gvMonitor.Rows[j].Cells[3].Style.BackColor = Color.Red;
-                                    gvMonitor.Rows[j].Cells[3].Style.ForeColor = Color.White;
+                                    if (gvMonitor.Rows[j].Cells["machineno"].Value.ToString() == xmachineno)
+                                    {
+                                        gvMonitor.Rows[j].Cells[3].Value = "offline";
+                                        gvMonitor.Rows[j].Cells[3].Style.BackColor = Color.Red;
+                                        gvMonitor.Rows[j].Cells[3].Style.ForeColor = Color.White;
+                                    }
                                 }
-                            }
+                            });
                         }
                     }
                     catch (Exception)
@@ -342,29 +349,36 @@ namespace TorveLix
                             {
                                 string xmachineno = dt.Rows[i]["machineno"].ToString().Trim();
 
-                                for (int j = 0; j < gvMonitor.Rows.Count; j++)
+                                gvMonitor.Invoke((MethodInvoker)delegate
                                 {
-                                    if (gvMonitor.Rows[j].Cells["machineno"].Value.ToString() == xmachineno)
+                                    for (int j = 0; j < gvMonitor.Rows.Count; j++)
                                     {
-                                        Onlineflg = true;
-                                        gvMonitor.Rows[j].Cells[3].Value = "Online";
-                                        gvMonitor.Rows[j].Cells[3].Style.BackColor = Color.Green;
-                                        gvMonitor.Rows[j].Cells[3].Style.ForeColor = Color.White;
+                                        if (gvMonitor.Rows[j].Cells["machineno"].Value.ToString() == xmachineno)
+                                        {
+                                            Onlineflg = true;
+                                            gvMonitor.Rows[j].Cells[3].Value = "Online";
+                                            gvMonitor.Rows[j].Cells[3].Style.BackColor = Color.Green;
+                                            gvMonitor.Rows[j].Cells[3].Style.ForeColor = Color.White;
+                                        }
                                     }
-                                }
+                                });
                             }
                             else
                             {
-                                for (int j = 0; j < gvMonitor.Rows.Count; j++)
+                                string xmachineno = dt.Rows[i]["machineno"].ToString().Trim();
+                                gvMonitor.Invoke((MethodInvoker)delegate
                                 {
-                                    if (gvMonitor.Rows[j].Cells["machineno"].Value.ToString() == dt.Rows[i]["machineno"].ToString().Trim())
+                                    for (int j = 0; j < gvMonitor.Rows.Count; j++)
                                     {
-                                        Onlineflg = false;
-                                        gvMonitor.Rows[j].Cells[3].Value = "offline";
-                                        gvMonitor.Rows[j].Cells[3].Style.BackColor = Color.Red;
-                                        gvMonitor.Rows[j].Cells[3].Style.ForeColor = Color.White;
+                                        if (gvMonitor.Rows[j].Cells["machineno"].Value.ToString() == xmachineno)
+                                        {
+                                            Onlineflg = false;
+                                            gvMonitor.Rows[j].Cells[3].Value = "offline";
+                                            gvMonitor.Rows[j].Cells[3].Style.BackColor = Color.Red;
+                                            gvMonitor.Rows[j].Cells[3].Style.ForeColor = Color.White;
+                                        }
                                     }
-                                }
+                                });
                             }
                         }
                         catch (Exception)
@@ -387,7 +401,7 @@ namespace TorveLix
                                 {
                                     string res = "";
                                     string res1 = "";
-                                    res = ut.haveData("select enrollnumber from Student where enrollnumber =" + splitstr[0]);
+                                    res = ut.haveData("select enrollnumber from Student where enrollnumber ='" + splitstr[0].Replace("'", "''") + "'");
                                     if (res == splitstr[0])
                                     {
                                         ut.faceinsert(splitstr[0], Convert.ToInt32(dt.Rows[i]["machineno"]), 99, string.Format("{0:yyyy-MM-dd HH:mm:ss}", splitstr[1]),
@@ -673,10 +687,10 @@ namespace TorveLix
                                                 tem = Math.Round(tem, 2);
                                                 if (checkscanLog.Rows[k]["userid"].ToString() != "")
                                                 {
-                                                    string chkenrol = "select enrollnumber from student where enrollnumber=" + checkscanLog.Rows[k]["userid"].ToString();
+                                                    string chkenrol = "select enrollnumber from student where enrollnumber='" + checkscanLog.Rows[k]["userid"].ToString().Replace("'", "''") + "'";
                                                     if (ut.haveData(chkenrol).Length > 0)
                                                     {
-                                                        string checkenrollnumber = "select id from Transcantime where datetimescan = '" + scanDatetime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and   enrollnumber=" + checkscanLog.Rows[k]["userid"].ToString();
+                                                        string checkenrollnumber = "select id from Transcantime where datetimescan = '" + scanDatetime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and   enrollnumber='" + checkscanLog.Rows[k]["userid"].ToString().Replace("'", "''") + "'";
                                                         if (ut.haveData(checkenrollnumber).Length == 0)
                                                         {
                                                             ut.sendline712(checkscanLog.Rows[k]["userid"].ToString(), Convert.ToInt32(ips.Rows[i]["machineno"]), 12, scanDatetime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
@@ -773,8 +787,9 @@ namespace TorveLix
 
                 notifyIcon1.Icon = System.Drawing.SystemIcons.Application;
                 notifyIcon1.BalloonTipText = "รหัส : " + id + " " + "ชื่อ : " + stuname + Environment.NewLine + " เวลาสแกน :" + vdate + Environment.NewLine + " เครื่องสแกน :" + mc;
+                notifyIcon1.BalloonTipClosed += (s, a) => notifyIcon1.Dispose();
+                notifyIcon1.BalloonTipClicked += (s, a) => notifyIcon1.Dispose();
                 notifyIcon1.ShowBalloonTip(2000);
-                notifyIcon1.Dispose();
                 System.IO.File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\" + id + ".ico");
             }
             catch (Exception)
