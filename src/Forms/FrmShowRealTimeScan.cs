@@ -403,12 +403,12 @@ namespace TorveLix
 
         private void rdbScan_CheckedChanged(object sender, EventArgs e)
         {
-            showScanRealtime(dtp.Value.ToString("dd-MM-yyyy"));
+            showScanRealtime(dtp.Value.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture));
         }
 
         private void rdbNoScan_CheckedChanged(object sender, EventArgs e)
         {
-            showScanRealtime(dtp.Value.ToString("dd-MM-yyyy"));
+            showScanRealtime(dtp.Value.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture));
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -442,7 +442,7 @@ namespace TorveLix
         private void cbbLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            if (otherView == 2) showScanRealtime(dtp.Value.ToString("dd-MM-yyyy")); // the error view keeps its AutoLoadErr rows
+            if (otherView == 2) showScanRealtime(dtp.Value.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture)); // the error view keeps its AutoLoadErr rows
         }
 
         private void datag_Click(object sender, EventArgs e)
