@@ -46,6 +46,13 @@ namespace TorveLix
             sql += " from level where fullqty > 0 order by levelname";
             DataTable dt = ut.getTable(sql);
             int full = 0, come = 0;
+            for (int i = flowDept.Controls.Count - 1; i >= 0; i--)
+            {
+                Control tile = flowDept.Controls[i];
+                Font bold = tile.Controls[0].Font; // the department name's own font (addTile)
+                tile.Dispose();
+                bold.Dispose();
+            }
             flowDept.Controls.Clear();
             if (dt != null)
             {
