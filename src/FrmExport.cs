@@ -520,7 +520,7 @@ namespace TorveLix
                         {
                             if (s is TextBox)
                             {
-                                ((TextBox)s).Text = Convert.ToInt32(xScolLen[n]).ToString();
+                                ((TextBox)s).Text = Convert.ToInt32(string.IsNullOrEmpty(xScolLen[n]) ? "0" : xScolLen[n]).ToString();
                                 n++;
                             }
                         }
