@@ -111,7 +111,7 @@ namespace TorveLix {
                                 else {
                                     ut.showMsg2(ex.ToString() + "\n\nCan not create database...", "");
                                 }
-                                cmd.CommandText = "drop database " + quotedName;
+                                cmd.CommandText = "use master; drop database " + quotedName;
                                 cmd.ExecuteNonQuery();
                                 txtServerName.Focus();
                             }
