@@ -730,7 +730,7 @@ namespace TorveLix
         {
             sql = "select series from machine where modelcode= '" + cbbModel.Text.Replace("'", "''") + "'";
             DataTable table = ut.getTable(sql, 3000, false, false);
-            if (table.Rows[0][0].ToString() != null)
+            if (table != null && table.Rows.Count > 0)
             {
                 face.cameraC = 0;
             }
@@ -1367,6 +1367,7 @@ namespace TorveLix
                                             msg = ut.Language == "th" ? "     โหลดภาพไม่ได้" : "     Load photo fail";
                                         }
                                     }
+                                    sql = "select enrollnumber from studentmachine where enrollnumber=" + idwTMPData + " and machineno=" + txtCode.Text.Trim() + " and fingerno=" + idwBackupNumber;
                                     if (ut.haveData(sql).Length == 0)
                                     {
                                         sql = "insert into studentmachine (enrollnumber,machineno,fingerno,privilege,password,fpdata";
@@ -1375,6 +1376,7 @@ namespace TorveLix
                                             sql += ",face";
                                         }
                                         sql += ") values (";
+                                        sql += idwTMPData + "," + txtCode.Text.Trim() + "," + idwBackupNumber + "," + iPrivilege + "," + pwdata + ",@fpda";
                                         if (faceflg == 1)
                                         {
                                             sql += ",@face";
@@ -1385,6 +1387,7 @@ namespace TorveLix
                                     {
                                         sql = "update studentmachine set privilege=" + iPrivilege + ",password=" + pwdata;
                                         sql += ",fpdata=@fpda,face=@face";
+                                        sql += " where enrollnumber=" + idwTMPData + " and machineno=" + txtCode.Text.Trim() + " and fingerno=" + idwBackupNumber;
                                     }
 
                                     using (SqlCommand cm = new SqlCommand(sql, ut.Con()))
