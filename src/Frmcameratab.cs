@@ -152,6 +152,7 @@ namespace TorveLix {
                 "a.machinename,"+
                 "a.modelcode,"+
                 "a.ip,"+
+                "isnull(a.port,'') as port,"+
                 "case isnull(b.faceflg, 0) when 0 then convert(bit,0) else convert(bit,1) end as readface,"+
                 "isnull(dnsflg,0) as dnsflg,a.password " +
                 "from machine a left outer join machinemodel b on a.modelcode=b.modelcode where a.series is not null " +
@@ -413,6 +414,7 @@ namespace TorveLix {
                     s = gv["modelcode", e.RowIndex].Value.ToString().ToLower();
                     txtIP.Text = gv["ip", e.RowIndex].Value.ToString();
                     oldip = txtIP.Text;
+                    txtPort.Text = gv["port", e.RowIndex].Value.ToString();
                     txtpass.Text = gv["password", e.RowIndex].Value.ToString();
                     dnsf= gv["dnsflg", e.RowIndex].Value.ToString();
                     sql = "select series from machinemodel where modelcode  = '"+sqlStr(cbbModel.Text)+"' order by modelcode";
@@ -470,7 +472,7 @@ namespace TorveLix {
         private void menuConnect_Click(object sender, EventArgs e) {
             sql = "select series from machine where modelcode= '"+sqlStr(cbbModel.Text)+"'";
             DataTable dt = ut.getTable(sql, 3000, false, false);
-            if (dt.Rows[0][0].ToString() != null) {
+            if (dt != null && dt.Rows.Count > 0) {
                 face.cameraC = 0;
             }
             if (face.cameraC==0) {
@@ -867,6 +869,13 @@ namespace TorveLix {
 
                 FKAttendDLL.nCommHandleIndex = nhMc;
                 dateType = 0;
+                sql = "select isnull(fingerflg,0),isnull(cardflg,0),isnull(faceflg,0) from machinemodel where modelcode=N'" + sqlStr(cbbModel.Text) + "'";
+                DataTable dtFlg = ut.getTable(sql, 3000, false, false);
+                if (dtFlg != null) {
+                    fingerflg = Convert.ToInt32(dtFlg.Rows[0][0]);
+                    cardflg = Convert.ToInt32(dtFlg.Rows[0][1]);
+                    faceflg = Convert.ToInt32(dtFlg.Rows[0][2]);
+                }
                 iRet = FKAttendDLL.FK_ReadAllUserID(FKAttendDLL.nCommHandleIndex);
                 if (iRet != 1) {
                     lbStatus.Text = FKAttendDLL.ReturnResultPrint(iRet);
