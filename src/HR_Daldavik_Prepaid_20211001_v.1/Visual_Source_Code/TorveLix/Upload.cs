@@ -53,7 +53,7 @@ namespace TorveLix {
                 sql = "select location from ckelocation"; // ที่อยู่รูป
                 DataTable dtll = new DataTable();
                 dtll = ut.getTable(sql, 3000, false, false);
-                locationll = dtll.Rows[0][0].ToString();
+                locationll = dtll != null && dtll.Rows.Count > 0 ? dtll.Rows[0][0].ToString() : "";
 
                 sql = "SELECT enrollnumber,studentname,l.levelname    FROM Student s join Level l on s.levelcode = l.levelcode ";
                 if (txtSearch2.Text.Length > 0)
@@ -126,13 +126,18 @@ namespace TorveLix {
                         uid = r.Cells["enrollnumber"].Value.ToString();
                         string xpath = locationll + "\\" + uid + ".jpg";
 
-                        FileStream fs = new FileStream(xpath, FileMode.Open);
-                        System.Drawing.Image returnImage = System.Drawing.Image.FromStream(fs);
-                        fs.Close();
+                        if (File.Exists(xpath))
+                        {
+                            FileStream fs = new FileStream(xpath, FileMode.Open);
+                            System.Drawing.Image srcImage = System.Drawing.Image.FromStream(fs);
+                            System.Drawing.Image returnImage = new Bitmap(srcImage);
+                            srcImage.Dispose();
+                            fs.Close();
 
-                        Img.ImageLayout = DataGridViewImageCellLayout.Zoom;
-                        gv2.Rows[i]
-                                  .Cells["im"].Value = returnImage;
+                            Img.ImageLayout = DataGridViewImageCellLayout.Zoom;
+                            gv2.Rows[i]
+                                      .Cells["im"].Value = returnImage;
+                        }
                         i++;
                     }
 
@@ -140,8 +145,9 @@ namespace TorveLix {
                
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ut.showMsg(ex.Message, "");
             }
         }
 
