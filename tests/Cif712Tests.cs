@@ -92,6 +92,11 @@ namespace TorveLix.Tests
             {
                 // the camera's persons that are employees here
                 Assert.Equal(new[] { "7:Somchai" }, Rows(Ui.Get<DataGridView>(f, "แ"), "ID", "NAME"));
+                // a search that finds no one, then cleared: the list is whole again
+                Ui.Get<TextBox>(f, "txtse").Text = "9";
+                Assert.Empty(Rows(Ui.Get<DataGridView>(f, "แ"), "ID", "NAME"));
+                Ui.Get<TextBox>(f, "txtse").Text = "";
+                Assert.Equal(new[] { "7:Somchai" }, Rows(Ui.Get<DataGridView>(f, "แ"), "ID", "NAME"));
 
                 Ui.Click(f, "adduser_Click");
                 Ui.Get<TextBox>(f, "txtEnrollNumber").Text = "9";

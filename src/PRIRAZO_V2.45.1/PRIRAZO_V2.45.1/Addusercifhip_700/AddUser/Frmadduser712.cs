@@ -150,6 +150,7 @@ namespace TorveLix
                 ba = 0;
                 if (combom.Text == "")
                 {
+                    FrmScatch.Stop(th);
                     this.ut.showMsg2((this.ut.Language == "th" ? "กรุณาเลือกเครื่องที่ต้องการเชื่อมต่อ " : "Select Connect"), "");
                     return;
                 }
@@ -537,7 +538,7 @@ namespace TorveLix
         }
         private void getdatauser()
         {
-            table = new System.Data.DataTable();
+            System.Data.DataTable table = new System.Data.DataTable();
 
             sql = "SELECT count(enrollnumber)   FROM Student ";
 
@@ -577,11 +578,11 @@ namespace TorveLix
                     this.gv2.Columns["enrollnumber"].Tag = "เลขที่พนักงาน:ID";
                     this.gv2.Columns["enrollnumber"].Width = 60;
                     gv2.Columns["enrollnumber"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    gv2.Columns["studentnamee"].HeaderText = ut.Language == "th" ? "ชื่อพนักงาน" : "Name";
-                    this.gv2.Columns["studentnamee"].Tag = "ชื่อพนักงาน:Name";
-                    gv2.Columns["studentnamee"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    gv2.Columns["studentname"].HeaderText = ut.Language == "th" ? "ชื่อพนักงาน" : "Name";
+                    this.gv2.Columns["studentname"].Tag = "ชื่อพนักงาน:Name";
+                    gv2.Columns["studentname"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     gv2.Columns["enrollnumber"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    this.gv2.Columns["studentnamee"].Width = 150;
+                    this.gv2.Columns["studentname"].Width = 150;
                     gv2.Columns["levelname"].HeaderText = ut.Language == "th" ? "แผนก" : "department";
                     this.gv2.Columns["levelname"].Tag = "แผนก:department";
                     gv2.Columns["levelname"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -859,7 +860,13 @@ namespace TorveLix
                             }
                             lvload.Visible = false;
                         }
-                        catch (Exception er) { }
+                        catch (Exception er)
+                        {
+                            if (dr.Cells["delflg"].Value != null && dr.Cells["delflg"].Value.ToString().ToLower() == "true")
+                            {
+                                listBox.Items.Add(conreal + ":     " + enroll + "    : " + host + "    :     ไม่สำเร็จ");
+                            }
+                        }
                     }
                 }
             }
@@ -964,9 +971,9 @@ namespace TorveLix
                 try
                 {
                     this.gv2.Columns.Remove("delflg");
-                    getdatauser();
                 }
                 catch (Exception er) { }
+                getdatauser();
             }
         }
 
@@ -1013,7 +1020,7 @@ namespace TorveLix
         {
             if (txtse.Text.Length > 0)
             {
-                DataTable dt = (DataTable)แ.DataSource;
+                DataTable dt = this.table;
                 DataView dv = new DataView(dt);
 
                 dv.RowFilter = string.Format("ID like '%{0}%' or NAME like '%{0}%' or des like '%{0}%' or bea like '%{0}%' or STATUS like '%{0}%'", txtse.Text.Replace("'", "''"));
@@ -1021,7 +1028,7 @@ namespace TorveLix
             }
             else
             {
-
+                แ.DataSource = this.table;
             }
         }
 
@@ -1210,6 +1217,7 @@ namespace TorveLix
 
         private void btncancel_Click(object sender, EventArgs e)
         {
+            GfilePath = "";
             cbbShift.Enabled = false;
             txtEnrollNumber.Enabled = false;
             txtEnrollNumber.Text = "";
@@ -1305,7 +1313,7 @@ namespace TorveLix
                 {
                     sqlcheckinsert = "insert into student (studentcode,enrollnumber,branchcode,levelcode,pic,studentname,shiftcode) values (";
                     sqlcheckinsert += "N'" + SqlText(txtEnrollNumber.Text.Trim()) + "','" + SqlText(txtEnrollNumber.Text.Trim()) + "',N'" + SqlText(cbbBranch.SelectedValue) + "',";
-                    sqlcheckinsert += "N'" + SqlText(cbbLevel.SelectedValue) + "','" + SqlText(GfilePath) + "',N'" + SqlText(txtName.Text) + "','01'";
+                    sqlcheckinsert += "N'" + SqlText(cbbLevel.SelectedValue) + "','" + SqlText(GfilePath) + "',N'" + SqlText(txtName.Text) + "','" + SqlText(cbbShift.SelectedValue) + "'";
                     sqlcheckinsert += ")";
                     this.ut.Execute(sqlcheckinsert, 0);
                 }
@@ -1313,7 +1321,7 @@ namespace TorveLix
                 {
                     MessageBox.Show("update");
 
-                    this.sql = "update student set branchcode=N'" + SqlText(cbbBranch.SelectedValue) + "',levelcode = '" + SqlText(cbbLevel.SelectedValue) + "',studentname = N'" + SqlText(txtName.Text) + "',shiftcode='" + SqlText(cbbShift.SelectedValue.ToString()) + "' , pic='" + SqlText(GfilePath) + "' where studentcode='" + SqlText(txtEnrollNumber.Text.Trim()) + "'";
+                    this.sql = "update student set branchcode=N'" + SqlText(cbbBranch.SelectedValue) + "',levelcode = '" + SqlText(cbbLevel.SelectedValue) + "',studentname = N'" + SqlText(txtName.Text) + "',shiftcode='" + SqlText(cbbShift.SelectedValue.ToString()) + "'" + (GfilePath.Length > 0 ? " , pic='" + SqlText(GfilePath) + "'" : "") + " where studentcode='" + SqlText(txtEnrollNumber.Text.Trim()) + "'";
                     this.ut.Execute(sql, 0);
 
                 }
