@@ -277,14 +277,20 @@ namespace TorveLix.Tests
         [Fact]
         public void DownloadsTheScansWithTheirPhotosAndTemperatures()
         {
+            // the same person again in the afternoon, with no temperature taken
+            JObject state = Camera();
+            ((JArray)state["records"]).Add(JObject.Parse("{userId:'7',signTime:'2024-05-02 17:00:00',temperature:0,wearMask:1,signAvatar:'" + Convert.ToBase64String(File.ReadAllBytes(Jpeg("s2.jpg", 60, 80))) + "'}"));
+            Camera(state.ToString());
             Form hub = Hub();
             Ui.Call(hub, "getlog712");
             Ui.Call(hub, "getlog712");
             DataTable t = ut.getTable("select enrollnumber,machineno,datetimescan,tem,mask,pic from transcantime order by datetimescan");
             string day = Path.Combine(folder, "02-05-2024");
-            Assert.Equal(new[] { "7|1|2024-05-02 08:01:00|36.5|1|" + folder + "\\02-05-2024\\7.jpg", "0|1|2024-05-02 08:02:00|37.8|0|" + folder + "\\02-05-2024\\.jpg" },
+            Assert.Equal(new[] { "7|1|2024-05-02 08:01:00|36.5|1|" + folder + "\\02-05-2024\\080100_7.jpg", "0|1|2024-05-02 08:02:00|37.8|0|" + folder + "\\02-05-2024\\080200_.jpg",
+                "7|1|2024-05-02 17:00:00|0.0|1|" + folder + "\\02-05-2024\\170000_7.jpg" },
                 t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-            Assert.Equal(new Size(120, 160), PhotoSize(Path.Combine(day, "7.jpg")));
+            Assert.Equal(new Size(120, 160), PhotoSize(Path.Combine(day, "080100_7.jpg")));
+            Assert.Equal(new Size(60, 80), PhotoSize(Path.Combine(day, "170000_7.jpg")));
             hub.Dispose();
         }
 

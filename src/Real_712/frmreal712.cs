@@ -84,6 +84,11 @@ namespace TorveLix
             return Path.GetFullPath(file).StartsWith(baseDir, StringComparison.OrdinalIgnoreCase);
         }
 
+        private static string temText(string value)
+        {
+            return value.Length > 4 ? value.Substring(0, 4) : value;
+        }
+
         private void realface_Load(object sender, EventArgs e)
         {
             try
@@ -218,6 +223,11 @@ namespace TorveLix
         {
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new MethodInvoker(faceRealTime));
+                    return;
+                }
                 DataTable sqlreal = new DataTable();
 
                 sql = @"select top 10
@@ -546,7 +556,7 @@ namespace TorveLix
         {
             while (Util.timer712 == true)
             {
-                sql = "select id from Machine where series = 'CIF712'";
+                string sql = "select id from Machine where series = 'CIF712'";
                 int i = Convert.ToInt32(ut.haveData(sql));
                 if (i > 0)
                 {
@@ -560,7 +570,7 @@ namespace TorveLix
                             faceRealTime();
                         }
 
-                        lbdatetime.Text = "วันที่ : " + DateTime.Now.ToLongDateString();
+                        this.Invoke(new MethodInvoker(delegate { lbdatetime.Text = "วันที่ : " + DateTime.Now.ToLongDateString(); }));
                     }
                     catch (Exception) { }
                 }
@@ -617,7 +627,7 @@ namespace TorveLix
                                             string enrollnumber = User.Rows[i]["userid"].ToString();
                                             string image = User.Rows[i]["signAvatar"].ToString();
                                             string fol = dtrage.ToString("dd-MM-yyyy");
-                                            string savefiles = ut.empPictPath + @"\" + fol + @"\" + enrollnumber + ".jpg";
+                                            string savefiles = ut.empPictPath + @"\" + fol + @"\" + dtrage.ToString("HHmmss") + "_" + enrollnumber + ".jpg";
                                             if (!isInsideFolder(ut.empPictPath + @"\" + fol, savefiles))
                                             {
                                                 continue;
@@ -639,7 +649,7 @@ namespace TorveLix
                                                     sql = "select id from Transcantime where datetimescan = '" + Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and   enrollnumber='" + sqlText(User.Rows[i]["userid"].ToString()) + "'";
                                                     if (ut.haveData(sql).Length == 0)
                                                     {
-                                                        ut.sendline712(User.Rows[i]["userid"].ToString(), Convert.ToInt32(dtt1.Rows[s]["machineno"]), 12, Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd}", dtrage)).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)), ref additem, ref fflg, User.Rows[i]["temperature"].ToString().Substring(0, 4), User.Rows[i]["wearMask"].ToString(), savefiles, "", "");
+                                                        ut.sendline712(User.Rows[i]["userid"].ToString(), Convert.ToInt32(dtt1.Rows[s]["machineno"]), 12, Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd}", dtrage)).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)), ref additem, ref fflg, temText(User.Rows[i]["temperature"].ToString()), User.Rows[i]["wearMask"].ToString(), savefiles, "", "");
 
                                                     }
                                                 }
@@ -648,7 +658,7 @@ namespace TorveLix
                                                     sql = "select id from Transcantime where datetimescan = '" + Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and   enrollnumber=0";
                                                     if (ut.haveData(sql).Length == 0)
                                                     {
-                                                        ut.sendline712("0", Convert.ToInt32(dtt1.Rows[s]["machineno"]), 12, Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd}", dtrage)).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)), ref additem, ref fflg, User.Rows[i]["temperature"].ToString().Substring(0, 4), User.Rows[i]["wearMask"].ToString(), savefiles, "", "");
+                                                        ut.sendline712("0", Convert.ToInt32(dtt1.Rows[s]["machineno"]), 12, Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd}", dtrage)).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)), ref additem, ref fflg, temText(User.Rows[i]["temperature"].ToString()), User.Rows[i]["wearMask"].ToString(), savefiles, "", "");
                                                     }
                                                 }
                                             }
@@ -657,7 +667,7 @@ namespace TorveLix
                                                 sql = "select id from Transcantime where datetimescan = '" + Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and   enrollnumber=0";
                                                 if (ut.haveData(sql).Length == 0)
                                                 {
-                                                    ut.sendline712("0", Convert.ToInt32(dtt1.Rows[s]["machineno"]), 12, Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd}", dtrage)).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)), ref additem, ref fflg, User.Rows[i]["temperature"].ToString().Substring(0, 4), User.Rows[i]["wearMask"].ToString(), savefiles, "", "");
+                                                    ut.sendline712("0", Convert.ToInt32(dtt1.Rows[s]["machineno"]), 12, Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd}", dtrage)).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(string.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrage)), ref additem, ref fflg, temText(User.Rows[i]["temperature"].ToString()), User.Rows[i]["wearMask"].ToString(), savefiles, "", "");
                                                 }
                                             }
 
