@@ -249,10 +249,30 @@ namespace TorveLix.Tests
         public void CameraScanReport712()
         {
             CameraScans(false);
-            DataTable t = Viewer(new FrmReport712(ut) { Tag = "712" });
-            Assert.Equal(new[] { "1|Anan|11-03-2024 08:00:00|Office|Gate|yes|36.5 C|ปกติ", "0|ไม่มีในระบบ|11-03-2024 08:01:00||Gate|NO|38.0 C|เกินกำหนด" },
+            // scans without a photo: the empty file getlog712 saves then, and none at all
+            string empty = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
+            File.WriteAllBytes(empty, new byte[0]);
+            Seed("insert into transcantime (enrollnumber,machineno,verifymodestr,datetimescan,adddate,mask,tem,pic) values (1,1,'Face','2024-03-11 08:02:00',getdate(),'1','36.6','" + empty + "')",
+                "insert into transcantime (enrollnumber,machineno,verifymodestr,datetimescan,adddate,mask,tem,pic) values (1,1,'Face','2024-03-11 08:03:00',getdate(),'1','36.7','')");
+            // which show the program's icon\noimage.png: put in the test host's folder, the program's folder here
+            string icons = Path.Combine(Application.StartupPath, "icon");
+            bool made = !Directory.Exists(icons);
+            if (made) Directory.CreateDirectory(icons);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "icon", "noimage.png"), Path.Combine(icons, "noimage.png"), true);
+            DataTable t;
+            try
+            {
+                t = Viewer(new FrmReport712(ut) { Tag = "712" });
+            }
+            finally
+            {
+                if (made) Directory.Delete(icons, true);
+            }
+            Assert.Equal(new[] { "1|Anan|11-03-2024 08:00:00|Office|Gate|yes|36.5 C|ปกติ", "0|ไม่มีในระบบ|11-03-2024 08:01:00||Gate|NO|38.0 C|เกินกำหนด",
+                "1|Anan|11-03-2024 08:02:00|Office|Gate|yes|36.6 C|ปกติ", "1|Anan|11-03-2024 08:03:00|Office|Gate|yes|36.7 C|ปกติ" },
                 Rows(t, "rep01", "rep02", "rep03", "rep08", "rep04", "rep05", "rep06", "rep09"));
             Assert.True(((byte[])t.Rows[0]["rep07"]).Length > 0);
+            Assert.Equal((byte[])t.Rows[2]["rep07"], (byte[])t.Rows[3]["rep07"]);
         }
 
         [Fact]

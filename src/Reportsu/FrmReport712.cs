@@ -123,7 +123,7 @@ namespace TorveLix
                 bool chkimg = false;
                 for (int i = 0; i < res.Rows.Count; i++)
                 {
-                    if (res.Rows[i]["rep07"].ToString().Contains(".jpg"))
+                    if (res.Rows[i]["rep07"].ToString().ToLowerInvariant().Contains(".jpg"))
                     {
                         if (System.IO.File.Exists(res.Rows[i]["rep07"].ToString()))
                         {
@@ -131,10 +131,17 @@ namespace TorveLix
                             string base64String = Convert.ToBase64String(System.IO.File.ReadAllBytes(res.Rows[i]["rep07"].ToString()));
                             byte[] imageBytes = Convert.FromBase64String(base64String);
 
-                            using (var ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
+                            try
                             {
-                                Image image = Image.FromStream(ms, true);
-                                image.Save(Path.Combine(Application.StartupPath, "datatabel.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                                using (var ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
+                                {
+                                    Image image = Image.FromStream(ms, true);
+                                    image.Save(Path.Combine(Application.StartupPath, "datatabel.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                                }
+                            }
+                            catch (ArgumentException)
+                            {
+                                chkimg = false;
                             }
                         }
                         else
@@ -142,13 +149,24 @@ namespace TorveLix
                     }
                     else
                     {
-                        byte[] imageBytes = Convert.FromBase64String(res.Rows[i]["rep07"].ToString());
-                        using (var ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
+                        try
                         {
-                            Image image = Image.FromStream(ms, true);
-                            image.Save(Path.Combine(Application.StartupPath, "datatabel.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                            byte[] imageBytes = Convert.FromBase64String(res.Rows[i]["rep07"].ToString());
+                            using (var ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
+                            {
+                                Image image = Image.FromStream(ms, true);
+                                image.Save(Path.Combine(Application.StartupPath, "datatabel.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                            }
+                            chkimg = true;
                         }
-                        chkimg = true;
+                        catch (FormatException)
+                        {
+                            chkimg = false;
+                        }
+                        catch (ArgumentException)
+                        {
+                            chkimg = false;
+                        }
                     }
                    
                     byte[] img = new byte[0];
