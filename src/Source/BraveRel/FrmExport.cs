@@ -194,6 +194,7 @@ namespace TorveLix
                                                      }
                                                      catch (Exception un)
                                                      { 
+                                                         cel01 = "";
                                                          MessageBox.Show(un.ToString()); 
                                                      }
 
