@@ -110,7 +110,19 @@ namespace TorveLix
                                     " WITH  FILE = 1,  NOUNLOAD,  REPLACE,  STATS = 10";
                                 SqlCommand cm3 = new SqlCommand(query, con);
                                 cm3.Parameters.AddWithValue("@path", strFilePath);
-                                cm3.ExecuteNonQuery();
+                                try
+                                {
+                                    cm3.ExecuteNonQuery();
+                                }
+                                catch (Exception er)
+                                {
+                                    ret = 1;
+                                    timer1.Enabled = false;
+                                    lbWait.Visible = false;
+                                    btnOK.Visible = true;
+                                    btnExit.Visible = true;
+                                    ut.showMsg(er.Message, "");
+                                }
 
                                 query = "ALTER DATABASE [" + strDbName + "] SET Multi_User";
                                 SqlCommand cm4 = new SqlCommand(query, con);
