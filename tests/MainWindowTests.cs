@@ -422,10 +422,14 @@ namespace TorveLix.Tests
             ut.Execute("insert into Machine (machineno,machinename,ip,port,modelcode,series) values (1,N'Cam718',N'127.0.0.1',N'" + Port + "',N'CIF718',N'CIF718')");
             Cameras.State("cif718", "{persons:[{id:'7',name:'Somchai'}],records:[{id:1,personId:'7',time:'2024-05-02 08:01:00',temperature:36.5,mask:1},"
                 + "{id:2,personId:'STRANGER',time:'2024-05-02 08:02:00',temperature:38.1,mask:0}]}");
+            // a second camera, polled after the first one's last page
+            ut.Execute("insert into Machine (machineno,machinename,ip,port,modelcode,series) values (2,N'Cam718b',N'127.0.0.3',N'" + Port + "',N'CIF718',N'CIF718')");
+            string second = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Cameras.Data), "127.0.0.3")).FullName;
+            File.WriteAllText(Path.Combine(second, "cif718.json"), "{\"persons\":[{\"id\":\"7\",\"name\":\"Somchai\"}],\"records\":[{\"id\":1,\"personId\":\"7\",\"time\":\"2024-05-02 08:05:00\",\"temperature\":36.6,\"mask\":1}]}");
             Ui.Set(main, "ip712", "127.0.0.2:8899"); // the CIF712 camera that getlog712, on its own thread, is polling meanwhile
             Ui.Answer(() => Ui.Call(main, "getlog718"));
             Ui.Answer(() => Ui.Call(main, "getlog718"));
-            Assert.Equal("2024-05-02 08:01:00 7 36.5|2024-05-02 08:02:00 0 38.1", Rows("select datetimescan,enrollnumber,tem from transcantime order by datetimescan"));
+            Assert.Equal("2024-05-02 08:01:00 7 36.5|2024-05-02 08:02:00 0 38.1|2024-05-02 08:05:00 7 36.6", Rows("select datetimescan,enrollnumber,tem from transcantime order by datetimescan"));
             Assert.Equal("127.0.0.2:8899", Ui.Get<string>(main, "ip712"));
             Assert.True(File.Exists(Path.Combine(folder, "02-05-2024", "080100_1.jpg")));
         }

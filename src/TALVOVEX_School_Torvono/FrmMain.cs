@@ -67,7 +67,7 @@ namespace TorveLix
                         machineno = dtSh.Rows[0]["machineno"].ToString();
                         Tscan = Convert.ToDateTime(dtSh.Rows[0]["datetimescan"].ToString());
 
-                        sql = "select count(id) from transcantime where sendsmsflg=1 and enrollnumber=" + enrollnumber + " and substring(datetimescan,1,10)=N'" + dt + "'";
+                        sql = "select count(id) from transcantime where sendsmsflg=1 and enrollnumber=" + enrollnumber + " and substring(datetimescan,1,10)=N'" + Tscan.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'";
                         count = Convert.ToInt32(ut.haveData(sql));
 
                         if (ut.autoSMSFlg)
@@ -423,7 +423,7 @@ namespace TorveLix
                                 }
                                 else
                                 {
-                                    return;
+                                    break;
                                 }
                                 
                             }
@@ -442,11 +442,8 @@ namespace TorveLix
         public System.Drawing.Image Base64ToImage(string base64String)
         {
             byte[] imageBytes = Convert.FromBase64String(base64String);
-            using (var ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
-            {
-                System.Drawing.Image image = System.Drawing.Image.FromStream(ms, true);
-                return image;
-            }
+            var ms = new MemoryStream(imageBytes, 0, imageBytes.Length); // the image reads from it as long as it lives
+            return System.Drawing.Image.FromStream(ms, true);
         }
         
         public static DateTime UnixTimeStampToDateTime(double unixTimeStamp)
