@@ -890,6 +890,7 @@ namespace TorveLix
             listBox.Items.Add("---------------------------");
             if (gvMachine.Rows.Count == 0)
             {
+                FrmScatch.Stop(eTh);
                 return;
             }
             else
@@ -911,6 +912,7 @@ namespace TorveLix
 
                 if (conmac == 0)
                 {
+                    FrmScatch.Stop(eTh);
                     ut.showMsg2(ut.Language == "th" ? "กรุณาเลือกกล้องอย่างน้อยหนึ่งเครื่องที่ต้องการจะอัพโหลดข้อมูลผู้ใช้" : "Please select at least one Time Attendace Machine you want to Management", "");
                     gvMachine.Focus();
                     return;
@@ -1109,9 +1111,9 @@ namespace TorveLix
                 try
                 {
                     gv2.Columns.Remove("delflg");
-                    getdatauser();
                 }
                 catch (Exception) { }
+                getdatauser();
             }
         }
 
@@ -1201,7 +1203,7 @@ namespace TorveLix
 
             DataView dv = new DataView(dtdbs);
 
-            dv.RowFilter = string.Format("เลขที่ในกล้อง like '%{0}%' or ชื่อในกล้อง like '%{0}%'", txtse.Text);
+            dv.RowFilter = string.Format("[เลขที่ในกล้อง] like '%{0}%' or [ชื่อในกล้อง] like '%{0}%'", txtse.Text.Replace("'", "''"));
 
             แ.DataSource =dv.ToTable();
         }
@@ -1274,6 +1276,10 @@ namespace TorveLix
         {
           
 
+            if (points.Count < 3 || pictureBox1.Image == null)
+            {
+                return;
+            }
             GP = new GraphicsPath();
             GP.AddClosedCurve(points.ToArray());
             Rectangle rect = pictureBox1.ClientRectangle;
@@ -1459,11 +1465,12 @@ namespace TorveLix
 
         private void btnDownloadEnrollinfo_Click(object sender, EventArgs e)
         {
+            Thread eTh = null;
             try
             {
 
 
-                Thread eTh = new Thread(new ThreadStart(Splash));
+                eTh = new Thread(new ThreadStart(Splash));
                 Thread.Sleep(2500);
                 eTh.Start();
                 string eventdata = facetab.PersonFind(face.IP).ResponseData;
@@ -1563,6 +1570,10 @@ namespace TorveLix
             }
             catch (Exception s)
             {
+                if (eTh != null)
+                {
+                    FrmScatch.Stop(eTh);
+                }
                 MessageBox.Show(xxstrid  + s.ToString());
             }
         }
