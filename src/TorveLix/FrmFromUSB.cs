@@ -120,7 +120,7 @@ namespace TorveLix
 
                         String mcname = cbbMachine.Text;
 
-                        while (ret != -7)
+                        while (ret == 1)
                         {
                             si_EMachineNumber = 0;
                             si_VerifyMode = 0;
@@ -290,7 +290,7 @@ namespace TorveLix
                                 timetype = "IN";
 
                                 sql = "declare @stamptime datetime = convert(datetime,'" + vDate.ToString("HH:mm") + "')";
-                                sql += " declare @vdate nvarchar(10) = replace(convert(nvarchar,getdate(),111),'/','-')";
+                                sql += " declare @vdate nvarchar(10) = N'" + vDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "'";
                                 sql += " declare @st datetime";
 
                                 sql += " select @st = convert(datetime, isnull(b.starttime, ''))";
