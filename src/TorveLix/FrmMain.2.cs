@@ -469,12 +469,12 @@ namespace TorveLix
 
         private void rdbScan_CheckedChanged(object sender, EventArgs e)
         {
-            showScanRealtime(dtp.Value.ToString("dd-MM-yyyy"));
+            showScanRealtime(dtp.Value.ToString("dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture));
         }
 
         private void rdbNoScan_CheckedChanged(object sender, EventArgs e)
         {
-            showScanRealtime(dtp.Value.ToString("dd-MM-yyyy"));
+            showScanRealtime(dtp.Value.ToString("dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture));
         }
 
         private void menuFromPT_Click(object sender, EventArgs e)
