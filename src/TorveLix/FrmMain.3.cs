@@ -38,7 +38,7 @@ namespace TorveLix
 
                     if (!data.Rows[j][0].ToString().Contains(".jpg"))
                     {
-                        if (System.IO.File.Exists(data.Rows[0][0].ToString()))
+                        if (!System.IO.File.Exists(data.Rows[j][0].ToString()))
                         {
                             byte[] byteBuffer = Convert.FromBase64String(data.Rows[j][0].ToString());
                             using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(byteBuffer, 0, byteBuffer.Length))
@@ -73,23 +73,23 @@ namespace TorveLix
 
                 for (int j = 0; j < dataTransCantime.Rows.Count; j++)
                 {
-                    transcantimePictureBasePath = Convert.ToDateTime(dataTransCantime.Rows[j][1]).ToString("dd-MM-yyyy");
-                    if (!Directory.Exists(transcantimePictureBasePath))
+                    string dayPicturePath = transcantimePictureBasePath + "\\" + Convert.ToDateTime(dataTransCantime.Rows[j][1]).ToString("dd-MM-yyyy");
+                    if (!Directory.Exists(dayPicturePath))
                     {
-                        Directory.CreateDirectory(transcantimePictureBasePath);
+                        Directory.CreateDirectory(dayPicturePath);
                     }
 
                     string idTranCantime = dataTransCantime.Rows[j][2].ToString();
 
                     if (!dataTransCantime.Rows[j][0].ToString().Contains(".jpg"))
                     {
-                        if (System.IO.File.Exists(dataTransCantime.Rows[0][0].ToString()))
+                        if (!System.IO.File.Exists(dataTransCantime.Rows[j][0].ToString()))
                         {
                             byte[] byteBuffer = Convert.FromBase64String(dataTransCantime.Rows[j][0].ToString());
                             using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(byteBuffer, 0, byteBuffer.Length))
                             {
                                 System.Drawing.Image image = System.Drawing.Image.FromStream(memoryStream, true);
-                                path = transcantimePictureBasePath + "\\" + idTranCantime + ".jpg";
+                                path = dayPicturePath + "\\" + idTranCantime + ".jpg";
                                 image.Save(path, System.Drawing.Imaging.ImageFormat.Jpeg);
                                 string update = " update Transcantime set pic= '" + path.Replace("'", "''") + "' where id ='" + idTranCantime.Replace("'", "''") + "'";
                                 ut.Execute(update);
@@ -111,6 +111,10 @@ namespace TorveLix
                 {
                     string[] patharray = dataTable.Rows[i][0].ToString().Split('\\');
                     string id = dataTable.Rows[i][1].ToString();
+                    if (patharray.Length < 2)
+                    {
+                        continue;
+                    }
                     string day = patharray[patharray.Length -2 ];
                     string filename = patharray[patharray.Length - 1];
                     string pathCustom = ut.empPictPath;
