@@ -572,7 +572,12 @@ namespace TorveLix
 
                 btnOpenPort.Enabled = false;
 
-                anHostPort = Convert.ToInt32(txtHostPort.Text);
+                if (!int.TryParse(txtHostPort.Text, out anHostPort))
+                {
+                    ut.showMsgTime(ReturnResultPrint(RUNERR_INVALID_PARAM), "", 3);
+                    btnOpenPort.Enabled = true;
+                    return;
+                }
                 nRetValue = AxRealSvrOcxTcp1.OpenNetwork(anHostPort);
 
                 if (nRetValue == RUN_SUCCESS)
