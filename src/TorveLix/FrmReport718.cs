@@ -636,7 +636,7 @@ begin
 select top 1 @vpoint = enrollnumber+tdate from @tmptbl3
 select top 1 @outtime = outtime from @tmptbl3
 select top 1 @inottime = inottime from @tmptbl3
-select top 1 @enrollnumber = @enrollnumber from @tmptbl3
+select top 1 @enrollnumber = enrollnumber from @tmptbl3
 select @otst = b.otst from student a left outer join shift b on a.shiftcode = b.shiftcode where a.enrollnumber = @enrollnumber
 select @otet = b.otet from student a left outer join shift b on a.shiftcode = b.shiftcode where a.enrollnumber = @enrollnumber
 delete from @tmptbl3 where  enrollnumber+tdate = @vpoint
@@ -692,7 +692,7 @@ else '' end, absent =
 case when datediff(minute, convert(datetime,outtime) ,convert(datetime,endtime)) > 0 then 
 case when datediff(minute, convert(datetime,outtime) ,convert(datetime, endtime)) > 59 then right('00'+convert(nvarchar(2),  datediff(minute, convert(datetime,outtime) ,convert(datetime,endtime))/60),2) + ':' +
 right('00' + convert(nvarchar(2),  (datediff(minute, convert(datetime,outtime) ,convert(datetime,endtime)) - ((datediff(minute, convert(datetime,outtime) ,convert(datetime,endtime))/60)*60))),2)
-else '00:' + right('00' + convert(varchar(2), datediff(minute, convert(datetime,endtime) ,convert(datetime, outtime))),2) end
+else '00:' + right('00' + convert(varchar(2), datediff(minute, convert(datetime,outtime) ,convert(datetime, endtime))),2) end
 else '' end
 ,ot = 
 --- หาจำนวนชั่วโมงและนาทีของการทำโอที
