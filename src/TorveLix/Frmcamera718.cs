@@ -583,7 +583,7 @@ namespace TorveLix
         {
             sql = "select series from machine where modelcode= '" + sqlText(cbbModel.Text) + "'";
             DataTable mt = ut.getTable(sql, 3000, false, false);
-            if (mt.Rows[0][0].ToString() != null)
+            if (mt != null && mt.Rows.Count > 0)
             {
                 face.cameraC = 0;
             }
@@ -944,6 +944,7 @@ namespace TorveLix
                                    ret = FKAttendDLL.RUN_SUCCESS;
                                    break;
                                }
+                               break;
                            }
                            if (dwBackupNumber == 11)
                            {
@@ -1073,6 +1074,9 @@ namespace TorveLix
             Application.DoEvents();
             FKAttendDLL.nCommHandleIndex = nhMc;
             strid = 0;
+            fingerflg = modelFlag("fingerflg");
+            cardflg = modelFlag("cardflg");
+            faceflg = modelFlag("faceflg");
             ret = FKAttendDLL.FK_ReadAllUserID(FKAttendDLL.nCommHandleIndex);
             if (ret != FKAttendDLL.RUN_SUCCESS)
             {
@@ -1213,6 +1217,7 @@ namespace TorveLix
 
                                 }
                                 bfImageData = Card;
+                                sql = "select enrollnumber from studentmachine where enrollnumber=" + enrollid + " and machineno=N'" + sqlText(txtCode.Text.Trim()) + "' and fingerno=" + iCEnroll;
                                 if (ut.haveData(sql).Length == 0)
                                 {
                                     sql = "insert into studentmachine (enrollnumber,machineno,fingerno,privilege,password,fpdata";
@@ -1220,7 +1225,7 @@ namespace TorveLix
                                     {
                                         sql += ",face";
                                     }
-                                    sql += ") values (";
+                                    sql += ") values (" + enrollid + ",N'" + sqlText(txtCode.Text.Trim()) + "'," + iCEnroll + "," + dwPrivilege + "," + Password + ",@fpda";
 
                                     if (faceflg == 1)
                                     {
@@ -1233,6 +1238,7 @@ namespace TorveLix
                                     sql = "update studentmachine set privilege=" + dwPrivilege + ",password=" + Password;
 
                                     sql += ",fpdata=@fpda,face=@face";
+                                    sql += " where enrollnumber=" + enrollid + " and machineno=N'" + sqlText(txtCode.Text.Trim()) + "' and fingerno=" + iCEnroll;
                                 }
 
                                 using (SqlCommand cmd = new SqlCommand(sql, ut.Con()))
@@ -1306,6 +1312,12 @@ namespace TorveLix
             }
             ut.processing = false;
             timer1.Enabled = false;
+        }
+        private int modelFlag(string col)
+        {
+            int v;
+            int.TryParse(ut.haveData("select " + col + " from machinemodel where modelcode=N'" + sqlText(cbbModel.Text) + "'"), out v);
+            return v;
         }
         private void txtSeachDownLoad_TextChanged(object sender, EventArgs e)
         {
@@ -1599,10 +1611,17 @@ namespace TorveLix
                         txtEnrollNumber.Text = dataGridView1["เลขที่ในกล้อง", e.RowIndex].Value.ToString();
                         txtnameuser.Text = dataGridView1["ชื่อในกล้อง", e.RowIndex].Value.ToString();
                         String str = @txtFolder.Text + "\\" + txtEnrollNumber.Text + ".jpg";
-                        FileStream fs = new FileStream(str, FileMode.Open);
-                        System.Drawing.Image image = System.Drawing.Image.FromStream(fs);
-                        fs.Close();
-                        pictureBox1.Image = image;
+                        try
+                        {
+                            FileStream fs = new FileStream(str, FileMode.Open);
+                            System.Drawing.Image image = System.Drawing.Image.FromStream(fs);
+                            fs.Close();
+                            pictureBox1.Image = image;
+                        }
+                        catch (IOException)
+                        {
+                            pictureBox1.Image = null;
+                        }
                         part = @txtFolder.Text + "\\" + txtEnrollNumber.Text + ".jpg";
                     }
                 }
