@@ -679,7 +679,7 @@ namespace TorveLix
             sql = "select series from machine where modelcode= '" + sqlText(cbbModel.Text) + "'";
             DataTable xdx = ut.getTable(sql);
             
-            if (xdx.Rows[0][0].ToString() != null)
+            if (xdx != null && xdx.Rows.Count > 0)
             {
           
             face.cameraC = 0;
@@ -1375,6 +1375,8 @@ namespace TorveLix
 
                             }
                             var originalByteArray = buffer1;
+                            string smWhere = " where enrollnumber=" + anumber + " and machineno=N'" + sqlText(txtCode.Text) + "' and fingerno=" + backupnumber;
+                            sql = "select enrollnumber from studentmachine" + smWhere;
                             if (ut.haveData(sql).Length == 0)
                             {
                                 sql = "insert into studentmachine (enrollnumber,machineno,fingerno,privilege,password,fpdata";
@@ -1382,7 +1384,7 @@ namespace TorveLix
                                 {
                                     sql += ",face";
                                 }
-                                sql += ") values (";
+                                sql += ") values (" + anumber + ",N'" + sqlText(txtCode.Text) + "'," + backupnumber + "," + num + "," + passflg + ",@fpda";
                                 if (faceflg == 1)
                                 {
                                     sql += ",@face";
@@ -1392,7 +1394,7 @@ namespace TorveLix
                             else
                             {
                                 sql = "update studentmachine set privilege=" + num + ",password=" + passflg;
-                                sql += ",fpdata=@fpda,face=@face";
+                                sql += ",fpdata=@fpda,face=@face" + smWhere;
 
                             }
                             using (var mycom = new SqlCommand(sql, ut.Con()))
@@ -1772,12 +1774,19 @@ namespace TorveLix
 
                         txtnameuser.Text = dataGridView1["ชื่อในกล้อง", e.RowIndex].Value.ToString();
                         string picpath = txtFolder.Text + "\\" + txtEnrollNumber.Text + ".jpg";
+                        if (File.Exists(picpath))
+                        {
                         FileStream fs = new System.IO.FileStream(picpath, FileMode.Open);
 
                         Image img = Image.FromStream(fs);
 
                         fs.Close();
                         pictureBox1.Image = img;
+                        }
+                        else
+                        {
+                            pictureBox1.Image = null;
+                        }
                         part = txtFolder.Text + "\\" + txtEnrollNumber.Text + ".jpg";
                     }
                 }
@@ -1971,7 +1980,8 @@ namespace TorveLix
                         no = row.Cells["enrollnumber"].Value.ToString();
                         string picpath = txtFolder.Text + "\\" + no + ".jpg";
 
-
+                        if (File.Exists(picpath))
+                        {
                         FileStream fs = new System.IO.FileStream(picpath, FileMode.Open);
                         Image img = Image.FromStream(fs);
                         fs.Close();
@@ -1979,6 +1989,7 @@ namespace TorveLix
 
                         Img.ImageLayout = DataGridViewImageCellLayout.Zoom;
                         gv2.Rows[i].Cells["ภาพ"].Value = img as Image;
+                        }
                         i++;
                     }
                 }
