@@ -1972,7 +1972,7 @@ namespace TorveLix
                             sql = "select levelname from  Level where levelcode = (select levelcode from student where studentcode = '" + SqlText(datauser.Rows[i][1].ToString()) + "' )";
                             DataTable dt1 = new DataTable();
                             dt1 = ut.getTable(sql, 3000, false, false);
-                            if (dt1 != null)
+                            if (dt1 != null && dt1.Rows.Count > 0)
                             {
                                 ed = dt1.Rows[0][0].ToString();
                             }
@@ -1984,7 +1984,7 @@ namespace TorveLix
                             sql = "select branchname from  Branch where branchcode = (select branchcode from student where studentcode = '" + SqlText(datauser.Rows[i][1].ToString()) + "' )";
                             DataTable dt2 = new DataTable();
                             dt2 = ut.getTable(sql, 3000, false, false);
-                            if (dt2 != null)
+                            if (dt2 != null && dt2.Rows.Count > 0)
                             {
                                 des = dt2.Rows[0][0].ToString();
                             }
@@ -2096,14 +2096,8 @@ namespace TorveLix
             if (ta != null)
             {
                 txtwarn.Text = ta.Rows[0][0].ToString();
-                if (ta.Rows[0]["temin"].ToString()=="true")
-                {
-                    checkBox1.Checked = true;
-                }
-                if (ta.Rows[0]["mask"].ToString() == "true")
-                {
-                    checkBox2.Checked = true;
-                }
+                checkBox1.Checked = ta.Rows[0]["temin"].ToString() == "true";
+                checkBox2.Checked = ta.Rows[0]["mask"].ToString() == "true";
                 textBox11.Text = ta.Rows[0]["vol"].ToString();
                 if (ta.Rows[0]["lag"].ToString() == "th_TH")
                 {
@@ -2645,7 +2639,7 @@ namespace TorveLix
                             if (tDataSet != null && tDataSet.Rows.Count > 0)
                             {
                                 System.Data.DataRow newRow = tDataSet.NewRow();
-                                newRow["levelcode"] = "N/A";
+                                newRow["levelcode"] = ut.haveData("select levelcode from student where studentcode = '" + SqlText(txtEnrollNumber.Text) + "'");
                                 newRow["levelname"] = แ["des", e.RowIndex].Value.ToString();
                                 tDataSet.Rows.InsertAt(newRow, 0);
                                 tDataSet.Dispose();
@@ -2661,7 +2655,7 @@ namespace TorveLix
                             if (tDataSet != null && tDataSet.Rows.Count > 0)
                             {
                                 System.Data.DataRow newRow = tDataSet.NewRow();
-                                newRow["branchcode"] = "N/A";
+                                newRow["branchcode"] = ut.haveData("select branchcode from student where studentcode = '" + SqlText(txtEnrollNumber.Text) + "'");
                                 newRow["branchname"] = แ["bea", e.RowIndex].Value.ToString();
                                 tDataSet.Rows.InsertAt(newRow, 0);
                                 tDataSet.Dispose();
@@ -2702,7 +2696,13 @@ namespace TorveLix
 
         private void btndeleteuser_Click(object sender, EventArgs e)
         {
-            face.UserDelete("abc123", Convert.ToDecimal(txtEnrollNumber.Text), ip, "person/delete");
+            decimal enroll;
+            if (!decimal.TryParse(txtEnrollNumber.Text, out enroll))
+            {
+                ut.showMsg(ut.Language == "th" ? "กรุณาใส่ข้อมูลรหัส" : "Please enter the ID", "");
+                return;
+            }
+            face.UserDelete("abc123", enroll, ip, "person/delete");
         }
 
         private void btnsaveset_Click(object sender, EventArgs e)
@@ -2745,7 +2745,7 @@ namespace TorveLix
             catch (Exception ex)
             {
 
-                MessageBox.Show("บันทุกข้อมูลสำเร็จ");
+                ut.showMsg(ex.Message, "");
             }
         }
 
@@ -3199,8 +3199,8 @@ namespace TorveLix
                                     sql = "update student set ";
                                     sql += "studentname = N'" + SqlText(sFname) + "',";
                                     sql += "studentnamee = N'" + SqlText(sFname) + "',";
-                                    sql += "branchcode = N'" + SqlText(sFname) + "',";
-                                    sql += "levelcode = N'',";
+                                    sql += "branchcode = branchcode,";
+                                    sql += "levelcode = levelcode,";
                                     sql += "address1 = N'',";
                                     sql += "address2 = N'',";
                                     sql += "province = N'',";
@@ -3230,8 +3230,8 @@ namespace TorveLix
                                 sql = "update student set ";
                                 sql += "studentname = N'" + SqlText(sFname) + "',";
                                 sql += "studentnamee = N'" + SqlText(sFname) + "',";
-                                sql += "branchcode = N'" + SqlText(sFname) + "',";
-                                sql += "levelcode = N'',";
+                                sql += "branchcode = branchcode,";
+                                sql += "levelcode = levelcode,";
                                 sql += "address1 = N'',";
                                 sql += "address2 = N'',";
                                 sql += "province = N'',";
