@@ -493,7 +493,7 @@ namespace TorveLix
             if (v.Length > 0)
             {
                 str = "select machineno,ip,port,password,modelcode,autodownloadtype,isnull(dnsflg,0) as dnsflg from machine where machineno != " + ut.machineHandle.ToString() + " and autodownloadtype = 0 " + " order by machineno";
-                ret = autoDnData(str);
+                ret = (int)Invoke(new Func<int>(() => autoDnData(str)));
                 if (ret > 0)
                 {
                     UpdateComeQty("");
@@ -537,7 +537,7 @@ namespace TorveLix
 
             str = "";
             str = "select machineno,ip,port,password,modelcode,autodownloadtype,isnull(dnsflg,0) as dnsflg from machine where machineno != " + ut.machineHandle.ToString() + " and autodownloadtype = 1 " + " order by machineno";
-            ret = autoDnData(str);
+            ret = (int)Invoke(new Func<int>(() => autoDnData(str)));
             
             if (ret > 0)
             {
