@@ -233,11 +233,13 @@ namespace TorveLix.Tests
         [Fact]
         public void RegisteredUsersAreDeletedFromTheTerminal()
         {
-            Util ut = NewUt("1,CiF69S,127.0.0.1,5005,S");
+            Util ut = NewUt("1,CiF69S,127.0.0.1,5005,S", "2,CiF69S,127.0.0.2,5005,S");
             Terminal("127.0.0.1_5005", "user 7 0 1 A", "data 7 0 0 -", "data 7 11 0 -", "user 8 0 1 B", "data 8 0 0 -", "user 9 0 1 C", "data 9 0 0 -");
+            Terminal("127.0.0.2_5005", "user 8 0 1 B", "data 8 0 0 -", "user 9 0 1 C", "data 9 0 0 -");
             foreach (int n in new[] { 7, 8, 9 })
                 ut.Execute("insert into student (studentcode,enrollnumber,studentname,levelcode) values (N'E" + n + "'," + n + ",N'X',N'01')");
             ut.Execute("insert into studentmachine (enrollnumber,machineno,fingerno) values (7,1,0); insert into studentmachine (enrollnumber,machineno,fingerno) values (7,1,11); insert into studentmachine (enrollnumber,machineno,fingerno) values (8,1,0)");
+            ut.Execute("insert into studentmachine (enrollnumber,machineno,fingerno) values (8,2,0)");
             List<string> seen = new List<string>();
             using (FrmMachine f = Open(new FrmMachine(ut)))
             {
@@ -245,6 +247,7 @@ namespace TorveLix.Tests
                 Ui.Answer(() => Ui.Click(f, "btnDelOneUser_Click"), (Action<Form>)(d =>
                 {
                     Ui.Get<DataGridView>(d, "gvMachine")["delflg", 0].Value = true;
+                    Ui.Get<DataGridView>(d, "gvMachine")["delflg", 1].Value = true; // the second terminal too
                     DataGridView emp = Ui.Get<DataGridView>(d, "gvEmp");
                     emp.ClearSelection();
                     emp.Rows[0].Selected = true;
@@ -258,6 +261,7 @@ namespace TorveLix.Tests
             string[] mem = Memory("127.0.0.1_5005");
             Assert.Equal(new[] { "user 9 0 1 C" }, mem.Where(l => l.StartsWith("user")));
             Assert.Equal(1, mem.Count(l => l.StartsWith("data")));
+            Assert.Equal(new[] { "user 9 0 1 C" }, Memory("127.0.0.2_5005").Where(l => l.StartsWith("user")));
             Assert.Equal("9999|9999|01", string.Join("|", ut.getTable("select levelcode from student order by enrollnumber").Rows.Cast<DataRow>().Select(r => r[0])));
         }
 

@@ -281,7 +281,7 @@ namespace TorveLix
                                     System.Windows.Forms.Application.DoEvents();
                                     nn = SBXPCDLL.EnableDevice(Convert.ToInt32(machineno), 0);
 
-                                    if (!nn) return;
+                                    if (!nn) continue;
                                     nn = SBXPCDLL.SetLastBigUserId_AsString1(Convert.ToInt32(machineno), emcode, true);
                                     nn = SBXPCDLL.DeleteEnrollData(Convert.ToInt32(machineno), Convert.ToInt32(emcode), Convert.ToInt32(machineno), Convert.ToInt32(fingerno));
                                 }
@@ -318,6 +318,7 @@ namespace TorveLix
 
                             String xql = " select enrollnumber from Student where  studentcode = '" + sqlText(emcode) + "'";
                             DataTable xt = ut.getTable(xql, 3000, false, false);
+                            if (xt == null || xt.Rows.Count == 0) continue;
                             emcode = xt.Rows[0][0].ToString();
 
                             sql = "select fingerno from studentmachine where enrollnumber = '" + sqlText(emcode) + "' and machineno = '" + sqlText(machineno) + "'";
@@ -333,7 +334,7 @@ namespace TorveLix
                                     {
                                         control = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, 0);  //----  Disable  devece HF Scanner Console 
 
-                                        if (control != 1) return;
+                                        if (control != 1) continue;
                                         userIDint = FKAttendDLL.GetInt(emcode);
                                         if (FKAttendDLL.FK_GetIsSupportStringID(FKAttendDLL.nCommHandleIndex) == 1)//----ส่วนนี้ จะ delete fingerprint HF ด้วย Console
                                         {
@@ -343,15 +344,7 @@ namespace TorveLix
                                         {
                                             control = FKAttendDLL.FK_DeleteEnrollData(FKAttendDLL.nCommHandleIndex, userIDint, Convert.ToInt32(fingerno));
                                         }
-                                        if (control == 1)
-                                        {
-                                            lbEmpCaption.Text = lbEmpCaption.Tag.ToString();
-                                            ut.showMsg2(ut.Language == "th" ? "ระบบได้ทำการลบข้อมูลจากเครื่องบันทึกเวลาเรียบร้อยแล้ว..." : "Finish delete regestered user from time attendace machine...", "");
-                                            gvEmp.ClearSelection();
-                                            btnExit.Focus();
-                                            btnDel.Visible = true;
-                                        }
-                                        else
+                                        if (control != 1)
                                         {
                                             MessageBox.Show(FKAttendDLL.ReturnResultPrint(control) + "  ไม่สามารถลบข้อมูลได้");
                                         }
@@ -361,14 +354,13 @@ namespace TorveLix
                           sql = " update   Student set levelcode = '9999' where enrollnumber = '" + sqlText(emcode) + "'";
                           ut.Execute(sql, 0);
                         }
+                        FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, 1);  //----  Enable devece HF Scanner Console
 
                         gvMachine["constatus", i - 1].Value = "Disconnect";
                         gvMachine["constatus", i - 1].Style.BackColor = cl;
                         gvMachine["constatus", i - 1].Style.ForeColor = Color.Black;
                         gvMachine.Refresh();
                         System.Windows.Forms.Application.DoEvents();
-
-                        getEmp("");
                     }
                     else // Cannot Conect Machine
                     {
@@ -377,6 +369,12 @@ namespace TorveLix
                     }
                 }
             }
+            getEmp("");
+            lbEmpCaption.Text = lbEmpCaption.Tag.ToString();
+            ut.showMsg2(ut.Language == "th" ? "ระบบได้ทำการลบข้อมูลจากเครื่องบันทึกเวลาเรียบร้อยแล้ว..." : "Finish delete regestered user from time attendace machine...", "");
+            gvEmp.ClearSelection();
+            btnExit.Focus();
+            btnDel.Visible = true;
         }
     }
 }
