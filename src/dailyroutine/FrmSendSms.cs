@@ -157,9 +157,11 @@ namespace TorveLix
             existSms = 0;
             k = 0;
             string status;
+            string sharedTKA = ut.lineTKA;
             foreach (var vSms in clb.CheckedItems)
             {
-                status = " -> สำเร็จ";
+                ut.lineTKA = sharedTKA;
+                status = " -> ไม่สำเร็จ";
                 ss = vSms.ToString().Split(':');
                 itemNo = Convert.ToInt32(ss[0]);
                 cardno = itemNo.ToString();
@@ -227,8 +229,9 @@ namespace TorveLix
                 }
                 lvSentSms.Items.Add(vSms + status);
                 Application.DoEvents();
-                k++;
+                if (status == " -> สำเร็จ") k++;
             }
+            ut.lineTKA = sharedTKA;
 
             ut.showMsg2((ut.Language == "th" ? "ส่ง SMS เรียบร้อย ... \nทั้งหมด " : "SMS already is sent ") + k.ToString() + (ut.Language == "th" ? " รายการ" : " items"), "");
         }
