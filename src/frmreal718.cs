@@ -289,7 +289,7 @@ namespace TorveLix
                             byte[] st = Convert.FromBase64String(savestr);
                             using (MemoryStream ms = new MemoryStream(st, 0, st.Length))
                             {
-                                Image image = Image.FromStream(ms, true);
+                                Image image = new Bitmap(Image.FromStream(ms, true));
                                 Img.ImageLayout = DataGridViewImageCellLayout.Zoom;
                                 Invoke((MethodInvoker)(() =>
                                 {
@@ -304,7 +304,7 @@ namespace TorveLix
                                 byte[] by = Convert.FromBase64String(a.Rows[0]["pic"].ToString());
                                 using (MemoryStream geti = new MemoryStream(by, 0, by.Length))
                                 {
-                                    Image imag = Image.FromStream(geti, true);
+                                    Image imag = new Bitmap(Image.FromStream(geti, true));
                                     Im.ImageLayout = DataGridViewImageCellLayout.Zoom;
                                     Invoke((MethodInvoker)(() =>
                                     {
@@ -452,7 +452,7 @@ namespace TorveLix
             {
                 try
                 {
-                    sql = "select id from Machine where series = 'CIF718'";
+                    string sql = "select id from Machine where series = 'CIF718'";
                     int count3 = Convert.ToInt32(ut.haveData(sql));
                     if (count3 > 0)
                     {
@@ -461,9 +461,9 @@ namespace TorveLix
                         if (Convert.ToInt32(sqlc.Rows[0][0]) != count)
                         {
                             count = Convert.ToInt32(sqlc.Rows[0][0]);
-                            faceRealTime();
+                            Invoke((MethodInvoker)faceRealTime);
                         }
-                        lbdatetime.Text = "วันที่ : " + DateTime.Now.ToLongDateString();
+                        Invoke((MethodInvoker)(() => lbdatetime.Text = "วันที่ : " + DateTime.Now.ToLongDateString()));
                     }
                 }
                 catch (Exception)
@@ -746,7 +746,7 @@ namespace TorveLix
                         byte[] savestr = Convert.FromBase64String(st.Rows[0][0].ToString());
                         using (MemoryStream sts = new MemoryStream(savestr, 0, savestr.Length))
                         {
-                            Image image = Image.FromStream(sts, true);
+                            Image image = new Bitmap(Image.FromStream(sts, true));
                             pictureBox3.Image = image;
                         }
 
