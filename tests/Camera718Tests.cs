@@ -11,7 +11,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // The CIF718 face/temperature cameras (#13): Frmadduser718, Frmcamera718, Monitor718 and frmreal718 through
+    // The CIF718 face/temperature cameras: Frmadduser718, Frmcamera718, Monitor718 and frmreal718 through
     // Camera718, against the camera stand-in that tests/run starts (its state: TORVELIX_CAMERA_DATA/127.0.0.1/cif718.json, see
     // stubs/CameraServer/Camera718Api.cs).
     public class Camera718Tests : IDisposable
@@ -269,7 +269,7 @@ namespace TorveLix.Tests
         [Fact]
         public void DownloadsTheCamerasScansIntoTranscantimeOnce()
         {
-            // frmreal718.getlog712, the same reading as FrmMain.getlog718 (FrmMain is built with #16)
+            // frmreal718.getlog712, the same reading as FrmMain.getlog718
             Camera("{persons:[{id:'7',name:'Somchai'}],records:[{id:1,personId:'7',time:'2024-05-02 08:01:00',temperature:36.5,mask:1},"
                 + "{id:2,personId:'STRANGER',time:'2024-05-02 08:02:00',temperature:38.1,mask:0}]}");
             File.WriteAllBytes(Path.Combine(Data, "cif718", "record1.jpg"), Jpeg(Color.Olive));

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // The CIF712 temperature camera (#12): the hub frmreal712 and the forms it hosts against the camera stand-in that
+    // The CIF712 temperature camera: the hub frmreal712 and the forms it hosts against the camera stand-in that
     // tests/run starts (TORVELIX_CAMERA_DATA/127.0.0.1/cif712.json, see stubs/CameraServer/Cif712Api.cs) and the SQL stand-in.
     public class Cif712Tests : IDisposable
     {
@@ -179,7 +179,7 @@ namespace TorveLix.Tests
             Camera(c.ToString());
             using (Frmadduser712 f = Users())
             {
-                // FrmMain.getlog712 (built with #16) asks a day at a time and reads these columns
+                // FrmMain.getlog712 asks a day at a time and reads these columns
                 DataTable scans = (DataTable)Ui.Call(Ui.Get<object>(f, "face"), "GetLog", "127.0.0.1:" + Port, "03/05/2024 00:00:00", "03/05/2024 23:59:59");
                 Assert.Equal(11, scans.Rows.Count);
                 DataRow last = scans.Rows[10];

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // The "Camera" face series (#11): AddUser and FaceReg against the camera stand-in that tests/run starts
+    // The "Camera" face series: AddUser and FaceReg against the camera stand-in that tests/run starts
     // (TORVELIX_CAMERA_PORT; its state is TORVELIX_CAMERA_DATA/127.0.0.1/facereg.json, see stubs/CameraServer/FaceRegApi.cs).
     public class FaceCameraTests : IDisposable
     {
@@ -22,7 +22,7 @@ namespace TorveLix.Tests
 
         public FaceCameraTests()
         {
-            // the photo folder and the scan cursor that Frmcamera's Load sets up (Frmcamera is built after #9)
+            // the photo folder and the scan cursor that Frmcamera's Load sets up
             ut.Execute("CREATE TABLE [dbo].[ckelocation]([location] [nvarchar](50) NULL)");
             ut.Execute("insert into ckelocation (location) values (N'" + folder + "')");
             ut.Execute("ALTER TABLE Machine ADD [result] nvarchar(10)");
@@ -132,7 +132,7 @@ namespace TorveLix.Tests
             JObject c = Camera();
             c["clock"] = -3600;
             Camera(c.ToString());
-            // as FrmMain.FaceRagGetScan does before each download (FrmMain is built with #16)
+            // as FrmMain.FaceRagGetScan does before each download
             Face("settime", Ip);
             Assert.InRange((long)Camera()["clock"], -2, 0);
             Assert.InRange((DateTime.Now - Ui.Get<DateTime>(Ui.Get<object>(f, "face"), "dtDateTim")).TotalSeconds, -2, 5);
@@ -141,7 +141,7 @@ namespace TorveLix.Tests
         [Fact]
         public void GivesTheScansOneByOneAsFrmMainReadsThem()
         {
-            // FrmMain.FaceRagGetScan (built with #16) asks for record Machine.result, splits the answer on '*' and
+            // FrmMain.FaceRagGetScan asks for record Machine.result, splits the answer on '*' and
             // passes the person and time to ut.faceinsert; NoID is a stranger, "" the end
             Assert.Equal("7*2024-05-02 08:01:00*1", Face("getLogScan", Ip, 0));
             Assert.Equal("NoID*1", Face("getLogScan", Ip, 1));

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // The face tablet, series "facetab" (#14): AddUsertab and Frmcameratab through FaceregK against the camera stand-in
+    // The face tablet, series "facetab": AddUsertab and Frmcameratab through FaceregK against the camera stand-in
     // (its state is TORVELIX_CAMERA_DATA/127.0.0.1/facetab.json, see stubs/CameraServer/FaceTabApi.cs).
     public class FaceTabletTests : IDisposable
     {

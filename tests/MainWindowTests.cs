@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // The main window's own jobs (#16) through FrmMain's code: its start-up from schcare.ini, menus, toolbar and tree,
+    // The main window's own jobs through FrmMain's code: its start-up from schcare.ini, menus, toolbar and tree,
     // language, logout, query panel, daily timer, auto download and camera pollers, against the SQL Server stand-in
     // (and the terminal files and camera stand-in the other tests use).
     public class MainWindowTests : IDisposable

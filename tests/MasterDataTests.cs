@@ -5,7 +5,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // The master-data forms (#5), each opened as FrmMain.showForm embeds it, used through its own buttons on a new database.
+    // The master-data forms, each opened as FrmMain.showForm embeds it, used through its own buttons on a new database.
     public class MasterDataTests
     {
         private static Form host;

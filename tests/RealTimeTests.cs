@@ -15,7 +15,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // The remote realtime monitor (#10): terminals push logs over TCP to the port FrmRealTime opens.
+    // The remote realtime monitor: terminals push logs over TCP to the port FrmRealTime opens.
     public class RealTimeTests : IDisposable
     {
         private readonly Util ut = Db.NewDatabase();

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // The report jobs (#7) as FrmMain runs them: FrmSelectDate, then FrmShowReport or FrmReport, on data seeded here.
+    // The report jobs as FrmMain runs them: FrmSelectDate, then FrmShowReport or FrmReport, on data seeded here.
     // Mon 2024-03-04 .. Fri 2024-03-08 (some reports run to Sun 03-10; weekends off), shift 01 = 08:00-17:00 (in-window 06:00-10:00, lunch 11:00-13:00).
     //   emp 1 (code 1): Mon 07:55-17:05, Tue 08:10-17:00 (10 min late), Wed sick leave, Thu holiday, Fri 08:25-16:30 (25 late, 30 early)
     //   emp 2 (code 2): Mon 08:00-17:00, Tue and Fri absent, Wed 08:05 only (5 late, no out scan)

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // Database settings, login, backup/restore and reset data (#4), each through its form's own buttons on a new database.
+    // Database settings, login, backup/restore and reset data, each through its form's own buttons on a new database.
     public class StartAndSafetyTests
     {
         private static readonly Action<Form> Pass1234 = f => { Ui.Get<TextBox>(f, "txtAskPassword").Text = "1234"; Ui.Click(f, "btnOk_Click"); };

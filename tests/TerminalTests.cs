@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // The time-clock terminals' jobs (#9) through the program's forms, against terminal files seeded in a folder of
+    // The time-clock terminals' jobs through the program's forms, against terminal files seeded in a folder of
     // their own (TORVELIX_TERMINALS) and the SQL Server stand-in.
     public class TerminalTests : IDisposable
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TorveLix.Tests
 {
-    // The daily transaction forms (#6) against the SQL Server stand-in. Master data (employees, departments, leave types,
+    // The daily transaction forms against the SQL Server stand-in. Master data (employees, departments, leave types,
     // shifts) is test data written with plain SQL, not through the master-data forms.
     public class TransactionFormsTests
     {
@@ -64,7 +64,7 @@ namespace TorveLix.Tests
         {
             Seed("insert into student (studentcode,studentname,enrollnumber,active) values (N'E07',N'สมศรี',7,1)");
             Seed("insert into transcantime (enrollnumber,machineno,datetimescan,recordtostudent) values (7,1,'2024-05-02 08:01:00',1),(7,1,'2024-05-02 12:00:00',1),(7,1,'2024-05-02 17:30:00',1)");
-            // FrmMain's recordToStudent (not built until #16) would have pivoted these scans into the day sheet like this
+            // FrmMain's recordToStudent pivots these scans into the day sheet like this
             Seed("insert into studenttime (enrollnumber,tdate,time01,time02,time03,time21,time22,time23) values (7,N'2024-05-02',N'08:01:00',N'12:00:00',N'17:30:00',N'08:01:00',N'12:00:00',N'17:30:00')");
             using (FrmEditStudenTime f = Open(new FrmEditStudenTime(ut)))
             {
