@@ -35,7 +35,7 @@ namespace TorveLix.Tests
             return ut;
         }
 
-        // The columns FrmMain_Load adds at start-up (src/TorveLix/Source/MAIN2/FrmMain.cs), added the same way so that a
+        // The columns FrmMain_Load adds at start-up (src/FrmMain.Load.cs), added the same way so that a
         // test needs no main window (tests/MainWindowTests.cs runs FrmMain's own start-up).
         private static void Upgrade(Util ut)
         {

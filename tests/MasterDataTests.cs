@@ -157,7 +157,7 @@ namespace TorveLix.Tests
                 Assert.Contains("23", Save(f));
                 Fill(f, "txtTime", "0830");
                 Assert.Equal("", Save(f));
-                // autoDn's test of the current time (src/TorveLix2023/FrmMain.cs)
+                // autoDn's test of the current time (src/FrmMain.AutoDownload.cs)
                 Assert.Equal("08:30", ut.haveData("declare @tn varchar(5);set @tn = '08:30';select loadtime from autoloadtime where loadtime = @tn"));
                 Ui.Click(f, "btnAdd_Click");
                 Fill(f, "txtTime", "0830");

@@ -51,7 +51,7 @@ namespace TorveLix.Tests
                     Assert.Equal("ok", f.Tag.ToString());
                 }
 
-                // As FrmMain_Load reads it (src/TorveLix/Source/MAIN2/FrmMain.cs:170-198).
+                // As FrmMain_Load reads it (src/FrmMain.Load.cs:170-198).
                 string[] dbget = File.ReadAllText(ini).Split('$');
                 Assert.Equal(new[] { Db.Server, db.dbname, "sa", Db.Password, "-1", "1" }, dbget);
                 Util next = new Util { svname = dbget[0], dbname = dbget[1], usr = dbget[2], paword = dbget[3], SystemKey = dbget[4], Authen = dbget[5] };

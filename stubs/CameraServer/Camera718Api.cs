@@ -1,4 +1,4 @@
-// The CIF718 face/temperature terminal (the program's client is src/TelroTra/TorvonoSmartFace/Camera718.cs): POST of
+// The CIF718 face/temperature terminal (the program's client is src/Camera718.cs): POST of
 // form fields, each with the device password in "password" (a request without it is another family's); answers on
 // one line, {"data": ..., "result": 1, "success": true} or {"data": "", "msg": ..., "result": 1, "success": false}.
 // The callers read them by position: findRecords begins {"data":{"pageInfo":{"index","length","size","total"}...;

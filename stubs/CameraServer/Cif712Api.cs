@@ -1,5 +1,5 @@
 // The CIF712 (MP710) face and body-temperature terminal (the program's client is CIF712 in
-// src/TelroTra/TorvonoSmartFace/Torvono_MP710_IP_CIF712.cs): /api/... with the device's sign in the query string (which
+// src/Torvono_MP710_IP_CIF712.cs): /api/... with the device's sign in the query string (which
 // tells its requests from other families'), JSON bodies, one-line JSON answers
 // {"code": 0, "success": true, "data": ..., "message": "OK"}. The client also reads them by position: the user list's
 // totalPage is its 7th comma-separated piece, a person's list is cut at the first ']' (so no list in a person), and
