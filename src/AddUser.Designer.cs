@@ -50,9 +50,9 @@ namespace TorveLix
             this.picdelete = new System.Windows.Forms.PictureBox();
             this.picedit = new System.Windows.Forms.PictureBox();
             this.picadd = new System.Windows.Forms.PictureBox();
-            this.แ = new System.Windows.Forms.DataGridView();
+            this.gvDeviceUsers = new System.Windows.Forms.DataGridView();
             this.button1 = new System.Windows.Forms.Button();
-            this.btnbow = new System.Windows.Forms.Button();
+            this.btnBrowsePicture = new System.Windows.Forms.Button();
             this.btnconnect = new System.Windows.Forms.Button();
             this.picrestore = new System.Windows.Forms.PictureBox();
             this.btmaddu = new System.Windows.Forms.Button();
@@ -125,7 +125,7 @@ namespace TorveLix
             ((System.ComponentModel.ISupportInitialize)(this.picdelete)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picedit)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picadd)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.แ)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvDeviceUsers)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picrestore)).BeginInit();
             this.tabPage2.SuspendLayout();
             this.pnselectm.SuspendLayout();
@@ -237,9 +237,9 @@ namespace TorveLix
             this.groupBox3.Controls.Add(this.picdelete);
             this.groupBox3.Controls.Add(this.picedit);
             this.groupBox3.Controls.Add(this.picadd);
-            this.groupBox3.Controls.Add(this.แ);
+            this.groupBox3.Controls.Add(this.gvDeviceUsers);
             this.groupBox3.Controls.Add(this.button1);
-            this.groupBox3.Controls.Add(this.btnbow);
+            this.groupBox3.Controls.Add(this.btnBrowsePicture);
             this.groupBox3.Controls.Add(this.btnconnect);
             this.groupBox3.Controls.Add(this.picrestore);
             this.groupBox3.Controls.Add(this.btmaddu);
@@ -307,7 +307,7 @@ namespace TorveLix
             this.picim.Size = new System.Drawing.Size(113, 43);
             this.picim.TabIndex = 21;
             this.picim.TabStop = false;
-            this.picim.Click += new System.EventHandler(this.btnbow_Click);
+            this.picim.Click += new System.EventHandler(this.btnBrowsePicture_Click);
             // 
             // X
             // 
@@ -506,31 +506,31 @@ namespace TorveLix
             this.picadd.TabStop = false;
             this.picadd.Click += new System.EventHandler(this.btmaddu_Click);
             // 
-            // แ
+            // gvDeviceUsers
             // 
-            this.แ.AllowUserToAddRows = false;
-            this.แ.AllowUserToDeleteRows = false;
+            this.gvDeviceUsers.AllowUserToAddRows = false;
+            this.gvDeviceUsers.AllowUserToDeleteRows = false;
             dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
             dataGridViewCellStyle1.ForeColor = System.Drawing.Color.Black;
-            this.แ.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
-            this.แ.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.gvDeviceUsers.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
+            this.gvDeviceUsers.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
-            this.แ.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.แ.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.แ.Location = new System.Drawing.Point(23, 52);
-            this.แ.MinimumSize = new System.Drawing.Size(200, 200);
-            this.แ.Name = "แ";
-            this.แ.ReadOnly = true;
-            this.แ.RowHeadersWidth = 25;
+            this.gvDeviceUsers.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.gvDeviceUsers.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gvDeviceUsers.Location = new System.Drawing.Point(23, 52);
+            this.gvDeviceUsers.MinimumSize = new System.Drawing.Size(200, 200);
+            this.gvDeviceUsers.Name = "gvDeviceUsers";
+            this.gvDeviceUsers.ReadOnly = true;
+            this.gvDeviceUsers.RowHeadersWidth = 25;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.Color.Black;
-            this.แ.RowsDefaultCellStyle = dataGridViewCellStyle2;
-            this.แ.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.แ.Size = new System.Drawing.Size(450, 475);
-            this.แ.TabIndex = 21;
-            this.แ.TabStop = false;
-            this.แ.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_RowEnter_1);
-            this.แ.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridView1_RowsAdded_1);
+            this.gvDeviceUsers.RowsDefaultCellStyle = dataGridViewCellStyle2;
+            this.gvDeviceUsers.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.gvDeviceUsers.Size = new System.Drawing.Size(450, 475);
+            this.gvDeviceUsers.TabIndex = 21;
+            this.gvDeviceUsers.TabStop = false;
+            this.gvDeviceUsers.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_RowEnter_1);
+            this.gvDeviceUsers.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridView1_RowsAdded_1);
             // 
             // button1
             // 
@@ -545,20 +545,20 @@ namespace TorveLix
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
-            // btnbow
+            // btnBrowsePicture
             // 
-            this.btnbow.AccessibleDescription = "เลือกรูป";
-            this.btnbow.AccessibleName = "Esc - Cancel";
-            this.btnbow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
-            this.btnbow.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnbow.Location = new System.Drawing.Point(175, 406);
-            this.btnbow.Name = "btnbow";
-            this.btnbow.Size = new System.Drawing.Size(126, 34);
-            this.btnbow.TabIndex = 2;
-            this.btnbow.TabStop = false;
-            this.btnbow.Text = "เลือกรูป";
-            this.btnbow.UseVisualStyleBackColor = true;
-            this.btnbow.Click += new System.EventHandler(this.btnbow_Click);
+            this.btnBrowsePicture.AccessibleDescription = "เลือกรูป";
+            this.btnBrowsePicture.AccessibleName = "Esc - Cancel";
+            this.btnBrowsePicture.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
+            this.btnBrowsePicture.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnBrowsePicture.Location = new System.Drawing.Point(175, 406);
+            this.btnBrowsePicture.Name = "btnBrowsePicture";
+            this.btnBrowsePicture.Size = new System.Drawing.Size(126, 34);
+            this.btnBrowsePicture.TabIndex = 2;
+            this.btnBrowsePicture.TabStop = false;
+            this.btnBrowsePicture.Text = "เลือกรูป";
+            this.btnBrowsePicture.UseVisualStyleBackColor = true;
+            this.btnBrowsePicture.Click += new System.EventHandler(this.btnBrowsePicture_Click);
             // 
             // btnconnect
             // 
@@ -1301,7 +1301,7 @@ namespace TorveLix
             ((System.ComponentModel.ISupportInitialize)(this.picdelete)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picedit)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picadd)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.แ)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvDeviceUsers)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picrestore)).EndInit();
             this.tabPage2.ResumeLayout(false);
             this.pnselectm.ResumeLayout(false);
@@ -1368,9 +1368,9 @@ namespace TorveLix
         private System.Windows.Forms.PictureBox picdelete;
         private System.Windows.Forms.PictureBox picedit;
         private System.Windows.Forms.PictureBox picadd;
-        private System.Windows.Forms.DataGridView แ;
+        private System.Windows.Forms.DataGridView gvDeviceUsers;
         private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button btnbow;
+        private System.Windows.Forms.Button btnBrowsePicture;
         private System.Windows.Forms.Button btnconnect;
         private System.Windows.Forms.PictureBox picrestore;
         private System.Windows.Forms.Button btmaddu;

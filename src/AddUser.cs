@@ -122,7 +122,7 @@ namespace TorveLix
         }
         private void getdataG()
         {
-            แ.Refresh();
+            gvDeviceUsers.Refresh();
             sql = "select location from ckelocation";
             DataTable dt = new DataTable();
             dt = ut.getTable(sql, 3000, false, false);
@@ -170,20 +170,20 @@ namespace TorveLix
                 }
 
                 int rowc = table.Rows.Count;
-                แ.DataSource = table;
-                แ.Columns["เลขที่ในกล้อง"].HeaderText = ut.Language == "th" ? "เลขที่ในกล้อง" : "ID";
-                แ.Columns["เลขที่ในกล้อง"].Tag = "เลขที่ในกล้อง:ID";
-                แ.Columns["เลขที่ในกล้อง"].Width = 150;
-                แ.Columns["ชื่อในกล้อง"].HeaderText = ut.Language == "th" ? "ชื่อในเครื่อง" : "Name";
-                แ.Columns["ชื่อในกล้อง"].Tag = "ชื่อในเครื่อง:Name";
+                gvDeviceUsers.DataSource = table;
+                gvDeviceUsers.Columns["เลขที่ในกล้อง"].HeaderText = ut.Language == "th" ? "เลขที่ในกล้อง" : "ID";
+                gvDeviceUsers.Columns["เลขที่ในกล้อง"].Tag = "เลขที่ในกล้อง:ID";
+                gvDeviceUsers.Columns["เลขที่ในกล้อง"].Width = 150;
+                gvDeviceUsers.Columns["ชื่อในกล้อง"].HeaderText = ut.Language == "th" ? "ชื่อในเครื่อง" : "Name";
+                gvDeviceUsers.Columns["ชื่อในกล้อง"].Tag = "ชื่อในเครื่อง:Name";
 
-                แ.Columns["เลขที่ในกล้อง"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                แ.Columns["ชื่อในกล้อง"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                แ.Columns["ชื่อในกล้อง"].Width = 250;
+                gvDeviceUsers.Columns["เลขที่ในกล้อง"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                gvDeviceUsers.Columns["ชื่อในกล้อง"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                gvDeviceUsers.Columns["ชื่อในกล้อง"].Width = 250;
 
-                แ.DefaultCellStyle.Font = new Font("Tahoma", 10F);
+                gvDeviceUsers.DefaultCellStyle.Font = new Font("Tahoma", 10F);
 
-                แ.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                gvDeviceUsers.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             }
             catch (Exception)
             {
@@ -211,12 +211,12 @@ namespace TorveLix
             }
             else
             {
-                if (แ.Rows.Count > 0)
+                if (gvDeviceUsers.Rows.Count > 0)
                 {
                     if (e.RowIndex >= 0)
                     {
-                        txtEnrollNumber.Text = แ.Rows[e.RowIndex].Cells["เลขที่ในกล้อง"].Value.ToString();
-                        txtnameuser.Text = แ.Rows[e.RowIndex].Cells["ชื่อในกล้อง"].Value.ToString();
+                        txtEnrollNumber.Text = gvDeviceUsers.Rows[e.RowIndex].Cells["เลขที่ในกล้อง"].Value.ToString();
+                        txtnameuser.Text = gvDeviceUsers.Rows[e.RowIndex].Cells["ชื่อในกล้อง"].Value.ToString();
                         string pname = txtFolder.Text + "\\" + txtEnrollNumber.Text + ".jpg";
                         if (!File.Exists(pname))
                         {
@@ -240,9 +240,9 @@ namespace TorveLix
         }
         private void dataGridView1_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            แ.Rows[e.RowIndex].Height = 100;
+            gvDeviceUsers.Rows[e.RowIndex].Height = 100;
         }
-        private void btnbow_Click(object sender, EventArgs e)
+        private void btnBrowsePicture_Click(object sender, EventArgs e)
         {
             points.Clear();
             pictureBox1.Region = null;
@@ -381,12 +381,12 @@ namespace TorveLix
                 }
                 else
                 {
-                    if (แ.Rows.Count > 0)
+                    if (gvDeviceUsers.Rows.Count > 0)
                     {
                         if (e.RowIndex >= 0)
                         {
-                            txtEnrollNumber.Text = แ.Rows[e.RowIndex].Cells["เลขที่ในกล้อง"].Value.ToString();
-                            txtnameuser.Text = แ.Rows[e.RowIndex].Cells["ชื่อในกล้อง"].Value.ToString();
+                            txtEnrollNumber.Text = gvDeviceUsers.Rows[e.RowIndex].Cells["เลขที่ในกล้อง"].Value.ToString();
+                            txtnameuser.Text = gvDeviceUsers.Rows[e.RowIndex].Cells["ชื่อในกล้อง"].Value.ToString();
                             string pname = txtFolder.Text + "\\" + txtEnrollNumber.Text + ".jpg";
                             FileStream fs = new FileStream(pname, FileMode.Open);
                             Image pic = Image.FromStream(fs);
@@ -407,7 +407,7 @@ namespace TorveLix
         }
         private void dataGridView1_RowsAdded_1(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            แ.Rows[e.RowIndex].Height = 20;
+            gvDeviceUsers.Rows[e.RowIndex].Height = 20;
         }
         private void tabAdd_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -517,7 +517,7 @@ namespace TorveLix
 
                     gv2.DefaultCellStyle.Font = new Font("Tahoma", 6F);
 
-                    แ.DefaultCellStyle.Font = new Font("Tahoma", 8F);
+                    gvDeviceUsers.DefaultCellStyle.Font = new Font("Tahoma", 8F);
                 }
             }
             catch (Exception)
@@ -582,7 +582,7 @@ namespace TorveLix
                     face.Deletedall();
                     getdataG();
                     ut.showMsg(ut.Language == "th" ? "ทำการลบผู้ใช้ทั้งหมดสำเร็จ" : "Delete Success.", "");
-                    แ.DataSource = null;
+                    gvDeviceUsers.DataSource = null;
                     pictureBox3.Image = null;
 
                 }
@@ -1139,10 +1139,10 @@ namespace TorveLix
             if (txtse.Text.Length > 0)
             {
                 getdataG();
-                DataTable dt = (DataTable)แ.DataSource;
+                DataTable dt = (DataTable)gvDeviceUsers.DataSource;
                 DataView dv = new DataView(dt);
                 dv.RowFilter = string.Format("เลขที่ในกล้อง like '%{0}%' or ชื่อในกล้อง like '%{0}%'", txtse.Text);
-                แ.DataSource = dv.ToTable();
+                gvDeviceUsers.DataSource = dv.ToTable();
             }
             else
             {

@@ -116,7 +116,7 @@ namespace TorveLix
                     {
                         string eventdata = facetab.PersonFindByPage(face.IP).ResponseData;
 
-                        แ.DataSource = null;
+                        gvDeviceUsers.DataSource = null;
                         getdataG(eventdata);
 
 
@@ -164,7 +164,7 @@ namespace TorveLix
         {
             dynamic portfaceT = JsonConvert.DeserializeObject<EventFacetab>(datauser);
             GC.Collect();
-            แ.Refresh();
+            gvDeviceUsers.Refresh();
             table = new DataTable();
             int i = 0;
             string k = "0";
@@ -216,19 +216,19 @@ namespace TorveLix
 
                 }
                 int cct = table.Rows.Count;
-                แ.DataSource = table;
-                แ.Columns["เลขที่ในกล้อง"].HeaderText = ut.Language == "th" ? "เลขที่ในกล้อง" : "ID";
-                แ.Columns["เลขที่ในกล้อง"].Tag = ("เลขที่ในกล้อง:ID");
-                แ.Columns["เลขที่ในกล้อง"].Width = 150;
-                แ.Columns["ชื่อในกล้อง"].HeaderText = ut.Language == "th" ? "ชื่อในเครื่อง" : "Name";
-                แ.Columns["ชื่อในกล้อง"].Tag = ("ชื่อในเครื่อง:Name");
+                gvDeviceUsers.DataSource = table;
+                gvDeviceUsers.Columns["เลขที่ในกล้อง"].HeaderText = ut.Language == "th" ? "เลขที่ในกล้อง" : "ID";
+                gvDeviceUsers.Columns["เลขที่ในกล้อง"].Tag = ("เลขที่ในกล้อง:ID");
+                gvDeviceUsers.Columns["เลขที่ในกล้อง"].Width = 150;
+                gvDeviceUsers.Columns["ชื่อในกล้อง"].HeaderText = ut.Language == "th" ? "ชื่อในเครื่อง" : "Name";
+                gvDeviceUsers.Columns["ชื่อในกล้อง"].Tag = ("ชื่อในเครื่อง:Name");
 
 
-                แ.Columns["เลขที่ในกล้อง"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                แ.Columns["ชื่อในกล้อง"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                แ.Columns["ชื่อในกล้อง"].Width = 250;
-                แ.DefaultCellStyle.Font = new Font("Tahoma", 10);
-                แ.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                gvDeviceUsers.Columns["เลขที่ในกล้อง"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                gvDeviceUsers.Columns["ชื่อในกล้อง"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                gvDeviceUsers.Columns["ชื่อในกล้อง"].Width = 250;
+                gvDeviceUsers.DefaultCellStyle.Font = new Font("Tahoma", 10);
+                gvDeviceUsers.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             }
             catch (Exception)
@@ -253,12 +253,12 @@ namespace TorveLix
             {
                 return;
             }
-            if (แ.Rows.Count > 0)
+            if (gvDeviceUsers.Rows.Count > 0)
             {
                 if (e.RowIndex >= 0)
                 {
-                    txtEnrollNumber.Text = แ["เลขที่ในกล้อง", e.RowIndex].Value.ToString();
-                    txtnameuser.Text = แ["ชื่อในกล้อง", e.RowIndex].Value.ToString();
+                    txtEnrollNumber.Text = gvDeviceUsers["เลขที่ในกล้อง", e.RowIndex].Value.ToString();
+                    txtnameuser.Text = gvDeviceUsers["ชื่อในกล้อง", e.RowIndex].Value.ToString();
 
                     string fileNameJPG = txtFolder.Text + "\\" + txtEnrollNumber.Text + ".jpg";
 
@@ -287,7 +287,7 @@ namespace TorveLix
 
         private void dataGridView1_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            แ.Rows[e.RowIndex].Height = 100;
+            gvDeviceUsers.Rows[e.RowIndex].Height = 100;
         }
         private static Image resize(Image img, Size newsize)
         {
@@ -298,7 +298,7 @@ namespace TorveLix
             }
             return newimg;
         }
-        private void btnbow_Click(object sender, EventArgs e)//เลือกรูป
+        private void btnBrowsePicture_Click(object sender, EventArgs e)//เลือกรูป
         {
             points.Clear();
             pictureBox1.Region = null;
@@ -479,12 +479,12 @@ namespace TorveLix
                     return;
                 }
 
-                if (แ.Rows.Count > 0)
+                if (gvDeviceUsers.Rows.Count > 0)
                 {
                     if (e.RowIndex >= 0)
                     {
-                        txtEnrollNumber.Text = แ["เลขที่ในกล้อง", e.RowIndex].Value.ToString();
-                        txtnameuser.Text = แ["ชื่อในกล้อง", e.RowIndex].Value.ToString();
+                        txtEnrollNumber.Text = gvDeviceUsers["เลขที่ในกล้อง", e.RowIndex].Value.ToString();
+                        txtnameuser.Text = gvDeviceUsers["ชื่อในกล้อง", e.RowIndex].Value.ToString();
 
                         sql = " select pic from Student where studentcode = '" + Sq(txtEnrollNumber.Text) + "'";
                         Image img;
@@ -528,7 +528,7 @@ namespace TorveLix
 
         private void dataGridView1_RowsAdded_1(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            แ.Rows[e.RowIndex].Height = 20;
+            gvDeviceUsers.Rows[e.RowIndex].Height = 20;
         }
 
         private void tabAdd_SelectedIndexChanged(object sender, EventArgs e)
@@ -1199,13 +1199,13 @@ namespace TorveLix
             string eventdata = facetab.PersonFindByPage(face.IP).ResponseData;
             getdataG(eventdata);
             
-            DataTable  dtdbs = (DataTable)แ.DataSource;
+            DataTable  dtdbs = (DataTable)gvDeviceUsers.DataSource;
 
             DataView dv = new DataView(dtdbs);
 
             dv.RowFilter = string.Format("[เลขที่ในกล้อง] like '%{0}%' or [ชื่อในกล้อง] like '%{0}%'", txtse.Text.Replace("'", "''"));
 
-            แ.DataSource =dv.ToTable();
+            gvDeviceUsers.DataSource =dv.ToTable();
         }
 
         private void gv2_RowEnter(object sender, DataGridViewCellEventArgs e)
@@ -1621,9 +1621,9 @@ namespace TorveLix
             this.picdelete = new PictureBox();
             this.picedit = new PictureBox();
             this.picadd = new PictureBox();
-            this.แ = new DataGridView();
+            this.gvDeviceUsers = new DataGridView();
             this.button1 = new Button();
-            this.btnbow = new Button();
+            this.btnBrowsePicture = new Button();
             this.btnconnect = new Button();
             this.btmaddu = new Button();
             this.label8 = new Label();
@@ -1690,7 +1690,7 @@ namespace TorveLix
             ((System.ComponentModel.ISupportInitialize)(this.picdelete)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picedit)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picadd)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.แ)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvDeviceUsers)).BeginInit();
             this.tabPage2.SuspendLayout();
             this.pnselectm.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picup)).BeginInit();
@@ -1780,9 +1780,9 @@ namespace TorveLix
             this.groupBox3.Controls.Add(this.picdelete);
             this.groupBox3.Controls.Add(this.picedit);
             this.groupBox3.Controls.Add(this.picadd);
-            this.groupBox3.Controls.Add(this.แ);
+            this.groupBox3.Controls.Add(this.gvDeviceUsers);
             this.groupBox3.Controls.Add(this.button1);
-            this.groupBox3.Controls.Add(this.btnbow);
+            this.groupBox3.Controls.Add(this.btnBrowsePicture);
             this.groupBox3.Controls.Add(this.btnconnect);
             this.groupBox3.Controls.Add(this.btmaddu);
             this.groupBox3.Controls.Add(this.label8);
@@ -1848,7 +1848,7 @@ namespace TorveLix
             this.picim.Size = new Size(113, 43);
             this.picim.TabIndex = 21;
             this.picim.TabStop = false;
-            this.picim.Click += new EventHandler(this.btnbow_Click);
+            this.picim.Click += new EventHandler(this.btnBrowsePicture_Click);
             // 
             // X
             // 
@@ -2040,30 +2040,30 @@ namespace TorveLix
             this.picadd.TabStop = false;
             this.picadd.Click += new EventHandler(this.btmaddu_Click);
             // 
-            // แ
+            // gvDeviceUsers
             // 
-            this.แ.AllowUserToAddRows = false;
-            this.แ.AllowUserToDeleteRows = false;
+            this.gvDeviceUsers.AllowUserToAddRows = false;
+            this.gvDeviceUsers.AllowUserToDeleteRows = false;
             dataGridViewCellStyle1.BackColor = Color.FromArgb(192, 255, 255);
             dataGridViewCellStyle1.ForeColor = Color.Black;
-            this.แ.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
-            this.แ.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left)));
-            this.แ.BackgroundColor = Color.FromArgb(192, 255, 255);
-            this.แ.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.แ.Location = new Point(23, 52);
-            this.แ.MinimumSize = new Size(200, 200);
-            this.แ.Name = "แ";
-            this.แ.ReadOnly = true;
-            this.แ.RowHeadersWidth = 25;
+            this.gvDeviceUsers.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
+            this.gvDeviceUsers.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left)));
+            this.gvDeviceUsers.BackgroundColor = Color.FromArgb(192, 255, 255);
+            this.gvDeviceUsers.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gvDeviceUsers.Location = new Point(23, 52);
+            this.gvDeviceUsers.MinimumSize = new Size(200, 200);
+            this.gvDeviceUsers.Name = "gvDeviceUsers";
+            this.gvDeviceUsers.ReadOnly = true;
+            this.gvDeviceUsers.RowHeadersWidth = 25;
             dataGridViewCellStyle2.SelectionBackColor = Color.FromArgb(0, 192, 192);
             dataGridViewCellStyle2.SelectionForeColor = Color.Black;
-            this.แ.RowsDefaultCellStyle = dataGridViewCellStyle2;
-            this.แ.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.แ.Size = new Size(450, 475);
-            this.แ.TabIndex = 21;
-            this.แ.TabStop = false;
-            this.แ.RowEnter += new DataGridViewCellEventHandler(this.dataGridView1_RowEnter_1);
-            this.แ.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dataGridView1_RowsAdded_1);
+            this.gvDeviceUsers.RowsDefaultCellStyle = dataGridViewCellStyle2;
+            this.gvDeviceUsers.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.gvDeviceUsers.Size = new Size(450, 475);
+            this.gvDeviceUsers.TabIndex = 21;
+            this.gvDeviceUsers.TabStop = false;
+            this.gvDeviceUsers.RowEnter += new DataGridViewCellEventHandler(this.dataGridView1_RowEnter_1);
+            this.gvDeviceUsers.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dataGridView1_RowsAdded_1);
             // 
             // button1
             // 
@@ -2077,20 +2077,20 @@ namespace TorveLix
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Click += new EventHandler(this.button1_Click);
             // 
-            // btnbow
+            // btnBrowsePicture
             // 
-            this.btnbow.AccessibleDescription = "เลือกรูป";
-            this.btnbow.AccessibleName = "Esc - Cancel";
-            this.btnbow.BackColor = Color.FromArgb(255, 224, 192);
-            this.btnbow.Cursor = Cursors.Hand;
-            this.btnbow.Location = new Point(175, 406);
-            this.btnbow.Name = "btnbow";
-            this.btnbow.Size = new Size(126, 34);
-            this.btnbow.TabIndex = 2;
-            this.btnbow.TabStop = false;
-            this.btnbow.Text = "เลือกรูป";
-            this.btnbow.UseVisualStyleBackColor = true;
-            this.btnbow.Click += new EventHandler(this.btnbow_Click);
+            this.btnBrowsePicture.AccessibleDescription = "เลือกรูป";
+            this.btnBrowsePicture.AccessibleName = "Esc - Cancel";
+            this.btnBrowsePicture.BackColor = Color.FromArgb(255, 224, 192);
+            this.btnBrowsePicture.Cursor = Cursors.Hand;
+            this.btnBrowsePicture.Location = new Point(175, 406);
+            this.btnBrowsePicture.Name = "btnBrowsePicture";
+            this.btnBrowsePicture.Size = new Size(126, 34);
+            this.btnBrowsePicture.TabIndex = 2;
+            this.btnBrowsePicture.TabStop = false;
+            this.btnBrowsePicture.Text = "เลือกรูป";
+            this.btnBrowsePicture.UseVisualStyleBackColor = true;
+            this.btnBrowsePicture.Click += new EventHandler(this.btnBrowsePicture_Click);
             // 
             // btnconnect
             // 
@@ -2773,7 +2773,7 @@ namespace TorveLix
             ((System.ComponentModel.ISupportInitialize)(this.picdelete)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picedit)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picadd)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.แ)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvDeviceUsers)).EndInit();
             this.tabPage2.ResumeLayout(false);
             this.pnselectm.ResumeLayout(false);
             this.pnselectm.PerformLayout();
@@ -2829,9 +2829,9 @@ namespace TorveLix
         private PictureBox picdelete;
         private PictureBox picedit;
         private PictureBox picadd;
-        private DataGridView แ;
+        private DataGridView gvDeviceUsers;
         private Button button1;
-        private Button btnbow;
+        private Button btnBrowsePicture;
         private Button btnconnect;
         private Button btmaddu;
         private Label label8;

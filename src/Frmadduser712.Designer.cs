@@ -47,9 +47,9 @@ namespace TorveLix
             this.btnok = new System.Windows.Forms.Button();
             this.cbbShift = new System.Windows.Forms.ComboBox();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.แ = new System.Windows.Forms.DataGridView();
+            this.gvDeviceUsers = new System.Windows.Forms.DataGridView();
             this.button1 = new System.Windows.Forms.Button();
-            this.btnbow = new System.Windows.Forms.Button();
+            this.btnBrowsePicture = new System.Windows.Forms.Button();
             this.btnconnect = new System.Windows.Forms.Button();
             this.btmaddu = new System.Windows.Forms.Button();
             this.label8 = new System.Windows.Forms.Label();
@@ -132,7 +132,7 @@ namespace TorveLix
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.groupBox12.SuspendLayout();
             this.groupBox3.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.แ)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvDeviceUsers)).BeginInit();
             this.tabPage2.SuspendLayout();
             this.pnselectm.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picup)).BeginInit();
@@ -448,9 +448,9 @@ namespace TorveLix
             // groupBox3
             // 
             this.groupBox3.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBox3.Controls.Add(this.แ);
+            this.groupBox3.Controls.Add(this.gvDeviceUsers);
             this.groupBox3.Controls.Add(this.button1);
-            this.groupBox3.Controls.Add(this.btnbow);
+            this.groupBox3.Controls.Add(this.btnBrowsePicture);
             this.groupBox3.Controls.Add(this.btnconnect);
             this.groupBox3.Controls.Add(this.btmaddu);
             this.groupBox3.Controls.Add(this.label8);
@@ -467,30 +467,30 @@ namespace TorveLix
             this.groupBox3.TabIndex = 28;
             this.groupBox3.TabStop = false;
             // 
-            // แ
+            // gvDeviceUsers
             // 
-            this.แ.AllowUserToAddRows = false;
-            this.แ.AllowUserToDeleteRows = false;
+            this.gvDeviceUsers.AllowUserToAddRows = false;
+            this.gvDeviceUsers.AllowUserToDeleteRows = false;
             dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
             dataGridViewCellStyle1.ForeColor = System.Drawing.Color.Black;
-            this.แ.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
-            this.แ.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left)));
-            this.แ.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.แ.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.แ.Location = new System.Drawing.Point(23, 52);
-            this.แ.MinimumSize = new System.Drawing.Size(200, 200);
-            this.แ.Name = "แ";
-            this.แ.ReadOnly = true;
-            this.แ.RowHeadersWidth = 25;
+            this.gvDeviceUsers.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
+            this.gvDeviceUsers.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left)));
+            this.gvDeviceUsers.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.gvDeviceUsers.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gvDeviceUsers.Location = new System.Drawing.Point(23, 52);
+            this.gvDeviceUsers.MinimumSize = new System.Drawing.Size(200, 200);
+            this.gvDeviceUsers.Name = "gvDeviceUsers";
+            this.gvDeviceUsers.ReadOnly = true;
+            this.gvDeviceUsers.RowHeadersWidth = 25;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.Color.Black;
-            this.แ.RowsDefaultCellStyle = dataGridViewCellStyle2;
-            this.แ.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.แ.Size = new System.Drawing.Size(511, 631);
-            this.แ.TabIndex = 21;
-            this.แ.TabStop = false;
-            this.แ.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_RowEnter_1);
-            this.แ.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.gv2_RowsAdded);
+            this.gvDeviceUsers.RowsDefaultCellStyle = dataGridViewCellStyle2;
+            this.gvDeviceUsers.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.gvDeviceUsers.Size = new System.Drawing.Size(511, 631);
+            this.gvDeviceUsers.TabIndex = 21;
+            this.gvDeviceUsers.TabStop = false;
+            this.gvDeviceUsers.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_RowEnter_1);
+            this.gvDeviceUsers.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.gv2_RowsAdded);
             // 
             // button1
             // 
@@ -505,20 +505,20 @@ namespace TorveLix
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
-            // btnbow
+            // btnBrowsePicture
             // 
-            this.btnbow.AccessibleDescription = "เลือกรูป";
-            this.btnbow.AccessibleName = "Esc - Cancel";
-            this.btnbow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
-            this.btnbow.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnbow.Location = new System.Drawing.Point(175, 406);
-            this.btnbow.Name = "btnbow";
-            this.btnbow.Size = new System.Drawing.Size(126, 34);
-            this.btnbow.TabIndex = 2;
-            this.btnbow.TabStop = false;
-            this.btnbow.Text = "เลือกรูป";
-            this.btnbow.UseVisualStyleBackColor = true;
-            this.btnbow.Click += new System.EventHandler(this.btnbow_Click);
+            this.btnBrowsePicture.AccessibleDescription = "เลือกรูป";
+            this.btnBrowsePicture.AccessibleName = "Esc - Cancel";
+            this.btnBrowsePicture.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
+            this.btnBrowsePicture.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnBrowsePicture.Location = new System.Drawing.Point(175, 406);
+            this.btnBrowsePicture.Name = "btnBrowsePicture";
+            this.btnBrowsePicture.Size = new System.Drawing.Size(126, 34);
+            this.btnBrowsePicture.TabIndex = 2;
+            this.btnBrowsePicture.TabStop = false;
+            this.btnBrowsePicture.Text = "เลือกรูป";
+            this.btnBrowsePicture.UseVisualStyleBackColor = true;
+            this.btnBrowsePicture.Click += new System.EventHandler(this.btnBrowsePicture_Click);
             // 
             // btnconnect
             // 
@@ -1450,7 +1450,7 @@ namespace TorveLix
             this.groupBox12.ResumeLayout(false);
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.แ)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvDeviceUsers)).EndInit();
             this.tabPage2.ResumeLayout(false);
             this.pnselectm.ResumeLayout(false);
             this.pnselectm.PerformLayout();
@@ -1489,9 +1489,9 @@ namespace TorveLix
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.GroupBox groupBox3;
-        private System.Windows.Forms.DataGridView แ;
+        private System.Windows.Forms.DataGridView gvDeviceUsers;
         private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button btnbow;
+        private System.Windows.Forms.Button btnBrowsePicture;
         private System.Windows.Forms.Button btnconnect;
         private System.Windows.Forms.Button btmaddu;
         private System.Windows.Forms.Label label8;

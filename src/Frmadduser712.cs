@@ -142,7 +142,7 @@ namespace TorveLix
             System.Threading.Thread th = new System.Threading.Thread(new System.Threading.ThreadStart(this.Splash));
             try
             {
-                แ.DataSource = null;
+                gvDeviceUsers.DataSource = null;
                 th.Start();
                 Ga = 0;
                 des = 0;
@@ -313,40 +313,40 @@ namespace TorveLix
 
                 }
             }
-            แ.DataSource = this.table;
+            gvDeviceUsers.DataSource = this.table;
 
-            แ.DefaultCellStyle.Font = new Font("Tahoma", 8);
+            gvDeviceUsers.DefaultCellStyle.Font = new Font("Tahoma", 8);
 
-            แ.Columns["ID"].HeaderText = ut.Language == "th" ? "ID " : "ID";
-            แ.Columns["ID"].Tag = "ID :ID";
-            แ.Columns["ID"].Width = 50;
-            แ.Columns["ID"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            แ.ColumnHeadersDefaultCellStyle.Font = new Font("Tahoma", 6);
-            แ.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            แ.Columns["NAME"].HeaderText = ut.Language == "th" ? "NAME" : "Name";
-            แ.Columns["NAME"].Tag = "USER NAME:Name";
-            แ.Columns["NAME"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            แ.Columns["NAME"].Width = 100;
-            แ.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            แ.Columns["STATUS"].HeaderText = ut.Language == "th" ? "STATUS" : "STATUS";
-            แ.Columns["STATUS"].Tag = "STATUS:STATUS";
-            แ.Columns["STATUS"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            แ.Columns["STATUS"].Width = 50;
-            แ.Columns["bea"].HeaderText = ut.Language == "th" ? "สาขา" : "สาขา";
-            แ.Columns["bea"].Tag = "สาขา:สาขา";
-            แ.Columns["bea"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            แ.Columns["bea"].Width = 100;
-            แ.Columns["des"].HeaderText = ut.Language == "th" ? "แผนก" : "แผนก";
-            แ.Columns["des"].Tag = "แผนก:แผนก";
-            แ.Columns["des"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            แ.Columns["des"].Width = 100;
+            gvDeviceUsers.Columns["ID"].HeaderText = ut.Language == "th" ? "ID " : "ID";
+            gvDeviceUsers.Columns["ID"].Tag = "ID :ID";
+            gvDeviceUsers.Columns["ID"].Width = 50;
+            gvDeviceUsers.Columns["ID"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            gvDeviceUsers.ColumnHeadersDefaultCellStyle.Font = new Font("Tahoma", 6);
+            gvDeviceUsers.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            gvDeviceUsers.Columns["NAME"].HeaderText = ut.Language == "th" ? "NAME" : "Name";
+            gvDeviceUsers.Columns["NAME"].Tag = "USER NAME:Name";
+            gvDeviceUsers.Columns["NAME"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            gvDeviceUsers.Columns["NAME"].Width = 100;
+            gvDeviceUsers.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            gvDeviceUsers.Columns["STATUS"].HeaderText = ut.Language == "th" ? "STATUS" : "STATUS";
+            gvDeviceUsers.Columns["STATUS"].Tag = "STATUS:STATUS";
+            gvDeviceUsers.Columns["STATUS"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            gvDeviceUsers.Columns["STATUS"].Width = 50;
+            gvDeviceUsers.Columns["bea"].HeaderText = ut.Language == "th" ? "สาขา" : "สาขา";
+            gvDeviceUsers.Columns["bea"].Tag = "สาขา:สาขา";
+            gvDeviceUsers.Columns["bea"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            gvDeviceUsers.Columns["bea"].Width = 100;
+            gvDeviceUsers.Columns["des"].HeaderText = ut.Language == "th" ? "แผนก" : "แผนก";
+            gvDeviceUsers.Columns["des"].Tag = "แผนก:แผนก";
+            gvDeviceUsers.Columns["des"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            gvDeviceUsers.Columns["des"].Width = 100;
             num0.Text = Ga.ToString();
             num1.Text = des.ToString();
             num2.Text = ve.ToString();
             num3.Text = ba.ToString();
             sum.Text = Convert.ToInt32((Ga + des + ve + ba)).ToString();
 
-            แ.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            gvDeviceUsers.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
         }
 
         private void dataGridView1_RowEnter(object sender, DataGridViewCellEventArgs e)
@@ -356,7 +356,7 @@ namespace TorveLix
             }
             else
             {
-                if (แ.Rows.Count > 0)
+                if (gvDeviceUsers.Rows.Count > 0)
                 {
                     if (e.RowIndex >= 0)
                     {
@@ -372,9 +372,9 @@ namespace TorveLix
 
         private void dataGridView1_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            แ.Rows[e.RowIndex].Height = 100;
+            gvDeviceUsers.Rows[e.RowIndex].Height = 100;
         }
-        private void btnbow_Click(object sender, System.EventArgs e)
+        private void btnBrowsePicture_Click(object sender, System.EventArgs e)
         {
             points.Clear();
             var fileDialog = new OpenFileDialog();
@@ -424,19 +424,19 @@ namespace TorveLix
                 }
                 else
                 {
-                    if (แ.Rows.Count > 0)
+                    if (gvDeviceUsers.Rows.Count > 0)
                     {
                         if (e.RowIndex >= 0)
                         {
-                            txtEnrollNumber.Text = แ["ID", e.RowIndex].Value.ToString();
-                            txtName.Text = แ["NAME", e.RowIndex].Value.ToString();
-                            cbbShift.Text = แ["work", e.RowIndex].Value.ToString();
+                            txtEnrollNumber.Text = gvDeviceUsers["ID", e.RowIndex].Value.ToString();
+                            txtName.Text = gvDeviceUsers["NAME", e.RowIndex].Value.ToString();
+                            cbbShift.Text = gvDeviceUsers["work", e.RowIndex].Value.ToString();
                             DataTable dtselect = this.ut.getTable("select levelcode,levelname from level a where a.active=1 or (a.active=0 and (a.levelcode = (select levelcode from student where levelcode=a.levelcode ))) order by levelcode", 3000, false, false);
                             if (dtselect != null && dtselect.Rows.Count > 0)
                             {
                                 DataRow row1 = dtselect.NewRow();
                                 row1["levelcode"] = "N/A";
-                                row1["levelname"] = แ["des", e.RowIndex].Value.ToString();
+                                row1["levelname"] = gvDeviceUsers["des", e.RowIndex].Value.ToString();
                                 dtselect.Rows.InsertAt(row1, 0);
                                 dtselect.Dispose();
                                 cbbLevel.BeginUpdate();
@@ -452,7 +452,7 @@ namespace TorveLix
                             {
                                 DataRow row1 = dtselect.NewRow();
                                 row1["branchcode"] = "N/A";
-                                row1["branchname"] = แ["bea", e.RowIndex].Value.ToString();
+                                row1["branchname"] = gvDeviceUsers["bea", e.RowIndex].Value.ToString();
                                 dtselect.Rows.InsertAt(row1, 0);
                                 dtselect.Dispose();
                                 cbbBranch.BeginUpdate();
@@ -504,7 +504,7 @@ namespace TorveLix
 
         private void dataGridView1_RowsAdded_1(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            แ.Rows[e.RowIndex].Height = 20;
+            gvDeviceUsers.Rows[e.RowIndex].Height = 20;
         }
 
 
@@ -1024,11 +1024,11 @@ namespace TorveLix
                 DataView dv = new DataView(dt);
 
                 dv.RowFilter = string.Format("ID like '%{0}%' or NAME like '%{0}%' or des like '%{0}%' or bea like '%{0}%' or STATUS like '%{0}%'", txtse.Text.Replace("'", "''"));
-                แ.DataSource = dv.ToTable();
+                gvDeviceUsers.DataSource = dv.ToTable();
             }
             else
             {
-                แ.DataSource = this.table;
+                gvDeviceUsers.DataSource = this.table;
             }
         }
 
@@ -1354,7 +1354,7 @@ namespace TorveLix
                     MessageBox.Show("ลบข้อมูลพนักงาน :" + txtEnrollNumber.Text + "  ออกจากเ ไม่สำเร็จครื่องสำเร็จ");
 
                 }
-                แ.DataSource = null;
+                gvDeviceUsers.DataSource = null;
                 adduser_Click(sender, e);
                 getdataG(face.GetUser(ip, 0), 0);
                 getdataG(face.GetUser(ip, 1), 1);

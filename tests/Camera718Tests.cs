@@ -58,7 +58,7 @@ namespace TorveLix.Tests
 
         private string[] Listed()
         {
-            return Ui.Get<DataGridView>(f, "แ").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ID"].Value + ":" + r.Cells["NAME"].Value).ToArray();
+            return Ui.Get<DataGridView>(f, "gvDeviceUsers").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ID"].Value + ":" + r.Cells["NAME"].Value).ToArray();
         }
 
         private static byte[] Jpeg(Color c)

@@ -91,12 +91,12 @@ namespace TorveLix.Tests
             using (Frmadduser712 f = Users())
             {
                 // the camera's persons that are employees here
-                Assert.Equal(new[] { "7:Somchai" }, Rows(Ui.Get<DataGridView>(f, "แ"), "ID", "NAME"));
+                Assert.Equal(new[] { "7:Somchai" }, Rows(Ui.Get<DataGridView>(f, "gvDeviceUsers"), "ID", "NAME"));
                 // a search that finds no one, then cleared: the list is whole again
                 Ui.Get<TextBox>(f, "txtse").Text = "9";
-                Assert.Empty(Rows(Ui.Get<DataGridView>(f, "แ"), "ID", "NAME"));
+                Assert.Empty(Rows(Ui.Get<DataGridView>(f, "gvDeviceUsers"), "ID", "NAME"));
                 Ui.Get<TextBox>(f, "txtse").Text = "";
-                Assert.Equal(new[] { "7:Somchai" }, Rows(Ui.Get<DataGridView>(f, "แ"), "ID", "NAME"));
+                Assert.Equal(new[] { "7:Somchai" }, Rows(Ui.Get<DataGridView>(f, "gvDeviceUsers"), "ID", "NAME"));
 
                 Ui.Click(f, "adduser_Click");
                 Ui.Get<TextBox>(f, "txtEnrollNumber").Text = "9";
@@ -117,13 +117,13 @@ namespace TorveLix.Tests
                 Assert.Equal(new[] { "7", "8", "9" }, Camera()["persons"].Select(p => (string)p["userId"]));
                 Assert.Equal(new Size(300, 400), PhotoSize(Path.Combine(Data, "cif712", "9.jpg")));
                 Assert.Equal("Somsak|L1|" + photo, string.Join("|", ut.getTable("select studentname,levelcode,pic from student where enrollnumber=9").Rows[0].ItemArray));
-                Assert.Equal(new[] { "7:Somchai", "9:Somsak" }, Rows(Ui.Get<DataGridView>(f, "แ"), "ID", "NAME"));
+                Assert.Equal(new[] { "7:Somchai", "9:Somsak" }, Rows(Ui.Get<DataGridView>(f, "gvDeviceUsers"), "ID", "NAME"));
 
                 Ui.Get<TextBox>(f, "txtEnrollNumber").Text = "7";
                 Assert.Contains("ออกจากเครื่องสำเร็จ", string.Join("|", Ui.Answer(() => Ui.Click(f, "btndeleteuser_Click"))));
                 Assert.Equal(new[] { "8", "9" }, Camera()["persons"].Select(p => (string)p["userId"]));
                 Assert.False(File.Exists(Path.Combine(Data, "cif712", "7.jpg")));
-                Assert.Equal(new[] { "9:Somsak" }, Rows(Ui.Get<DataGridView>(f, "แ"), "ID", "NAME"));
+                Assert.Equal(new[] { "9:Somsak" }, Rows(Ui.Get<DataGridView>(f, "gvDeviceUsers"), "ID", "NAME"));
                 Ui.Get<TextBox>(f, "txtEnrollNumber").Text = "7";
                 Assert.Contains("ไม่สำเร็จ", string.Join("|", Ui.Answer(() => Ui.Click(f, "btndeleteuser_Click"))));
             }

@@ -53,7 +53,7 @@ namespace TorveLix.Tests
 
         private string[] Listed()
         {
-            return Ui.Get<DataGridView>(f, "แ").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ":" + r.Cells[1].Value).ToArray();
+            return Ui.Get<DataGridView>(f, "gvDeviceUsers").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ":" + r.Cells[1].Value).ToArray();
         }
 
         private object Face(string method, params object[] args)
@@ -94,7 +94,7 @@ namespace TorveLix.Tests
             Ui.Click(f, "btmaddu_Click_1");
             Ui.Get<TextBox>(f, "txtEnrollNumber").Text = "9";
             Ui.Get<TextBox>(f, "txtnameuser").Text = "Somsak";
-            Ui.Answer(() => Ui.Click(f, "btnbow_Click"), pick);
+            Ui.Answer(() => Ui.Click(f, "btnBrowsePicture_Click"), pick);
             using (Image cut = Image.FromFile(folder + "/bkImage/cut.jpg")) Assert.Equal(new Size(150, 150), cut.Size);
             Assert.Contains("ทำการเพิ่มผู้ใช้สำเร็จ", string.Join("|", Ui.Answer(() => Ui.Click(f, "button3_Click"))));
 

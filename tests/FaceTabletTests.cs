@@ -53,7 +53,7 @@ namespace TorveLix.Tests
 
         private string[] Listed()
         {
-            return Ui.Get<DataGridView>(f, "แ").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ":" + r.Cells[1].Value).ToArray();
+            return Ui.Get<DataGridView>(f, "gvDeviceUsers").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ":" + r.Cells[1].Value).ToArray();
         }
 
         private static byte[] Jpeg(Color c)
@@ -90,7 +90,7 @@ namespace TorveLix.Tests
             Assert.Equal("ใม่สามารถเชื่อมต่อได้.....", Ui.Get<Label>(g, "lbconnect").Text);
             Ui.Get<ComboBox>(g, "combom").Text = "Wrong";
             Ui.Answer(() => Ui.Click(g, "btnconnect_Click"));
-            Assert.Null(Ui.Get<DataGridView>(g, "แ").DataSource);
+            Assert.Null(Ui.Get<DataGridView>(g, "gvDeviceUsers").DataSource);
             g.Dispose();
         }
 
@@ -108,7 +108,7 @@ namespace TorveLix.Tests
             Ui.Click(f, "btmaddu_Click");
             Ui.Get<TextBox>(f, "txtEnrollNumber").Text = "9";
             Ui.Get<TextBox>(f, "txtnameuser").Text = "Somsak";
-            Ui.Answer(() => Ui.Click(f, "btnbow_Click"), pick);
+            Ui.Answer(() => Ui.Click(f, "btnBrowsePicture_Click"), pick);
             Assert.Contains("ทำการเพิ่มผู้ใช้สำเร็จ", string.Join("|", Ui.Answer(() => Ui.Click(f, "button3_Click"))));
 
             Assert.Equal(new[] { "7:Somchai", "8:Somsri", "9:Somsak" }, Persons());
@@ -118,7 +118,7 @@ namespace TorveLix.Tests
 
             // edit: the person is made again under the new name, with the photo
             Ui.Click(f, "X_Click");
-            Ui.Get<DataGridView>(f, "แ").CurrentCell = Ui.Get<DataGridView>(f, "แ")[0, 2];
+            Ui.Get<DataGridView>(f, "gvDeviceUsers").CurrentCell = Ui.Get<DataGridView>(f, "gvDeviceUsers")[0, 2];
             Ui.Click(f, "btnedi_Click_1");
             Ui.Get<TextBox>(f, "txtnameuser").Text = "Somsak K.";
             Assert.Contains("ทำการแก้ไขผู้ใช้สำเร็จ", string.Join("|", Ui.Answer(() => Ui.Click(f, "button3_Click"))));

@@ -36,9 +36,9 @@ namespace TorveLix
         private System.Windows.Forms.Button btnok;
         private System.Windows.Forms.ComboBox cbbShift;
         private System.Windows.Forms.GroupBox groupBox3;
-        private System.Windows.Forms.DataGridView แ;
+        private System.Windows.Forms.DataGridView gvDeviceUsers;
         private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button btnbow;
+        private System.Windows.Forms.Button btnBrowsePicture;
         private System.Windows.Forms.Button btnconnect;
         private System.Windows.Forms.Button btmaddu;
         private System.Windows.Forms.Label label8;
@@ -208,9 +208,9 @@ namespace TorveLix
             this.label14 = new System.Windows.Forms.Label();
             this.cbbShift = new System.Windows.Forms.ComboBox();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.แ = new System.Windows.Forms.DataGridView();
+            this.gvDeviceUsers = new System.Windows.Forms.DataGridView();
             this.button1 = new System.Windows.Forms.Button();
-            this.btnbow = new System.Windows.Forms.Button();
+            this.btnBrowsePicture = new System.Windows.Forms.Button();
             this.btnconnect = new System.Windows.Forms.Button();
             this.btmaddu = new System.Windows.Forms.Button();
             this.label8 = new System.Windows.Forms.Label();
@@ -304,7 +304,7 @@ namespace TorveLix
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.groupBox12.SuspendLayout();
             this.groupBox3.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.แ)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvDeviceUsers)).BeginInit();
             this.tabPage2.SuspendLayout();
             this.pnselectm.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picup)).BeginInit();
@@ -667,9 +667,9 @@ namespace TorveLix
             this.groupBox3.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBox3.Controls.Add(this.แ);
+            this.groupBox3.Controls.Add(this.gvDeviceUsers);
             this.groupBox3.Controls.Add(this.button1);
-            this.groupBox3.Controls.Add(this.btnbow);
+            this.groupBox3.Controls.Add(this.btnBrowsePicture);
             this.groupBox3.Controls.Add(this.btnconnect);
             this.groupBox3.Controls.Add(this.btmaddu);
             this.groupBox3.Controls.Add(this.label8);
@@ -686,30 +686,30 @@ namespace TorveLix
             this.groupBox3.TabIndex = 28;
             this.groupBox3.TabStop = false;
             // 
-            // แ
+            // gvDeviceUsers
             // 
-            this.แ.AllowUserToAddRows = false;
-            this.แ.AllowUserToDeleteRows = false;
+            this.gvDeviceUsers.AllowUserToAddRows = false;
+            this.gvDeviceUsers.AllowUserToDeleteRows = false;
             dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
             dataGridViewCellStyle1.ForeColor = System.Drawing.Color.Black;
-            this.แ.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
-            this.แ.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.gvDeviceUsers.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
+            this.gvDeviceUsers.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left))));
-            this.แ.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.แ.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.แ.Location = new System.Drawing.Point(23, 52);
-            this.แ.MinimumSize = new System.Drawing.Size(200, 200);
-            this.แ.Name = "แ";
-            this.แ.ReadOnly = true;
-            this.แ.RowHeadersWidth = 25;
+            this.gvDeviceUsers.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.gvDeviceUsers.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gvDeviceUsers.Location = new System.Drawing.Point(23, 52);
+            this.gvDeviceUsers.MinimumSize = new System.Drawing.Size(200, 200);
+            this.gvDeviceUsers.Name = "gvDeviceUsers";
+            this.gvDeviceUsers.ReadOnly = true;
+            this.gvDeviceUsers.RowHeadersWidth = 25;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.Color.Black;
-            this.แ.RowsDefaultCellStyle = dataGridViewCellStyle2;
-            this.แ.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.แ.Size = new System.Drawing.Size(511, 631);
-            this.แ.TabIndex = 21;
-            this.แ.TabStop = false;
-            this.แ.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.แ_RowEnter);
+            this.gvDeviceUsers.RowsDefaultCellStyle = dataGridViewCellStyle2;
+            this.gvDeviceUsers.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.gvDeviceUsers.Size = new System.Drawing.Size(511, 631);
+            this.gvDeviceUsers.TabIndex = 21;
+            this.gvDeviceUsers.TabStop = false;
+            this.gvDeviceUsers.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvDeviceUsers_RowEnter);
             // 
             // button1
             // 
@@ -723,19 +723,19 @@ namespace TorveLix
             this.button1.TabStop = false;
             this.button1.UseVisualStyleBackColor = true;
             // 
-            // btnbow
+            // btnBrowsePicture
             // 
-            this.btnbow.AccessibleDescription = "เลือกรูป";
-            this.btnbow.AccessibleName = "Esc - Cancel";
-            this.btnbow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
-            this.btnbow.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnbow.Location = new System.Drawing.Point(175, 406);
-            this.btnbow.Name = "btnbow";
-            this.btnbow.Size = new System.Drawing.Size(126, 34);
-            this.btnbow.TabIndex = 2;
-            this.btnbow.TabStop = false;
-            this.btnbow.Text = "เลือกรูป";
-            this.btnbow.UseVisualStyleBackColor = true;
+            this.btnBrowsePicture.AccessibleDescription = "เลือกรูป";
+            this.btnBrowsePicture.AccessibleName = "Esc - Cancel";
+            this.btnBrowsePicture.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
+            this.btnBrowsePicture.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnBrowsePicture.Location = new System.Drawing.Point(175, 406);
+            this.btnBrowsePicture.Name = "btnBrowsePicture";
+            this.btnBrowsePicture.Size = new System.Drawing.Size(126, 34);
+            this.btnBrowsePicture.TabIndex = 2;
+            this.btnBrowsePicture.TabStop = false;
+            this.btnBrowsePicture.Text = "เลือกรูป";
+            this.btnBrowsePicture.UseVisualStyleBackColor = true;
             // 
             // btnconnect
             // 
@@ -1778,7 +1778,7 @@ namespace TorveLix
             this.groupBox12.PerformLayout();
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.แ)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvDeviceUsers)).EndInit();
             this.tabPage2.ResumeLayout(false);
             this.pnselectm.ResumeLayout(false);
             this.pnselectm.PerformLayout();
@@ -2007,33 +2007,33 @@ namespace TorveLix
                             row["bea"] = des;
                             row["work"] = work;
                             table.Rows.Add(row);
-                            แ.DefaultCellStyle.Font = new Font("Tahoma", 8);
+                            gvDeviceUsers.DefaultCellStyle.Font = new Font("Tahoma", 8);
                             int gt = table.Rows.Count;
-                            แ.DataSource = table;
-                            แ.Columns["ID"].HeaderText = ut.Language == "th" ? "ID " : "ID";
-                            แ.Columns["ID"].Tag = "ID :ID";
-                            แ.Columns["ID"].Width = 50;
-                            แ.Columns["ID"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                            แ.ColumnHeadersDefaultCellStyle.Font = new Font("Tahoma", 6);
-                            แ.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                            แ.Columns["NAME"].HeaderText = ut.Language == "th" ? "NAME" : "Name";
-                            แ.Columns["NAME"].Tag = "USER NAME:Name";
-                            แ.Columns["NAME"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                            แ.Columns["NAME"].Width = 100;
-                            แ.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                            แ.Columns["STATUS"].HeaderText = ut.Language == "th" ? "STATUS" : "STATUS";
-                            แ.Columns["STATUS"].Tag = "STATUS:STATUS";
-                            แ.Columns["STATUS"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                            แ.Columns["STATUS"].Width = 50;
-                            แ.Columns["bea"].HeaderText = ut.Language == "th" ? "สาขา" : "สาขา";
-                            แ.Columns["bea"].Tag = "สาขา:สาขา";
-                            แ.Columns["bea"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                            แ.Columns["bea"].Width = 100;
-                            แ.Columns["des"].HeaderText = ut.Language == "th" ? "แผนก" : "แผนก";
-                            แ.Columns["des"].Tag = "แผนก:แผนก";
-                            แ.Columns["des"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                            แ.Columns["des"].Width = 100;
-                            แ.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                            gvDeviceUsers.DataSource = table;
+                            gvDeviceUsers.Columns["ID"].HeaderText = ut.Language == "th" ? "ID " : "ID";
+                            gvDeviceUsers.Columns["ID"].Tag = "ID :ID";
+                            gvDeviceUsers.Columns["ID"].Width = 50;
+                            gvDeviceUsers.Columns["ID"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                            gvDeviceUsers.ColumnHeadersDefaultCellStyle.Font = new Font("Tahoma", 6);
+                            gvDeviceUsers.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                            gvDeviceUsers.Columns["NAME"].HeaderText = ut.Language == "th" ? "NAME" : "Name";
+                            gvDeviceUsers.Columns["NAME"].Tag = "USER NAME:Name";
+                            gvDeviceUsers.Columns["NAME"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                            gvDeviceUsers.Columns["NAME"].Width = 100;
+                            gvDeviceUsers.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                            gvDeviceUsers.Columns["STATUS"].HeaderText = ut.Language == "th" ? "STATUS" : "STATUS";
+                            gvDeviceUsers.Columns["STATUS"].Tag = "STATUS:STATUS";
+                            gvDeviceUsers.Columns["STATUS"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                            gvDeviceUsers.Columns["STATUS"].Width = 50;
+                            gvDeviceUsers.Columns["bea"].HeaderText = ut.Language == "th" ? "สาขา" : "สาขา";
+                            gvDeviceUsers.Columns["bea"].Tag = "สาขา:สาขา";
+                            gvDeviceUsers.Columns["bea"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                            gvDeviceUsers.Columns["bea"].Width = 100;
+                            gvDeviceUsers.Columns["des"].HeaderText = ut.Language == "th" ? "แผนก" : "แผนก";
+                            gvDeviceUsers.Columns["des"].Tag = "แผนก:แผนก";
+                            gvDeviceUsers.Columns["des"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                            gvDeviceUsers.Columns["des"].Width = 100;
+                            gvDeviceUsers.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         }
 
                     }
@@ -2059,7 +2059,7 @@ namespace TorveLix
             }
             else
             {
-                if (แ.Rows.Count > 0)
+                if (gvDeviceUsers.Rows.Count > 0)
                 {
                     if (e.RowIndex >= 0)
                     {
@@ -2076,7 +2076,7 @@ namespace TorveLix
 
         private void dataGridView1_RowsAdded(object sender, System.Windows.Forms.DataGridViewRowsAddedEventArgs e)
         {
-            แ.Rows[e.RowIndex].Height = 100;
+            gvDeviceUsers.Rows[e.RowIndex].Height = 100;
         }
 
         private void X_Click(object sender, System.EventArgs e)
@@ -2617,7 +2617,7 @@ namespace TorveLix
 
         }
 
-        private void แ_RowEnter(object sender, DataGridViewCellEventArgs e)
+        private void gvDeviceUsers_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
             try
             {
@@ -2627,20 +2627,20 @@ namespace TorveLix
                 }
                 else
                 {
-                    if (แ.Rows.Count > 0)
+                    if (gvDeviceUsers.Rows.Count > 0)
                     {
                         if (e.RowIndex >= 0)
                         {
-                            txtEnrollNumber.Text = แ["ID", e.RowIndex].Value.ToString();
-                            txtName.Text = แ["NAME", e.RowIndex].Value.ToString();
-                            cbbShift.Text = แ["work", e.RowIndex].Value.ToString();
+                            txtEnrollNumber.Text = gvDeviceUsers["ID", e.RowIndex].Value.ToString();
+                            txtName.Text = gvDeviceUsers["NAME", e.RowIndex].Value.ToString();
+                            cbbShift.Text = gvDeviceUsers["work", e.RowIndex].Value.ToString();
                             DataTable tDataSet = ut.getTable("select levelcode,levelname from level a where a.active=1 " +
                     "or (a.active=0 and (a.levelcode = (select levelcode from student where levelcode=a.levelcode ))) order by levelcode", 3000, false, false);
                             if (tDataSet != null && tDataSet.Rows.Count > 0)
                             {
                                 System.Data.DataRow newRow = tDataSet.NewRow();
                                 newRow["levelcode"] = ut.haveData("select levelcode from student where studentcode = '" + SqlText(txtEnrollNumber.Text) + "'");
-                                newRow["levelname"] = แ["des", e.RowIndex].Value.ToString();
+                                newRow["levelname"] = gvDeviceUsers["des", e.RowIndex].Value.ToString();
                                 tDataSet.Rows.InsertAt(newRow, 0);
                                 tDataSet.Dispose();
                                 this.cbbLevel.BeginUpdate();
@@ -2656,7 +2656,7 @@ namespace TorveLix
                             {
                                 System.Data.DataRow newRow = tDataSet.NewRow();
                                 newRow["branchcode"] = ut.haveData("select branchcode from student where studentcode = '" + SqlText(txtEnrollNumber.Text) + "'");
-                                newRow["branchname"] = แ["bea", e.RowIndex].Value.ToString();
+                                newRow["branchname"] = gvDeviceUsers["bea", e.RowIndex].Value.ToString();
                                 tDataSet.Rows.InsertAt(newRow, 0);
                                 tDataSet.Dispose();
                                 this.cbbBranch.BeginUpdate();

@@ -89,7 +89,7 @@ namespace TorveLix
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.txtnameuser = new System.Windows.Forms.TextBox();
             this.label29 = new System.Windows.Forms.Label();
-            this.btnbow = new System.Windows.Forms.Button();
+            this.btnBrowsePicture = new System.Windows.Forms.Button();
             this.panel2 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button3 = new System.Windows.Forms.Button();
@@ -903,7 +903,7 @@ namespace TorveLix
             this.paneladd.Controls.Add(this.groupBox2);
             this.paneladd.Controls.Add(this.txtnameuser);
             this.paneladd.Controls.Add(this.label29);
-            this.paneladd.Controls.Add(this.btnbow);
+            this.paneladd.Controls.Add(this.btnBrowsePicture);
             this.paneladd.Controls.Add(this.panel2);
             this.paneladd.Controls.Add(this.txtEnrollNumber);
             this.paneladd.Controls.Add(this.label22);
@@ -978,20 +978,20 @@ namespace TorveLix
             this.label29.Text = "ชื่อพนักงานในกล้อง :";
             this.label29.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // btnbow
+            // btnBrowsePicture
             // 
-            this.btnbow.AccessibleDescription = "เลือกรูป";
-            this.btnbow.AccessibleName = "Esc - Cancel";
-            this.btnbow.BackColor = System.Drawing.Color.FromArgb(255, 224, 192);
-            this.btnbow.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnbow.Location = new System.Drawing.Point(29, 206);
-            this.btnbow.Name = "btnbow";
-            this.btnbow.Size = new System.Drawing.Size(126, 34);
-            this.btnbow.TabIndex = 2;
-            this.btnbow.TabStop = false;
-            this.btnbow.Text = "เลือกรูป";
-            this.btnbow.UseVisualStyleBackColor = true;
-            this.btnbow.Click += new System.EventHandler(this.button1_Click);
+            this.btnBrowsePicture.AccessibleDescription = "เลือกรูป";
+            this.btnBrowsePicture.AccessibleName = "Esc - Cancel";
+            this.btnBrowsePicture.BackColor = System.Drawing.Color.FromArgb(255, 224, 192);
+            this.btnBrowsePicture.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnBrowsePicture.Location = new System.Drawing.Point(29, 206);
+            this.btnBrowsePicture.Name = "btnBrowsePicture";
+            this.btnBrowsePicture.Size = new System.Drawing.Size(126, 34);
+            this.btnBrowsePicture.TabIndex = 2;
+            this.btnBrowsePicture.TabStop = false;
+            this.btnBrowsePicture.Text = "เลือกรูป";
+            this.btnBrowsePicture.UseVisualStyleBackColor = true;
+            this.btnBrowsePicture.Click += new System.EventHandler(this.button1_Click);
             // 
             // panel2
             // 
@@ -1551,7 +1551,7 @@ namespace TorveLix
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.TextBox txtnameuser;
         private System.Windows.Forms.Label label29;
-        private System.Windows.Forms.Button btnbow;
+        private System.Windows.Forms.Button btnBrowsePicture;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button3;
