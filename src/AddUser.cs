@@ -33,8 +33,8 @@ namespace TorveLix
         private bool chkupload = false;
         bool add = false;
         private string part = "";
-        String[] authorsList;
-        String partivs;
+        String[] personFields;
+        String photoSourceFolder;
         Thread t;
         private Rectangle rect;
         private Point StartLocation, EndLcation;
@@ -1011,14 +1011,14 @@ namespace TorveLix
                     FolderBrowserDialog fb = new FolderBrowserDialog();
                     if (fb.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        partivs = fb.SelectedPath.ToString();
+                        photoSourceFolder = fb.SelectedPath.ToString();
 
                         Application.DoEvents();
                         t = new Thread(new ThreadStart(Splash));
                         Thread.Sleep(1000);
                         t.Start();
                         int n = 0;
-                        authorsList = null;
+                        personFields = null;
                         face.getuser();
                         listdownload.Items.Clear();
                         listdownload.Items.Add("---------------------------");
@@ -1055,7 +1055,7 @@ namespace TorveLix
                                             ut.Execute(sql, 0);
                                             try
                                             {
-                                                File.Copy(partivs + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
+                                                File.Copy(photoSourceFolder + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
                                             }
                                             catch (IOException) { }
                                             listdownload.Items.Add("     " + idcard + "      :      สำเร็จ");
@@ -1066,7 +1066,7 @@ namespace TorveLix
 
                                             sql = "update student set cardno = 'camera',webusercode = '" + facici + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + idcard;
                                             ut.Execute(sql, 0);
-                                            File.Copy(partivs + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
+                                            File.Copy(photoSourceFolder + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
                                         }
                                     }
                                     else
@@ -1081,7 +1081,7 @@ namespace TorveLix
                                             ut.Execute(sql, 0);
                                             try
                                             {
-                                                File.Copy(partivs + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
+                                                File.Copy(photoSourceFolder + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
                                             }
                                             catch (IOException) { }
                                             listdownload.Items.Add("     " + idcard + "      :      สำเร็จ");
@@ -1092,7 +1092,7 @@ namespace TorveLix
 
                                             sql = "update student set cardno = 'camera',webusercode = '" + facici + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + idcard;
                                             ut.Execute(sql, 0);
-                                            File.Copy(partivs + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
+                                            File.Copy(photoSourceFolder + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
                                         }
                                     }
 
@@ -1250,14 +1250,14 @@ namespace TorveLix
                 FolderBrowserDialog fb = new FolderBrowserDialog();
                 if (fb.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    partivs = fb.SelectedPath.ToString();
+                    photoSourceFolder = fb.SelectedPath.ToString();
                 }
                 Application.DoEvents();
                 Thread t = new Thread(new ThreadStart(Splash));
                 Thread.Sleep(1000);
                 t.Start();
                 int n = 0;
-                authorsList = null;
+                personFields = null;
                 face.getuser();
                 listdownload.Items.Clear();
                 listdownload.Items.Add("---------------------------");
@@ -1290,7 +1290,7 @@ namespace TorveLix
                                 sql = sql + ")";
                                 ut.Execute(sql, 0);
 
-                                Image img = Image.FromFile(partivs + "\\" + facici + ".jpg");
+                                Image img = Image.FromFile(photoSourceFolder + "\\" + facici + ".jpg");
                                 img.Save(txtFolder.Text + "\\" + facici + ".jpg");
                             }
                             else
@@ -1329,14 +1329,14 @@ namespace TorveLix
                 FolderBrowserDialog fb = new FolderBrowserDialog();
                 if (fb.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    partivs = fb.SelectedPath.ToString();
+                    photoSourceFolder = fb.SelectedPath.ToString();
                 }
                 Application.DoEvents();
                 Thread t = new Thread(new ThreadStart(Splash));
                 Thread.Sleep(1000);
                 t.Start();
                 int n = 0;
-                authorsList = null;
+                personFields = null;
                 face.getuser();
                 listdownload.Items.Clear();
                 listdownload.Items.Add("---------------------------");
@@ -1370,7 +1370,7 @@ namespace TorveLix
                                 ut.Execute(sql, 0);
                                 try
                                 {
-                                    File.Copy(partivs + "\\" + facici + ".jpg", txtFolder.Text + "\\" + facici + ".jpg", true);
+                                    File.Copy(photoSourceFolder + "\\" + facici + ".jpg", txtFolder.Text + "\\" + facici + ".jpg", true);
                                 }
                                 catch (IOException) { }
                             }

@@ -21,8 +21,8 @@ namespace TorveLix
         private DataGridViewImageColumn Img;
         private int con;
         private int conreal;
-        private string[] authorsList;
-        private string partivs;
+        private string[] personFields;
+        private string photoSourceFolder;
         private Rectangle rect;
         private Point StartLocation;
         private Point EndLcation;
@@ -1136,7 +1136,7 @@ namespace TorveLix
                         Thread.Sleep(1000);
                         eTh.Start();
                         int banmumu = 0;
-                        authorsList = null;
+                        personFields = null;
 
                         string[] ss = facetab.PersonFindByPage(face.IP).ResponseData.Split(':', '}');
                         sql = "select machineno from Machine  where machinename = N'" + Sq(combom.Text) + "'";
@@ -1150,17 +1150,17 @@ namespace TorveLix
                                 try
                                 {
 
-                                    authorsList = face.getuserall[i].Split('\t', '\n', '"');
-                                    sql = "select enrollnumber from student where  enrollnumber='" + Sq(authorsList[47]) + "'";
+                                    personFields = face.getuserall[i].Split('\t', '\n', '"');
+                                    sql = "select enrollnumber from student where  enrollnumber='" + Sq(personFields[47]) + "'";
                                     if (ut.haveData(sql).Length == 0)// add new
                                     {
                                         sql = "insert into student (studentcode,enrollnumber,studentname,cardno,webusercode) values (";
-                                        sql = sql + "N'" + Sq(authorsList[47]) + "','" + Sq(authorsList[47]) + "',N'" + Sq(authorsList[38]) + "',N'camera',N'" + Sq(authorsList[8]) + "'";
+                                        sql = sql + "N'" + Sq(personFields[47]) + "','" + Sq(personFields[47]) + "',N'" + Sq(personFields[38]) + "',N'camera',N'" + Sq(personFields[8]) + "'";
                                         sql = sql + ")";
                                         ut.Execute(sql, 0);
                                         try
                                         {
-                                            File.Copy(partivs + "\\" + PicFileName(authorsList[8]), txtFolder.Text + "\\" + PicFileName(authorsList[47]), true);
+                                            File.Copy(photoSourceFolder + "\\" + PicFileName(personFields[8]), txtFolder.Text + "\\" + PicFileName(personFields[47]), true);
                                         }
                                         catch (IOException iox)
                                         {
@@ -1169,9 +1169,9 @@ namespace TorveLix
                                     }
                                     else// update again
                                     {
-                                        sql = "update student set cardno = 'camera',webusercode = '" + Sq(authorsList[8]) + "',idcard = '" + Sq(dtnew.Rows[0][0]) + "' where enrollnumber='" + Sq(authorsList[47]) + "'";
+                                        sql = "update student set cardno = 'camera',webusercode = '" + Sq(personFields[8]) + "',idcard = '" + Sq(dtnew.Rows[0][0]) + "' where enrollnumber='" + Sq(personFields[47]) + "'";
                                         ut.Execute(sql, 0);
-                                        File.Copy(partivs + "\\" + PicFileName(authorsList[8]), txtFolder.Text + "\\" + PicFileName(authorsList[47]), true);
+                                        File.Copy(photoSourceFolder + "\\" + PicFileName(personFields[8]), txtFolder.Text + "\\" + PicFileName(personFields[47]), true);
                                     }
                                 }
                                 catch (Exception) { }
@@ -1306,14 +1306,14 @@ namespace TorveLix
                 FolderBrowserDialog folderDlg = new FolderBrowserDialog();
                 if (folderDlg.ShowDialog() == DialogResult.OK)
                 {
-                    partivs = folderDlg.SelectedPath.ToString();
+                    photoSourceFolder = folderDlg.SelectedPath.ToString();
                 }
                 Application.DoEvents();
                 Thread eTh = new Thread(new ThreadStart(Splash));
                 Thread.Sleep(1000);
                 eTh.Start();
                 int banmumu = 0;
-                authorsList = null;
+                personFields = null;
 
                 face.getuser();
                 sql = "select machineno from Machine  where machinename = N'" + Sq(combom.Text) + "'";
@@ -1328,22 +1328,22 @@ namespace TorveLix
                         {
 
 
-                            authorsList = face.getuserall[i].Split('\t', '\n', '"');
-                            sql = "select enrollnumber from student where  enrollnumber='" + Sq(authorsList[8]) + "'";
+                            personFields = face.getuserall[i].Split('\t', '\n', '"');
+                            sql = "select enrollnumber from student where  enrollnumber='" + Sq(personFields[8]) + "'";
                             if (ut.haveData(sql).Length == 0)// add new
                             {
                                 sql = "insert into student (studentcode,enrollnumber,studentname,cardno,webusercode,idcard) values (";
-                                sql = sql + "N'" + Sq(authorsList[8]) + "','" + Sq(authorsList[8]) + "',N'" + Sq(authorsList[38]) + "',N'camera',N'" + Sq(authorsList[8]) + "','" + Sq(dt.Rows[0][0]) + "'";
+                                sql = sql + "N'" + Sq(personFields[8]) + "','" + Sq(personFields[8]) + "',N'" + Sq(personFields[38]) + "',N'camera',N'" + Sq(personFields[8]) + "','" + Sq(dt.Rows[0][0]) + "'";
                                 sql = sql + ")";
                                 ut.Execute(sql, 0);
                                 Image theImage;
 
-                                theImage = Image.FromFile(partivs + "\\" + PicFileName(authorsList[8]));
-                                theImage.Save(txtFolder.Text + "\\" + PicFileName(authorsList[8]));
+                                theImage = Image.FromFile(photoSourceFolder + "\\" + PicFileName(personFields[8]));
+                                theImage.Save(txtFolder.Text + "\\" + PicFileName(personFields[8]));
                             }
                             else// update again
                             {
-                                sql = "update student set cardno = 'camera',webusercode = '" + Sq(authorsList[8]) + "',idcard = '" + Sq(dt.Rows[0][0]) + "' where enrollnumber='" + Sq(authorsList[8]) + "'";
+                                sql = "update student set cardno = 'camera',webusercode = '" + Sq(personFields[8]) + "',idcard = '" + Sq(dt.Rows[0][0]) + "' where enrollnumber='" + Sq(personFields[8]) + "'";
                                 ut.Execute(sql, 0);
                             }
 
@@ -1369,14 +1369,14 @@ namespace TorveLix
                     FolderBrowserDialog folderDlg = new FolderBrowserDialog();
                     if (folderDlg.ShowDialog() == DialogResult.OK)
                     {
-                        partivs = folderDlg.SelectedPath.ToString();
+                        photoSourceFolder = folderDlg.SelectedPath.ToString();
                     }
                     Application.DoEvents();
                     Thread eTh = new Thread(new ThreadStart(Splash));
                     Thread.Sleep(1000);
                     eTh.Start();
                     int banmumu = 0;
-                    authorsList = null;
+                    personFields = null;
 
                     face.getuser();
              
@@ -1392,20 +1392,20 @@ namespace TorveLix
                             {
 
 
-                                authorsList = face.getuserall[i].Split('\t', '\n', '"');
-                                sql = "select enrollnumber from student where  enrollnumber='" + Sq(authorsList[8]) + "'";
+                                personFields = face.getuserall[i].Split('\t', '\n', '"');
+                                sql = "select enrollnumber from student where  enrollnumber='" + Sq(personFields[8]) + "'";
 
                                 if (ut.haveData(sql).Length == 0)// add new
                                 {
                                     sql = "insert into student (studentcode,enrollnumber,studentname,cardno,webusercode,idcard) values (";
-                                    sql = sql + "N'" + Sq(authorsList[8]) + "','" + Sq(authorsList[8]) + "',N'" + Sq(authorsList[38]) + "',N'camera',N'" + Sq(authorsList[8]) + "','" + Sq(dt.Rows[0][0]) + "'";
+                                    sql = sql + "N'" + Sq(personFields[8]) + "','" + Sq(personFields[8]) + "',N'" + Sq(personFields[38]) + "',N'camera',N'" + Sq(personFields[8]) + "','" + Sq(dt.Rows[0][0]) + "'";
                                     sql = sql + ")";
 
                                     ut.Execute(sql, 0);
 
                                     try
                                     {
-                                        File.Copy(partivs + "\\" + PicFileName(authorsList[8]), txtFolder.Text + "\\" + PicFileName(authorsList[8]), true);
+                                        File.Copy(photoSourceFolder + "\\" + PicFileName(personFields[8]), txtFolder.Text + "\\" + PicFileName(personFields[8]), true);
                                     }
                                     catch (IOException iox)
                                     {
@@ -1413,7 +1413,7 @@ namespace TorveLix
                                 }
                                 else// update again
                                 {
-                                    sql = "update student set cardno = 'camera',webusercode = '" + Sq(authorsList[8]) + "',idcard = '" + Sq(dt.Rows[0][0]) + "' where enrollnumber='" + Sq(authorsList[8]) + "'";
+                                    sql = "update student set cardno = 'camera',webusercode = '" + Sq(personFields[8]) + "',idcard = '" + Sq(dt.Rows[0][0]) + "' where enrollnumber='" + Sq(personFields[8]) + "'";
                                     ut.Execute(sql, 0);
                                 }
 

@@ -35,7 +35,7 @@ namespace TorveLix
         public bool Gchkupload = false;
         public string Gstrjson = "";
         DateTime dtDateTim;
-        string[] authorsLis;
+        string[] timeResponseParts;
         Capture cap;
         HaarCascade haar;
         Rectangle crop;
@@ -268,16 +268,16 @@ namespace TorveLix
                 request.AddHeader("cache-control", "no-cache");
                 request.AddHeader("content-type", "application/x-www-form-urlencoded");
                 IRestResponse response = client.Execute(request);
-                string[] authorsLis33 = response.Content.Split('{', '}');
+                string[] personQueryParts = response.Content.Split('{', '}');
                 string content = response.Content;
                 Gstrjson = response.Content;
                 var root = Newtonsoft.Json.JsonConvert.DeserializeObject<EventResponse101>(content);
-                for (int i = 2; i < authorsLis33.Length; i++)
+                for (int i = 2; i < personQueryParts.Length; i++)
                 {
                     if (i % 2 == 0)
                     {
 
-                        usId.Add(authorsLis33[i]);
+                        usId.Add(personQueryParts[i]);
 
                     }
                 }
@@ -360,9 +360,8 @@ namespace TorveLix
 
 
                 IRestResponse response = client.Execute(request);
-                string vvvv = response.Content;
-                var root = Newtonsoft.Json.JsonConvert.DeserializeObject<adduserdata>(vvvv);
-                string[] authorsLis4 = response.Content.Split('\t', '\n', '"');
+                string addUserResponse = response.Content;
+                var root = Newtonsoft.Json.JsonConvert.DeserializeObject<adduserdata>(addUserResponse);
                 if (root.success.ToString() == "true")
                 {
                     ckeadduser = true;
@@ -413,9 +412,9 @@ namespace TorveLix
 
 
                 IRestResponse response = client.Execute(request);
-                string[] authorsLis5 = response.Content.Split('\t', '\n', '"');
-                int idx5 = Array.FindIndex(authorsLis5, row => row.Contains("true"));
-                if (authorsLis5[idx5].Contains("true"))
+                string[] addResponseParts = response.Content.Split('\t', '\n', '"');
+                int idx5 = Array.FindIndex(addResponseParts, row => row.Contains("true"));
+                if (addResponseParts[idx5].Contains("true"))
                 {
                     ckeadduser = true;
 
@@ -571,16 +570,16 @@ namespace TorveLix
                 request.AddHeader("cache-control", "no-cache");
                 request.AddHeader("content-type", "application/x-www-form-urlencoded");
                 IRestResponse response = client.Execute(request);
-                authorsLis = response.Content.Split('\t', '\n', '"');
+                timeResponseParts = response.Content.Split('\t', '\n', '"');
                 dtDateTim = new DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc);
-                dtDateTim = dtDateTim.AddSeconds(Convert.ToDouble(authorsLis[6])).ToLocalTime();
+                dtDateTim = dtDateTim.AddSeconds(Convert.ToDouble(timeResponseParts[6])).ToLocalTime();
             }
             catch (Exception)
             {
-                if (authorsLis != null && authorsLis.Length > 3)
+                if (timeResponseParts != null && timeResponseParts.Length > 3)
                 {
                     double secs;
-                    if (double.TryParse(authorsLis[3], out secs))
+                    if (double.TryParse(timeResponseParts[3], out secs))
                     {
                         dtDateTim = dtDateTim.AddSeconds(secs).ToLocalTime();
                     }

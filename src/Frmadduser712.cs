@@ -30,8 +30,8 @@ namespace TorveLix
         private DataGridViewImageColumn Img;
         private int con;
         private int conreal;
-        private string[] authorsList;
-        private string partivs;
+        private string[] personFields;
+        private string photoSourceFolder;
         private System.Drawing.Rectangle rect;
         private System.Drawing.Point StartLocation;
         private System.Drawing.Point EndLcation;
@@ -993,12 +993,12 @@ namespace TorveLix
                     FolderBrowserDialog fbd = new FolderBrowserDialog();
                     if (fbd.ShowDialog() == DialogResult.OK)
                     {
-                        this.partivs = fbd.SelectedPath.ToString();
+                        this.photoSourceFolder = fbd.SelectedPath.ToString();
                         Application.DoEvents();
                         System.Threading.Thread th = new System.Threading.Thread(new System.Threading.ThreadStart(this.Splash));
                         System.Threading.Thread.Sleep(1000);
                         th.Start();
-                        this.authorsList = null;
+                        this.personFields = null;
                         sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
                         System.Data.DataTable dtselect = this.ut.getTable(sql, 3000, false, false);
                         FrmScatch.Stop(th);
@@ -1238,14 +1238,14 @@ namespace TorveLix
                 FolderBrowserDialog fbd = new FolderBrowserDialog();
                 if (fbd.ShowDialog() == DialogResult.OK)
                 {
-                    this.partivs = fbd.SelectedPath.ToString();
+                    this.photoSourceFolder = fbd.SelectedPath.ToString();
 
                 }
                 Application.DoEvents();
                 System.Threading.Thread th = new System.Threading.Thread(new System.Threading.ThreadStart(this.Splash));
                 System.Threading.Thread.Sleep(1000);
                 th.Start();
-                this.authorsList = null;
+                this.personFields = null;
                 System.Data.DataTable dtselect = new System.Data.DataTable();
                 sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
                 dtselect = this.ut.getTable(sql, 3000, false, false);
@@ -1264,14 +1264,14 @@ namespace TorveLix
                 FolderBrowserDialog fbd = new FolderBrowserDialog();
                 if (fbd.ShowDialog() == DialogResult.OK)
                 {
-                    this.partivs = fbd.SelectedPath.ToString();
+                    this.photoSourceFolder = fbd.SelectedPath.ToString();
 
                 }
                 Application.DoEvents();
                 System.Threading.Thread th = new System.Threading.Thread(new System.Threading.ThreadStart(this.Splash));
                 System.Threading.Thread.Sleep(1000);
                 th.Start();
-                this.authorsList = null;
+                this.personFields = null;
                 System.Data.DataTable dtselect = new System.Data.DataTable();
                 sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
                 dtselect = this.ut.getTable(sql, 3000, false, false);

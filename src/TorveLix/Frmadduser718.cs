@@ -132,8 +132,8 @@ namespace TorveLix
         System.Data.DataRow row;
         System.Windows.Forms.DataGridViewImageColumn Img;
         int con, conreal;
-        string[] authorsList;
-        string partivs;
+        string[] personFields;
+        string photoSourceFolder;
         System.Drawing.Rectangle rect;
         System.Drawing.Point StartLocation;
         System.Drawing.Point EndLcation;
@@ -2267,7 +2267,7 @@ namespace TorveLix
 
                     if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                     {
-                        partivs = folderBrowserDialog1.SelectedPath.ToString();
+                        photoSourceFolder = folderBrowserDialog1.SelectedPath.ToString();
 
                         Application.DoEvents();
                         System.Threading.Thread td = new System.Threading.Thread(new System.Threading.ThreadStart(Splash));
@@ -2275,7 +2275,7 @@ namespace TorveLix
                         td.Start();
                         int i = 0;
 
-                        authorsList = null;
+                        personFields = null;
                         sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
 
                         DataTable x = ut.getTable(sql, 3000, false, false);
@@ -2345,7 +2345,7 @@ namespace TorveLix
 
                 if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    partivs = folderBrowserDialog1.SelectedPath.ToString();
+                    photoSourceFolder = folderBrowserDialog1.SelectedPath.ToString();
                 }
 
                 Application.DoEvents();
@@ -2354,7 +2354,7 @@ namespace TorveLix
                 td.Start();
                 int i = 0;
 
-                authorsList = null;
+                personFields = null;
                 sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
 
                 DataTable x = ut.getTable(sql, 3000, false, false);
@@ -2375,7 +2375,7 @@ namespace TorveLix
 
                 if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    partivs = folderBrowserDialog1.SelectedPath.ToString();
+                    photoSourceFolder = folderBrowserDialog1.SelectedPath.ToString();
                 }
 
                 Application.DoEvents();
@@ -2384,7 +2384,7 @@ namespace TorveLix
                 td.Start();
                 int i = 0;
 
-                authorsList = null;
+                personFields = null;
                 sql = "select machineno from Machine  where machinename = N'" + SqlText(combom.Text) + "'";
 
                 DataTable x = ut.getTable(sql, 3000, false, false);
