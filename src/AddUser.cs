@@ -791,10 +791,10 @@ namespace TorveLix
                         conreal = 0;
                         foreach (DataGridViewRow dgvr2 in gv2.Rows)
                         {
-                            string SLotecode = gv2.Rows[dgvr2.Index].Cells["enrollnumber"].Value.ToString();
-                            sql = "select webusercode from Student where enrollnumber = '" + SLotecode + "'";
-                            if (!File.Exists(ut.empPictPath + "\\" + SLotecode + ".jpg")) {
-                                listBox.Items.Add(conreal + ":     " + SLotecode + "    : " + machineno + "    :     ไม่สำเร็จ");
+                            string enrollNumber = gv2.Rows[dgvr2.Index].Cells["enrollnumber"].Value.ToString();
+                            sql = "select webusercode from Student where enrollnumber = '" + enrollNumber + "'";
+                            if (!File.Exists(ut.empPictPath + "\\" + enrollNumber + ".jpg")) {
+                                listBox.Items.Add(conreal + ":     " + enrollNumber + "    : " + machineno + "    :     ไม่สำเร็จ");
                             }
                             else
                             {
@@ -812,7 +812,7 @@ namespace TorveLix
                                             string SName = "";
                                             if (st == string.Empty)
                                             {
-                                                SName = SLotecode;
+                                                SName = enrollNumber;
                                             }
                                             else
                                             {
@@ -824,14 +824,14 @@ namespace TorveLix
                                                     }
                                                     else
                                                     {
-                                                        SName = SLotecode;
+                                                        SName = enrollNumber;
                                                         break;
                                                     }
 
                                                 }
                                             }
-                                            string fnema = ut.empPictPath + "\\" + SLotecode + ".jpg";
-                                            string fm_echeckname = txtFolder.Text.Trim() + "\\" + SLotecode + ".jpg";
+                                            string empPicturePath = ut.empPictPath + "\\" + enrollNumber + ".jpg";
+                                            string fm_echeckname = txtFolder.Text.Trim() + "\\" + enrollNumber + ".jpg";
                                             string fm_bkimage = ut.empPictPath + "\\bkImage\\cut.jpg";
 
                                             if (!Directory.Exists(ut.empPictPath + "\\bkImage"))
@@ -839,11 +839,11 @@ namespace TorveLix
                                                 Directory.CreateDirectory(ut.empPictPath + "\\bkImage");
                                             }
 
-                                            int filesize = Convert.ToInt32(new FileInfo(fnema).Length);
+                                            int filesize = Convert.ToInt32(new FileInfo(empPicturePath).Length);
                                             if (filesize > 70000)
                                             {
                                                 face.Gtxtfolder = ut.empPictPath + "\\bkImage";
-                                                face.cutimage(fnema);
+                                                face.cutimage(empPicturePath);
 
                                                 if (File.Exists(fm_echeckname))
                                                 {
@@ -858,10 +858,10 @@ namespace TorveLix
                                                 {
                                                     File.Delete(fm_echeckname);
                                                 }
-                                                File.Copy(fnema, fm_echeckname);
+                                                File.Copy(empPicturePath, fm_echeckname);
                                             }
 
-                                                if (face.upload(SLotecode.ToString(), SName, dgvr.Cells["ip"].Value.ToString(), fm_echeckname, SLotecode))
+                                                if (face.upload(enrollNumber.ToString(), SName, dgvr.Cells["ip"].Value.ToString(), fm_echeckname, enrollNumber))
                                             {
                                                 conreal++;
                                                 listBox.Items.Add(conreal + ":     " + gv2.Rows[dgvr2.Index].Cells["enrollnumber"].Value.ToString() + "      : " + machineno + "    :     สำเร็จ");
@@ -1039,8 +1039,8 @@ namespace TorveLix
                                 try
                                 {
                                     string idcard = usersetting.data[a].idcard;
-                                    string facici = usersetting.data[a].faceId;
-                                    string mane = usersetting.data[a].username?.Replace("'", "''");
+                                    string faceId = usersetting.data[a].faceId;
+                                    string userName = usersetting.data[a].username?.Replace("'", "''");
                                     string fname;
                                     if (face.model == "CMQ102")
                                     {
@@ -1050,12 +1050,12 @@ namespace TorveLix
                                         {
 
                                             sql = "insert into student (studentcode,enrollnumber,studentnamee,cardno,webusercode) values (";
-                                            sql = sql + "N'" + idcard + "'," + idcard + ",N'" + mane + "',N'camera',N'" + facici + "'";
+                                            sql = sql + "N'" + idcard + "'," + idcard + ",N'" + userName + "',N'camera',N'" + faceId + "'";
                                             sql = sql + ")";
                                             ut.Execute(sql, 0);
                                             try
                                             {
-                                                File.Copy(photoSourceFolder + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
+                                                File.Copy(photoSourceFolder + "\\" + faceId + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
                                             }
                                             catch (IOException) { }
                                             listdownload.Items.Add("     " + idcard + "      :      สำเร็จ");
@@ -1064,9 +1064,9 @@ namespace TorveLix
                                         else
                                         {
 
-                                            sql = "update student set cardno = 'camera',webusercode = '" + facici + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + idcard;
+                                            sql = "update student set cardno = 'camera',webusercode = '" + faceId + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + idcard;
                                             ut.Execute(sql, 0);
-                                            File.Copy(photoSourceFolder + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
+                                            File.Copy(photoSourceFolder + "\\" + faceId + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
                                         }
                                     }
                                     else
@@ -1076,12 +1076,12 @@ namespace TorveLix
                                         {
 
                                             sql = "insert into student (studentcode,enrollnumber,studentnamee,cardno,webusercode) values (";
-                                            sql = sql + "N'" + idcard + "'," + idcard + ",N'" + mane + "',N'camera',N'" + facici + "'";
+                                            sql = sql + "N'" + idcard + "'," + idcard + ",N'" + userName + "',N'camera',N'" + faceId + "'";
                                             sql = sql + ")";
                                             ut.Execute(sql, 0);
                                             try
                                             {
-                                                File.Copy(photoSourceFolder + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
+                                                File.Copy(photoSourceFolder + "\\" + faceId + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
                                             }
                                             catch (IOException) { }
                                             listdownload.Items.Add("     " + idcard + "      :      สำเร็จ");
@@ -1090,9 +1090,9 @@ namespace TorveLix
                                         else
                                         {
 
-                                            sql = "update student set cardno = 'camera',webusercode = '" + facici + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + idcard;
+                                            sql = "update student set cardno = 'camera',webusercode = '" + faceId + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + idcard;
                                             ut.Execute(sql, 0);
-                                            File.Copy(photoSourceFolder + "\\" + facici + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
+                                            File.Copy(photoSourceFolder + "\\" + faceId + ".jpg", txtFolder.Text + "\\" + idcard + ".jpg", true);
                                         }
                                     }
 
@@ -1278,28 +1278,28 @@ namespace TorveLix
                         try
                         {
                             string idcard = usersetting.data[a].idcard;
-                            string facici = usersetting.data[a].faceId;
-                            string mane = usersetting.data[a].username?.Replace("'", "''");
-                            name = facici;
+                            string faceId = usersetting.data[a].faceId;
+                            string userName = usersetting.data[a].username?.Replace("'", "''");
+                            name = faceId;
                             sql = "select enrollnumber from student where  enrollnumber=" + idcard;
                             if (ut.haveData(sql).Length == 0)
                             {
 
                                 sql = "insert into student (studentcode,enrollnumber,studentnamee,cardno,webusercode,idcard) values (";
-                                sql = sql + "N'" + idcard + "'," + idcard + ",N'" + mane + "',N'camera',N'" + facici + "','" + dt.Rows[0][0] + "'";
+                                sql = sql + "N'" + idcard + "'," + idcard + ",N'" + userName + "',N'camera',N'" + faceId + "','" + dt.Rows[0][0] + "'";
                                 sql = sql + ")";
                                 ut.Execute(sql, 0);
 
-                                Image img = Image.FromFile(photoSourceFolder + "\\" + facici + ".jpg");
-                                img.Save(txtFolder.Text + "\\" + facici + ".jpg");
+                                Image img = Image.FromFile(photoSourceFolder + "\\" + faceId + ".jpg");
+                                img.Save(txtFolder.Text + "\\" + faceId + ".jpg");
                             }
                             else
                             {
 
-                                sql = "update student set cardno = 'camera',webusercode = '" + facici + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + idcard;
+                                sql = "update student set cardno = 'camera',webusercode = '" + faceId + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + idcard;
                                 ut.Execute(sql, 0);
                             }
-                            listdownload.Items.Add("     " + facici + "      :      สำเร็จ");
+                            listdownload.Items.Add("     " + faceId + "      :      สำเร็จ");
                             n = n + 1;
                         }
                         catch (Exception)
@@ -1357,30 +1357,30 @@ namespace TorveLix
                         try
                         {
                             string idcard = usersetting.data[a].idcard;
-                            string facici = usersetting.data[a].faceId;
-                            string mane = usersetting.data[a].username?.Replace("'", "''");
-                            name = facici;
-                            sql = "select enrollnumber from student where  enrollnumber=" + facici;
+                            string faceId = usersetting.data[a].faceId;
+                            string userName = usersetting.data[a].username?.Replace("'", "''");
+                            name = faceId;
+                            sql = "select enrollnumber from student where  enrollnumber=" + faceId;
                             if (ut.haveData(sql).Length == 0)
                             {
 
                                 sql = "insert into student (studentcode,enrollnumber,studentnamee,cardno,webusercode,idcard) values (";
-                                sql = sql + "N'" + facici + "'," + facici + ",N'" + mane + "',N'camera',N'" + idcard + "','" + dt.Rows[0][0] + "'";
+                                sql = sql + "N'" + faceId + "'," + faceId + ",N'" + userName + "',N'camera',N'" + idcard + "','" + dt.Rows[0][0] + "'";
                                 sql = sql + ")";
                                 ut.Execute(sql, 0);
                                 try
                                 {
-                                    File.Copy(photoSourceFolder + "\\" + facici + ".jpg", txtFolder.Text + "\\" + facici + ".jpg", true);
+                                    File.Copy(photoSourceFolder + "\\" + faceId + ".jpg", txtFolder.Text + "\\" + faceId + ".jpg", true);
                                 }
                                 catch (IOException) { }
                             }
                             else
                             {
 
-                                sql = "update student set cardno = 'camera',webusercode = '" + facici + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + facici;
+                                sql = "update student set cardno = 'camera',webusercode = '" + faceId + "',idcard = '" + dt.Rows[0][0] + "' where enrollnumber=" + faceId;
                                 ut.Execute(sql, 0);
                             }
-                            listdownload.Items.Add("     " + facici + "      :      สำเร็จ");
+                            listdownload.Items.Add("     " + faceId + "      :      สำเร็จ");
                             n = n + 1;
                         }
                         catch (Exception)

@@ -190,16 +190,16 @@ namespace TorveLix
                     DataRow row;
                     for (i = 0; i < Convert.ToInt32(portfaceT.data.pageInfo.total); i++)
                     {
-                        string TYear = portfaceT.data.personInfos[i].id.ToString();
-                        string Ttime = portfaceT.data.personInfos[i].name.ToString();                      
+                        string personId = portfaceT.data.personInfos[i].id.ToString();
+                        string personName = portfaceT.data.personInfos[i].name.ToString();                      
                       
                         row = table.NewRow();
-                        row["เลขที่ในกล้อง"] = TYear;
-                        row["ชื่อในกล้อง"] = Ttime;
+                        row["เลขที่ในกล้อง"] = personId;
+                        row["ชื่อในกล้อง"] = personName;
 
                         if (GFinduser == true)
                         {
-                            if (txtse.Text.Trim() == TYear || txtse.Text.Trim() == Ttime)
+                            if (txtse.Text.Trim() == personId || txtse.Text.Trim() == personName)
                             {
                                 table.Rows.Add(row);
                             }
@@ -352,8 +352,8 @@ namespace TorveLix
                         if (buttonedit == true)
                         {
 
-                            ResponseMsg imgdelter = facetab.deleteuser(face.IP, txtEnrollNumber.Text);
-                            if (imgdelter.IsSuccess == true)
+                            ResponseMsg deleteResult = facetab.deleteuser(face.IP, txtEnrollNumber.Text);
+                            if (deleteResult.IsSuccess == true)
                             {
                                 ResponseMsg imges = facetab.PersonCreate(face.IP, txtEnrollNumber.Text, txtnameuser.Text, "", "", "", "");
                                 ResponseMsg imgfacetab = facetab.Createimg(txtEnrollNumber.Text, Application.StartupPath + @"\cut.jpg", face.IP);
@@ -442,8 +442,8 @@ namespace TorveLix
 
             if (face.ConnectFace(face.IP, 0))
             {
-                ResponseMsg imgdelter = facetab.deleteuser(face.IP, txtEnrollNumber.Text);
-                if (imgdelter.IsSuccess==false)
+                ResponseMsg deleteResult = facetab.deleteuser(face.IP, txtEnrollNumber.Text);
+                if (deleteResult.IsSuccess==false)
                 {
                     MessageBox.Show("ไม่สามารถลบรูปได้");
                 }
@@ -1135,7 +1135,7 @@ namespace TorveLix
                         Thread eTh = new Thread(new ThreadStart(Splash));
                         Thread.Sleep(1000);
                         eTh.Start();
-                        int banmumu = 0;
+                        int addedCount = 0;
                         personFields = null;
 
                         string[] ss = facetab.PersonFindByPage(face.IP).ResponseData.Split(':', '}');
@@ -1165,7 +1165,7 @@ namespace TorveLix
                                         catch (IOException iox)
                                         {
                                         }
-                                        banmumu++;
+                                        addedCount++;
                                     }
                                     else// update again
                                     {
@@ -1312,7 +1312,7 @@ namespace TorveLix
                 Thread eTh = new Thread(new ThreadStart(Splash));
                 Thread.Sleep(1000);
                 eTh.Start();
-                int banmumu = 0;
+                int addedCount = 0;
                 personFields = null;
 
                 face.getuser();
@@ -1347,7 +1347,7 @@ namespace TorveLix
                                 ut.Execute(sql, 0);
                             }
 
-                            banmumu++;
+                            addedCount++;
                         }
                         catch (Exception) { }
                     }
@@ -1375,7 +1375,7 @@ namespace TorveLix
                     Thread eTh = new Thread(new ThreadStart(Splash));
                     Thread.Sleep(1000);
                     eTh.Start();
-                    int banmumu = 0;
+                    int addedCount = 0;
                     personFields = null;
 
                     face.getuser();
@@ -1417,7 +1417,7 @@ namespace TorveLix
                                     ut.Execute(sql, 0);
                                 }
 
-                                banmumu++;
+                                addedCount++;
                             }
                             catch (Exception) { }
                         }

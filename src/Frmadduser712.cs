@@ -200,10 +200,10 @@ namespace TorveLix
         }
         private void getdataG(System.Data.DataTable datauser, int type)
         {
-            String checklaber = "";
+            String studentName = "";
             String checkphone = "";
             String depart = "";
-            String laber = "";
+            String branchName = "";
             String jobs = "";
             var i = 0;
             if (type == 0)
@@ -263,13 +263,13 @@ namespace TorveLix
                             System.Data.DataTable dus = this.ut.getTable(sql, 3000, false, false);
                             if (dus != null)
                             {
-                                checklaber = dus.Rows[0][0].ToString();
+                                studentName = dus.Rows[0][0].ToString();
                             }
                             else
                             {
-                                checklaber = "";
+                                studentName = "";
                             }
-                            this.row["NAME"] = checklaber;
+                            this.row["NAME"] = studentName;
                             sql = "select levelname from  Level where levelcode = (select levelcode from student where enrollnumber = '" + SqlText(datauser.Rows[u][0].ToString()) + "' )";
                             System.Data.DataTable dtl = this.ut.getTable(sql, 3000, false, false);
                             if (dtl != null)
@@ -284,11 +284,11 @@ namespace TorveLix
                             System.Data.DataTable dth = this.ut.getTable(sql, 3000, false, false);
                             if (dth != null)
                             {
-                                laber = dth.Rows[0][0].ToString();
+                                branchName = dth.Rows[0][0].ToString();
                             }
                             else
                             {
-                                laber = "";
+                                branchName = "";
 
                             }
                             sql = "select shiftname from  Shift where shiftcode = (select shiftcode from student where enrollnumber = '" + SqlText(datauser.Rows[u][0].ToString()) + "' )";
@@ -303,7 +303,7 @@ namespace TorveLix
                             }
 
                             this.row["des"] = depart;
-                            this.row["bea"] = laber;
+                            this.row["bea"] = branchName;
                             this.row["work"] = jobs;
                             this.table.Rows.Add(this.row);
                         }
