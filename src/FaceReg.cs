@@ -620,48 +620,48 @@ namespace TorveLix
                 int wer = 0;
                 int her = 0;
                 int widthimg = 0;
-                int heigthtimg = 0;
+                int imgHeight = 0;
 
-                Image<Bgr, Byte> imageyelloww = new Image<Bgr, byte>(img);
-                widthimg = imageyelloww.Width;
-                heigthtimg = imageyelloww.Height;
+                Image<Bgr, Byte> colorImage = new Image<Bgr, byte>(img);
+                widthimg = colorImage.Width;
+                imgHeight = colorImage.Height;
 
-                Image<Gray, Byte> gray = imageyelloww.Convert<Gray, Byte>();
+                Image<Gray, Byte> gray = colorImage.Convert<Gray, Byte>();
                 Stopwatch watch = Stopwatch.StartNew();
                 gray._EqualizeHist();
                 HaarCascade haar = new HaarCascade("haarcascade_frontalface_alt_tree.xml");
-                MCvAvgComp[] facesDetectedyellw = gray.DetectHaarCascade(haar)[0];
+                MCvAvgComp[] facesDetected = gray.DetectHaarCascade(haar)[0];
 
-                if (facesDetectedyellw.Length == 0)
+                if (facesDetected.Length == 0)
                 {
                     haar = new HaarCascade("haarcascade_frontalface_default.xml");
-                    facesDetectedyellw = gray.DetectHaarCascade(haar)[0];
+                    facesDetected = gray.DetectHaarCascade(haar)[0];
                 }
                 else
                 {
-                    foreach (MCvAvgComp f in facesDetectedyellw)
+                    foreach (MCvAvgComp f in facesDetected)
                     {
-                        if (facesDetectedyellw[0].rect.X > 100)
+                        if (facesDetected[0].rect.X > 100)
                         {
                             haar = new HaarCascade("haarcascade_frontalface_default.xml");
-                            facesDetectedyellw = gray.DetectHaarCascade(haar)[0];
+                            facesDetected = gray.DetectHaarCascade(haar)[0];
                         }
                     }
                 }
 
 
-                foreach (MCvAvgComp f in facesDetectedyellw)
+                foreach (MCvAvgComp f in facesDetected)
                 {
 
-                        System.Drawing.Rectangle thuktunOne = f.rect;
-                        xer = thuktunOne.X;
-                        yer = thuktunOne.Y;
-                        wer = thuktunOne.Width;
-                        her = thuktunOne.Height; ;
+                        System.Drawing.Rectangle faceRect = f.rect;
+                        xer = faceRect.X;
+                        yer = faceRect.Y;
+                        wer = faceRect.Width;
+                        her = faceRect.Height; ;
 
 
 
-                    imageyelloww.Save(Gtxtfolder+ "\\test.jpg");
+                    colorImage.Save(Gtxtfolder+ "\\test.jpg");
                 }
                 watch.Stop();
                 var stream2 = new FileStream(Gtxtfolder + "\\test.jpg", FileMode.Open);
@@ -706,31 +706,31 @@ namespace TorveLix
                 int wer = 0;
                 int her = 0;
                 int widthimg = 0;
-                int heigthtimg = 0;
+                int imgHeight = 0;
 
-                Image<Bgr, Byte> imageyelloww = new Image<Bgr, byte>(img);
-                widthimg = imageyelloww.Width;
-                heigthtimg = imageyelloww.Height;
+                Image<Bgr, Byte> colorImage = new Image<Bgr, byte>(img);
+                widthimg = colorImage.Width;
+                imgHeight = colorImage.Height;
 
-                Image<Gray, Byte> gray = imageyelloww.Convert<Gray, Byte>();
+                Image<Gray, Byte> gray = colorImage.Convert<Gray, Byte>();
                 Stopwatch watch = Stopwatch.StartNew();
                 gray._EqualizeHist();
                 HaarCascade haar = new HaarCascade("haarcascade_frontalface_alt_tree.xml");
-                MCvAvgComp[][] facesDetectedyellw = gray.DetectHaarCascade(haar, 1.1, 10, Emgu.CV.CvEnum.HAAR_DETECTION_TYPE.DO_CANNY_PRUNING, new Size(20, 20));
+                MCvAvgComp[][] facesDetected = gray.DetectHaarCascade(haar, 1.1, 10, Emgu.CV.CvEnum.HAAR_DETECTION_TYPE.DO_CANNY_PRUNING, new Size(20, 20));
 
-                foreach (MCvAvgComp f in facesDetectedyellw[0])
+                foreach (MCvAvgComp f in facesDetected[0])
                 {
                     gray.ROI = f.rect;
 
                     gray.ROI = System.Drawing.Rectangle.Empty;
 
-                    System.Drawing.Rectangle thuktunOne = f.rect;
-                    xer = thuktunOne.X;
-                    yer = thuktunOne.Y;
-                    wer = thuktunOne.Width;
-                    her = thuktunOne.Height; ;
+                    System.Drawing.Rectangle faceRect = f.rect;
+                    xer = faceRect.X;
+                    yer = faceRect.Y;
+                    wer = faceRect.Width;
+                    her = faceRect.Height; ;
 
-                    imageyelloww.Save(path + "\\" + filename + ".jpg");
+                    colorImage.Save(path + "\\" + filename + ".jpg");
                 }
                 watch.Stop();
                 var stream2 = new FileStream(path + "\\" + filename + ".jpg", FileMode.Open);
@@ -740,11 +740,11 @@ namespace TorveLix
                 using (var aBitmap3 = new Bitmap(imgg3))
                 {
 
-                    if ((her + 350) < heigthtimg)
+                    if ((her + 350) < imgHeight)
                     {
                         her = her + 300;
                     }
-                    else if ((her + 50) < heigthtimg)
+                    else if ((her + 50) < imgHeight)
                     {
                         her = her + 50;
                     }

@@ -71,9 +71,9 @@ namespace TorveLix
                   {
                       string[] len = new string[lBox2.Items.Count];
                       string[] sFormat = new string[lBox2.Items.Count];
-                      string[] Infont = new string[lBox2.Items.Count];
-                      string[] Outfont = new string[lBox2.Items.Count];
-                      string[] sinColl = new string[lBox2.Items.Count];
+                      string[] colUseSeparator = new string[lBox2.Items.Count];
+                      string[] colSeparatorKind = new string[lBox2.Items.Count];
+                      string[] colSeparatorSymbol = new string[lBox2.Items.Count];
                       string[] sQty = new string[lBox2.Items.Count];
 
                       using (StreamWriter wstrm = new StreamWriter(fpath, false, Encoding.UTF8))
@@ -98,9 +98,9 @@ namespace TorveLix
                                                   {
                                                       len[i] = dtlen.Rows[0]["colwidth"].ToString();
                                                       sFormat[i] = dtlen.Rows[0]["colformat"].ToString();
-                                                      Infont[i] = dtlen.Rows[0]["colchkflg"].ToString();
-                                                      Outfont[i] = dtlen.Rows[0]["colrdflg"].ToString();
-                                                      sinColl[i] = dtlen.Rows[0]["coltxtsysbol"].ToString();
+                                                      colUseSeparator[i] = dtlen.Rows[0]["colchkflg"].ToString();
+                                                      colSeparatorKind[i] = dtlen.Rows[0]["colrdflg"].ToString();
+                                                      colSeparatorSymbol[i] = dtlen.Rows[0]["coltxtsysbol"].ToString();
                                                       sQty[i] = dtlen.Rows[0]["colqty"].ToString();
                                                   }
                                               }
@@ -108,9 +108,9 @@ namespace TorveLix
                                               {
                                                   len[i] = "0";
                                                   sFormat[i] = "0";
-                                                  Infont[i] = "0";
-                                                  Outfont[i] = "3";
-                                                  sinColl[i] = "0";
+                                                  colUseSeparator[i] = "0";
+                                                  colSeparatorKind[i] = "3";
+                                                  colSeparatorSymbol[i] = "0";
                                                   sQty[i] = "0";
                                               }
 
@@ -292,18 +292,18 @@ namespace TorveLix
                                                                      break;
                                                              }
 
-                                                             if (Infont[i] == "1")
+                                                             if (colUseSeparator[i] == "1")
                                                              {
-                                                                 if (Outfont[i] == "2")
+                                                                 if (colSeparatorKind[i] == "2")
                                                                  {
                                                                      for (int j = 0; j < Convert.ToInt32(sQty[i]); j++)
                                                                      {
                                                                          sInLine += "\t";
                                                                      }
                                                                  }
-                                                                 if (Outfont[i] == "1")
-                                                                 { sInLine = sinColl[i].ToString(); }
-                                                                 if (Outfont[i] == "3")
+                                                                 if (colSeparatorKind[i] == "1")
+                                                                 { sInLine = colSeparatorSymbol[i].ToString(); }
+                                                                 if (colSeparatorKind[i] == "3")
                                                                  {
                                                                      for (int j = 0; j < Convert.ToInt32(sQty[i]); j++)
                                                                      {
@@ -329,7 +329,7 @@ namespace TorveLix
                                                              }
                                                              else
                                                              {
-                                                                 if (Infont[i] == "1")
+                                                                 if (colUseSeparator[i] == "1")
                                                                  {
                                                                      wstrm.Write(sInLine);
                                                                  }

@@ -1901,9 +1901,9 @@ namespace TorveLix
         {
             string id = "0";
             string status = "";
-            string ed = "";
-            string bea = "";
-            string des = "";
+            string levelName = "";
+            string studentName = "";
+            string branchName = "";
             string work = "";
             table = new System.Data.DataTable();
 
@@ -1962,23 +1962,23 @@ namespace TorveLix
                             dt = ut.getTable(sql, 3000, false, false);
                             if (dt != null)
                             {
-                                bea = dt.Rows[0][0].ToString();
+                                studentName = dt.Rows[0][0].ToString();
                             }
                             else
                             {
-                                bea = "";
+                                studentName = "";
                             }
-                            row["NAME"] = bea;
+                            row["NAME"] = studentName;
                             sql = "select levelname from  Level where levelcode = (select levelcode from student where studentcode = '" + SqlText(datauser.Rows[i][1].ToString()) + "' )";
                             DataTable dt1 = new DataTable();
                             dt1 = ut.getTable(sql, 3000, false, false);
                             if (dt1 != null && dt1.Rows.Count > 0)
                             {
-                                ed = dt1.Rows[0][0].ToString();
+                                levelName = dt1.Rows[0][0].ToString();
                             }
                             else
                             {
-                                ed = "";
+                                levelName = "";
                             }
 
                             sql = "select branchname from  Branch where branchcode = (select branchcode from student where studentcode = '" + SqlText(datauser.Rows[i][1].ToString()) + "' )";
@@ -1986,11 +1986,11 @@ namespace TorveLix
                             dt2 = ut.getTable(sql, 3000, false, false);
                             if (dt2 != null && dt2.Rows.Count > 0)
                             {
-                                des = dt2.Rows[0][0].ToString();
+                                branchName = dt2.Rows[0][0].ToString();
                             }
                             else
                             {
-                                des = "";
+                                branchName = "";
                             }
                             sql = "select shiftname from  Shift where shiftcode = (select shiftcode from student where studentcode = '" + SqlText(datauser.Rows[i][1].ToString()) + "' )";
                             DataTable dt3 = new DataTable();
@@ -2003,8 +2003,8 @@ namespace TorveLix
                             {
                                 work = "";
                             }
-                            row["des"] = ed;
-                            row["bea"] = des;
+                            row["des"] = levelName;
+                            row["bea"] = branchName;
                             row["work"] = work;
                             table.Rows.Add(row);
                             gvDeviceUsers.DefaultCellStyle.Font = new Font("Tahoma", 8);
