@@ -343,7 +343,7 @@ namespace TorveLix
          
             Boolean okok = false;
             TextBox tb = null;
-            Boolean foundxx = false;
+            Boolean duplicateFound = false;
 
             if (xmachineno.Length == 0)
             {
@@ -412,7 +412,7 @@ namespace TorveLix
 
                     if (nx != null)
                     {
-                        foundxx = true;
+                        duplicateFound = true;
                         suggMsg = (ut.Language == "th" ? "ข้อมูลซ้ำ...กรุณาป้อนข้อมูลใหม่" : "Duplicate Data...");
                         tb = txtCode;
                     }
@@ -425,7 +425,7 @@ namespace TorveLix
                         if (nx != null)
                         {
 
-                            foundxx = true;
+                            duplicateFound = true;
                             suggMsg = (ut.Language == "th" ? "ข้อมูล IP ซ้ำ...กรุณาป้อนข้อมูลใหม่" : "Duplicate IP Address..., Please Change to an new value");
                             tb = txtIP;
                         }
@@ -443,30 +443,30 @@ namespace TorveLix
 
                     if (nx != null && oldcode != xmachineno)
                     {
-                        foundxx = true;
+                        duplicateFound = true;
                         suggMsg = (ut.Language == "th" ? "เลขที่เครื่องซ้ำ...กรุณาป้อนข้อมูลใหม่" : "Duplicate machine Number...");
                         tb = txtCode;
                     }
                     
-                    if (!(foundxx) && oldname != xmachinename)
+                    if (!(duplicateFound) && oldname != xmachinename)
                     {
                         sql = "select top 1 machinename from machine where machinename=N'" + sqlText(xmachinename) + "'";
                         nx = ut.getTable(sql);
                         if (nx != null)
                         {
-                            foundxx = true;
+                            duplicateFound = true;
                             suggMsg = (ut.Language == "th" ? "ชื่อข้อมูลซ้ำ...กรุณาป้อนข้อมูลใหม่" : "Duplicate Data...");
                             tb = txtName;
                         }
                     }
 
-                    if (!(foundxx) && oldip != xip)
+                    if (!(duplicateFound) && oldip != xip)
                     {
                         sql = "select top 1 machinename from machine where ip=N'" + sqlText(xip) + "'";
                         nx = ut.getTable(sql);
                         if (nx != null)
                         {
-                            foundxx = true;
+                            duplicateFound = true;
                             suggMsg = (ut.Language == "th" ? "ข้อมูล IP Address ซ้ำ... กรุณาป้อนข้อมูลใหม่" : "Duplicate IP Address...");
                             tb = txtIP;
                         }
@@ -482,7 +482,7 @@ namespace TorveLix
                     ut.Execute(sql);
                 }
 
-                if (foundxx)
+                if (duplicateFound)
                 {
                     ut.showMsg2(suggMsg);
                     tb.Focus();
@@ -1003,7 +1003,7 @@ namespace TorveLix
             btnSelAll.Visible = false;
             btnUnSelAll.Visible = false;
             int xx = 0;
-            string snss = "";
+            string enrollNumberText = "";
             uint rs=0;
             int anumber = 0;
             int num = 0;
@@ -1065,19 +1065,19 @@ namespace TorveLix
                 int ret = 0;
                 string scard = "";
                 string pre = "       :       ";
-                int snnoo = 0;
+                int useStringId = 0;
                 while (true)
                 {
-                    if (snnoo == 1)
+                    if (useStringId == 1)
                     {
-                        xx = FKAttendDLL.FK_GetAllUserID_StringID(FKAttendDLL.nCommHandleIndex, ref snss, ref anumber, ref num, ref passcount);
+                        xx = FKAttendDLL.FK_GetAllUserID_StringID(FKAttendDLL.nCommHandleIndex, ref enrollNumberText, ref anumber, ref num, ref passcount);
                     }
                     else
                     {
                         xx = FKAttendDLL.FK_GetAllUserID(FKAttendDLL.nCommHandleIndex, ref rs, ref anumber, ref num, ref passcount);
                         if (xx == FKAttendDLL.FK_TRUE)
                         {
-                            snss = rs.ToString();
+                            enrollNumberText = rs.ToString();
                         }
                     }
                     if (xx != FKAttendDLL.FK_TRUE)
@@ -1094,7 +1094,7 @@ namespace TorveLix
                         cardcount = 0;
                        Array.Clear(ut.mbytCurEnrollData, 0, ut.mbytCurEnrollData.Length);
 
-                        ret = (snnoo == 1 ? FKAttendDLL.FK_GetEnrollData_StringID(FKAttendDLL.nCommHandleIndex, snss, anumber, ref num, ut.mbytCurEnrollData, ref cardcount) : FKAttendDLL.FK_GetEnrollData(FKAttendDLL.nCommHandleIndex, rs, anumber, ref num, ut.mbytCurEnrollData, ref cardcount));
+                        ret = (useStringId == 1 ? FKAttendDLL.FK_GetEnrollData_StringID(FKAttendDLL.nCommHandleIndex, enrollNumberText, anumber, ref num, ut.mbytCurEnrollData, ref cardcount) : FKAttendDLL.FK_GetEnrollData(FKAttendDLL.nCommHandleIndex, rs, anumber, ref num, ut.mbytCurEnrollData, ref cardcount));
                         
                         var buffer1 = ut.getFpData(anumber);
                         scard = "";
@@ -1108,7 +1108,7 @@ namespace TorveLix
                         
                     }
                     xcount++;
-                    clb.Items.Add("    " + snss.PadLeft(5,' ') + pre + ut.FuncStringFromBackupNumber(anumber).Trim() + pre
+                    clb.Items.Add("    " + enrollNumberText.PadLeft(5,' ') + pre + ut.FuncStringFromBackupNumber(anumber).Trim() + pre
                                             + (num == 1 ? "Admin" : "User") + pre 
                                             + (passcount == 1 ? "E" : "D") + "  : "+scard);
                     

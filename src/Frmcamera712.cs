@@ -172,16 +172,16 @@ namespace TorveLix
             }
 
             sql = "select result from Machine";
-            DataTable pqwe = ut.getTable(sql, comTimeOut: 3000, noForm: false, insert: false);
-            if (pqwe == null)
+            DataTable machineResult = ut.getTable(sql, comTimeOut: 3000, noForm: false, insert: false);
+            if (machineResult == null)
             {
                 sql = "ALTER TABLE Machine ADD  [result] nvarchar(10)";
                 ut.Execute(sql);
             }
 
             sql = "select result from Transcantime";
-            DataTable pqwen = ut.getTable(sql, comTimeOut: 3000, noForm: false, insert: false);
-            if (pqwen == null)
+            DataTable scanResult = ut.getTable(sql, comTimeOut: 3000, noForm: false, insert: false);
+            if (scanResult == null)
             {
                 sql = "ALTER  TABLE Transcantime  ADD  [result] nvarchar(10)";
                 ut.Execute(sql);
@@ -647,7 +647,7 @@ namespace TorveLix
                     txtPort.Text = gv["port", e.RowIndex].Value.ToString();
                     dnsflg = gv["dnsflg", e.RowIndex].Value.ToString();
                     sql = "select series from machinemodel where modelcode  = '" + cbbModel.Text.Replace("'", "''") + "' order by modelcode";
-                    DataTable pqqwe = ut.getTable(sql, comTimeOut: 3000, noForm: false, insert: false);
+                    DataTable modelSeries = ut.getTable(sql, comTimeOut: 3000, noForm: false, insert: false);
                 }
             }
         }
@@ -1023,10 +1023,10 @@ namespace TorveLix
                         if (face.getuserall[i] != "")
                         {
                             u++;
-                            string[] olimped = face.getuserall[i].Split(new char[] { ':', '\"' });
-                            string pinno = olimped[4];
-                            string id = olimped[23];
-                            clb.Items.Add("  " + u + "           " + olimped[23] + "             " + olimped[18] + "          " + olimped[4]);
+                            string[] userFields = face.getuserall[i].Split(new char[] { ':', '\"' });
+                            string pinno = userFields[4];
+                            string id = userFields[23];
+                            clb.Items.Add("  " + u + "           " + userFields[23] + "             " + userFields[18] + "          " + userFields[4]);
                             clb.TopIndex = clb.Items.Count - 1;
                             lbStatus.Text = "ดึงข้อมูลสำเร็จ";
                             btnSelAll.Visible = true;
@@ -1690,10 +1690,10 @@ namespace TorveLix
                  {
                      if (face.getuserall[i] != "")
                      {
-                         string[] olimped = face.getuserall[i].Split(new char[] { '\t', '\n', '\"' });
+                         string[] userFields = face.getuserall[i].Split(new char[] { '\t', '\n', '\"' });
                          DataRow prow = table.NewRow();
-                         prow["เลขที่ในกล้อง"] = olimped[47].ToString();
-                         prow["ชื่อในกล้อง"] = olimped[38].ToString();
+                         prow["เลขที่ในกล้อง"] = userFields[47].ToString();
+                         prow["ชื่อในกล้อง"] = userFields[38].ToString();
                          table.Rows.Add(prow);
                      }
                  }

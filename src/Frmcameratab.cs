@@ -1468,17 +1468,17 @@ namespace TorveLix {
                     conreal = 0;
                     table = new DataTable();
 
-                    DataColumn Name = new DataColumn();
-                    Name.ColumnName = "เลขที่";
-                    table.Columns.Add(Name);
+                    DataColumn idColumn = new DataColumn();
+                    idColumn.ColumnName = "เลขที่";
+                    table.Columns.Add(idColumn);
 
-                    DataColumn Name5 = new DataColumn();
-                    Name5.ColumnName = "ชื่อ";
-                    table.Columns.Add(Name5);
+                    DataColumn nameColumn = new DataColumn();
+                    nameColumn.ColumnName = "ชื่อ";
+                    table.Columns.Add(nameColumn);
                     
-                    DataColumn Name1 = new DataColumn();
-                    Name1.ColumnName = "สถานะ";
-                    table.Columns.Add(Name1);
+                    DataColumn statusColumn = new DataColumn();
+                    statusColumn.ColumnName = "สถานะ";
+                    table.Columns.Add(statusColumn);
 
                     gvse.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     foreach (DataGridViewRow rw2 in gv2.Rows) {

@@ -1411,11 +1411,11 @@ namespace TorveLix
         private void button1_Click(object sender, EventArgs e)   // button it choose to folder get picture name and show picturebox1
         {
 
-            OpenFileDialog qiao = new OpenFileDialog();
-            qiao.Filter = "Image Files(*.jpg; *.jpeg; *.gif; *.bmp)|*.jpg; *.jpeg; *.gif; *.bmp";
-            if (qiao.ShowDialog() == DialogResult.OK)
+            OpenFileDialog openImageDialog = new OpenFileDialog();
+            openImageDialog.Filter = "Image Files(*.jpg; *.jpeg; *.gif; *.bmp)|*.jpg; *.jpeg; *.gif; *.bmp";
+            if (openImageDialog.ShowDialog() == DialogResult.OK)
             {
-                part = qiao.FileName;
+                part = openImageDialog.FileName;
                 pictureBox1.Image = new Bitmap(part);
             }
         }
@@ -1912,7 +1912,7 @@ namespace TorveLix
                                 {
 
                                     cC++;
-                                    string hepno = a.Cells["enrollnumber"].Value.ToString();
+                                    string enrollNumber = a.Cells["enrollnumber"].Value.ToString();
                                     try
                                     {
                                         if (a.Cells["delflg"].Value.ToString().ToLower() == "true")
@@ -1921,10 +1921,10 @@ namespace TorveLix
                                             if (face.ConnectFace(s.Cells["ip"].Value.ToString(),0))  
                                             {
                                                
-                                                if (face.upload(a.Cells["enrollnumber"].Value.ToString(), a.Cells["studentname"].Value.ToString(), s.Cells["ip"].Value.ToString(), txtFolder.Text + "\\" + hepno + ".jpg", "55"))  // send value to function upload
+                                                if (face.upload(a.Cells["enrollnumber"].Value.ToString(), a.Cells["studentname"].Value.ToString(), s.Cells["ip"].Value.ToString(), txtFolder.Text + "\\" + enrollNumber + ".jpg", "55"))  // send value to function upload
                                                 {
                                                     DataRow row = table.NewRow();
-                                                    row["เลขที่"] = hepno;
+                                                    row["เลขที่"] = enrollNumber;
                                                     row["ชื่อ"] = a.Cells["studentname"].Value.ToString();
                                                     row["สถานะ"] = "สำเร็จ";
                                                     table.Rows.Add(row);
@@ -1933,7 +1933,7 @@ namespace TorveLix
                                                 else
                                                 {
                                                     DataRow row = table.NewRow();
-                                                    row["เลขที่"] = hepno;
+                                                    row["เลขที่"] = enrollNumber;
                                                     row["ชื่อ"] = a.Cells["studentname"].Value.ToString();
                                                     row["สถานะ"] = "ไม่สำเร็จ!";
                                                     table.Rows.Add(row);
