@@ -310,8 +310,11 @@ namespace TorveLix.Tests
             Ui.Answer(() => Ui.Call(main, "btnQuery_Click", run, EventArgs.Empty));
             Assert.Equal("Example Trading Co., Ltd.", ((DataGridView)panel.Controls["gvQuery"]).Rows[0].Cells[0].Value);
 
-            panel.Controls["txtQuery"].Text = "DELETE from school";
-            Ui.Answer(() => Ui.Call(main, "btnQuery_Click", run, EventArgs.Empty));
+            foreach (string change in new[] { "DELETE from school", "insert into school (schoolname) values (N'Second')", "exec ('ins' + 'ert school (schoolname) values (''Second'')')" })
+            {
+                panel.Controls["txtQuery"].Text = change;
+                Ui.Answer(() => Ui.Call(main, "btnQuery_Click", run, EventArgs.Empty));
+            }
             Assert.Equal("1", ut.haveData("select count(*) from school"));
             Assert.Single(((DataGridView)panel.Controls["gvQuery"]).Rows);
         }

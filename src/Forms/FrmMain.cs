@@ -32,7 +32,8 @@ namespace TorveLix
             {
                 sql = sql.ToLower();
                 if (sql.Contains("delete") || sql.Contains("update") || sql.Contains("truncate") || sql.Contains("alter")
-                    || sql.Contains("create") || sql.Contains("user") || sql.Contains("drop"))
+                    || sql.Contains("create") || sql.Contains("user") || sql.Contains("drop")
+                    || sql.Contains("insert") || sql.Contains("exec") || sql.Contains("merge") || sql.Contains("into"))
                 {
                     ut.showMsg2(ut.Language == "th" ? "คำสั่งที่อาจเป็นอันตรายกับระบบงาน ไม่อนุญาตให้ใช้ค่ะ..." : "Sorry, Maybe dangerous statement is not allowed in the system...", "");
                     ((TextBox)((Button)sender).Parent.Controls.Find("txtQuery", true).FirstOrDefault()).Focus();
