@@ -359,31 +359,54 @@ namespace TorveLix.Tests
                 cmd.Connection.Close();
             }
             string xls = Path.Combine(dir, "emp.xlsx");
-            using (ExcelPackage p = new ExcelPackage())
-            {
-                ExcelWorksheet ws = p.Workbook.Worksheets.Add("Sheet1");
-                object[,] cells = { { "Enroll", "Name", "Dept", "Dept name", "Card" }, { 101, "Ann", "D1", "Sales", "555" }, { 102, "Bob", "D1", "Sales", "556" } };
-                for (int r = 0; r < 3; r++) for (int c = 0; c < 5; c++) ws.Cells[r + 1, c + 1].Value = cells[r, c];
-                p.SaveAs(new FileInfo(xls));
-            }
+            // card numbers typed as numbers; the end row lies past the last employee
+            object[,] cells = { { "Enroll", "Name", "Dept", "Dept name", "Card" }, { 101, "Ann", "D1", "Sales", 555 }, { 102, "Bob", "D1", "Sales", 556 },
+                { 103, "Cid", null, "Sales", 557 }, { 104, "Dee", "D1", "Sales", 558 }, { "x", "Eve", "D1", "Sales", 559 } };
+            Sheet(xls, cells, 3);
             using (FrmExcelimport f = Open(new FrmExcelimport(ut)))
             {
                 Ui.Get<TextBox>(f, "txtFileName").Text = xls;
-                string[] fields = { "txtColEnrollNumber", "A", "txtColName", "B", "txtColDeptCode", "C", "txtColDeptName", "D", "txtColCardNo", "E", "txtStartRow", "2", "txtEndRow", "3" };
+                string[] fields = { "txtColEnrollNumber", "A", "txtColName", "B", "txtColDeptCode", "C", "txtColDeptName", "D", "txtColCardNo", "AA", "txtStartRow", "2", "txtEndRow", "5" };
                 for (int i = 0; i < fields.Length; i += 2) Ui.Get<TextBox>(f, fields[i]).Text = fields[i + 1];
                 Ui.Get<ComboBox>(f, "cbbMachine").SelectedIndex = 1;
                 Ui.Get<CheckBox>(f, "cb1").Checked = true;
+                Assert.Contains("A ถึง Z", string.Join("|", Ui.Answer(() => Ui.Click(f, "btnUpload_Click"))));
+                Assert.Contains("user 99 0 1 Old", Memory("127.0.0.1_5005"));
+                Ui.Get<TextBox>(f, "txtColCardNo").Text = "E";
                 Ui.Answer(() => Ui.Click(f, "btnUpload_Click"), DialogResult.Yes);
                 Ui.Get<TextBox>(f, "txtAskPassword").Text = "1234";
-                Ui.Click(f, "btnOk_Click");
+                Assert.Empty(Ui.Answer(() => Ui.Click(f, "btnOk_Click"))); // the empty rows up to the end row pass without a word
                 Assert.Equal("อัพโหลดสำเร็จ", Ui.Get<Label>(f, "lbStatus").Text);
+                string[] mem = Memory("127.0.0.1_5005");
+                Assert.Equal(new[] { "user 101 0 1 Ann", "user 102 0 1 Bob" }, mem.Where(l => l.StartsWith("user")));
+                Assert.Contains("data 102 0 0 " + B64(fp), mem);
+                Assert.DoesNotContain(mem, l => l.StartsWith("log "));
+                Assert.Equal("Ann D1|Bob D1", string.Join("|", ut.getTable("select studentname+' '+levelcode from student order by enrollnumber").Rows.Cast<DataRow>().Select(r => r[0])));
+                Assert.Equal("Sales", ut.haveData("select levelname from level where levelcode=N'D1'"));
+
+                // declining the deletion uploads without it; a row without its department is left out, and a row
+                // that can't be read stops the import, but what came before it is saved on the terminal
+                File.AppendAllLines(Path.Combine(dir, "127.0.0.1_5005.txt"), new[] { "user 99 0 1 Old" });
+                ut.Execute("delete from studentmachine"); // no fingerprint to copy: the users go up without one
+                Sheet(xls, cells, 6);
+                Ui.Get<TextBox>(f, "txtEndRow").Text = "7";
+                Assert.Contains("แถว 6", string.Join("|", Ui.Answer(() => Ui.Click(f, "btnUpload_Click"), DialogResult.No)));
+                ut.timer1.Stop(); // showMsgTime's timer, to close the box that showMsg2 never shows
+                Assert.True(Ui.Get<Button>(f, "btnUpload").Visible);
             }
-            string[] mem = Memory("127.0.0.1_5005");
-            Assert.Equal(new[] { "user 101 0 1 Ann", "user 102 0 1 Bob" }, mem.Where(l => l.StartsWith("user")));
-            Assert.Contains("data 102 0 0 " + B64(fp), mem);
-            Assert.DoesNotContain(mem, l => l.StartsWith("log "));
-            Assert.Equal("Ann D1|Bob D1", string.Join("|", ut.getTable("select studentname+' '+levelcode from student order by enrollnumber").Rows.Cast<DataRow>().Select(r => r[0])));
-            Assert.Equal("Sales", ut.haveData("select levelname from level where levelcode=N'D1'"));
+            Assert.Equal(new[] { "user 99 0 1 Old", "user 101 0 1 Ann", "user 102 0 1 Bob", "user 104 0 1 Dee" }, Memory("127.0.0.1_5005").Where(l => l.StartsWith("user")));
+            Assert.Equal("Ann D1|Bob D1|Dee D1", string.Join("|", ut.getTable("select studentname+' '+levelcode from student order by enrollnumber").Rows.Cast<DataRow>().Select(r => r[0])));
+        }
+
+        private static void Sheet(string xls, object[,] cells, int rows)
+        {
+            File.Delete(xls);
+            using (ExcelPackage p = new ExcelPackage())
+            {
+                ExcelWorksheet ws = p.Workbook.Worksheets.Add("Sheet1");
+                for (int r = 0; r < rows; r++) for (int c = 0; c < 5; c++) ws.Cells[r + 1, c + 1].Value = cells[r, c];
+                p.SaveAs(new FileInfo(xls));
+            }
         }
     }
 }

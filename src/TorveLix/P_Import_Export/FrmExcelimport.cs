@@ -166,6 +166,10 @@ namespace TorveLix
             {
                 ut.showMsg2("ยังไม่มีข้อมูลเครื่องบันทึกเวลาในระบบงาน ...", "");
             }
+            else if (new[] { cEnrollNumber, cName, cDeptCode, cDeptName, cCardNo }.Any(c => c.Length > 0 && getColumn(c) < 0))
+            {
+                ut.showMsg(ut.Language == "th" ? "กรุณาระบุคอลัมน์ในไฟล์ Excel เป็นตัวอักษร A ถึง Z" : "Please enter each Excel column as one letter from A to Z");
+            }
             else if (cb1.Checked)
             {
                 if (ut.confirm("คุณต้องการลบข้อมูลผู้ใช้ออกทั้งหมดออกจาเครื่องบันทึกเวลาหรือไม่ ?",""))
@@ -178,6 +182,11 @@ namespace TorveLix
                     pnPassword.Visible = true;
                     txtAskPassword.Focus();
                     panel1.Enabled=false;
+                }
+                else
+                {
+                    delUser = false;
+                    pushData();
                 }
             }
             else
@@ -269,14 +278,18 @@ namespace TorveLix
                 int pri = 0;
                 int noBindEnrollData = 0;
                 int supported = 0;
+                int putCount = 0;
 
                 Array.Clear(ut.mbytCurEnrollData, 0, ut.mbytCurEnrollData.Length);
                 int updateMode = 0;
 
                 c1 = getColumn(cEnrollNumber);
 
+                try
+                {
                 for (cnt = nRow1; cnt <= nRow2; cnt++)
                 {
+                    if (excelRange.Cells[cnt, c1].Value == null) continue; // an empty row, as those after the last employee up to the end row
                     enrollNumber = (int)excelRange.Cells[cnt, c1].Value;
 
                     if (cName.Length > 0)
@@ -291,7 +304,7 @@ namespace TorveLix
                     if (cDeptCode.Length > 0)
                     {
                         c3 = getColumn(cDeptCode);
-                        strDeptCode = (string)excelRange.Cells[cnt, c3].value2;
+                        strDeptCode = excelRange.Cells[cnt, c3].value2?.ToString();
                     }
 
                     if (cDeptName.Length > 0)
@@ -303,7 +316,7 @@ namespace TorveLix
                     if (cCardNo.Length > 0)
                     {
                         c5 = getColumn(cCardNo);
-                        txtCardNo = (string)excelRange.Cells[cnt, c5].value;
+                        txtCardNo = excelRange.Cells[cnt, c5].value?.ToString();
                     }
 
                     Array.Clear(ut.mbytCurEnrollData, 0, ut.mbytCurEnrollData.Length);
@@ -317,6 +330,7 @@ namespace TorveLix
                     if (enrollNumber <= 0 || userName == null || strDeptCode == null || strDeptName == null)
                     {
                         ut.showMsgTime("มีข้อมูลบางอย่างผิดพลาดในไฟล์เอ็กซ์เซล", "", 3);
+                        continue;
                     }
 
                     FKAttendDLL.FK_IsSupportedEnrollData(connected, pri, ref supported);
@@ -327,7 +341,7 @@ namespace TorveLix
                         if (pri >= 0 && pri <= 9)
                         {
                             byte[] dbData = new byte[ut.FACE_DATA_SIZE];
-                            if (fpData.Length < ut.FP_DATA_SIZE)
+                            if (fpData == null || fpData.Length < ut.FP_DATA_SIZE) // null: no enrolled fingerprint to copy yet
                             {
                                 Array.Clear(ut.mbytCurEnrollData, 0, ut.mbytCurEnrollData.Length);
                             }
@@ -342,6 +356,7 @@ namespace TorveLix
                                                 pri, noBindEnrollData, ut.mbytCurEnrollData, updateMode);
                         if (dwRet == 1)
                         {
+                            putCount++;
                             if (userName == null)
                             {
                                 userName = enrollNumber.ToString();
@@ -383,8 +398,13 @@ namespace TorveLix
                         }
                     }
                 }
+                }
+                catch (Exception ex)
+                {
+                    ut.showMsg((ut.Language == "th" ? "นำเข้าข้อมูลไม่สำเร็จที่แถว " : "Import failed at row ") + cnt + "\n" + ex.Message);
+                }
 
-                if (dwRet == 1)
+                if (putCount > 0)
                 {
                     dwRet = FKAttendDLL.FK_SaveEnrollData(connected);
                     if (dwRet == 1)
