@@ -20,8 +20,6 @@ namespace TorveLix
             }
             else
             {
-                GC.KeepAlive(mutex);
-
                 System.Windows.Forms.Application.EnableVisualStyles();
                 System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
                 FrmMain f = new FrmMain();
@@ -46,6 +44,7 @@ namespace TorveLix
                             System.Windows.Forms.Application.Exit();
                         }
                 }
+                GC.KeepAlive(mutex); // held to here, so the single-instance mutex lives as long as the program
                 End();
             }
         }
