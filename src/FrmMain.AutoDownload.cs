@@ -159,9 +159,11 @@ namespace TorveLix
             SqlCommand commandStu = new SqlCommand();
             commandStu.CommandText = sqlStu;
             commandStu.CommandType = CommandType.Text;
+            commandStu.Connection = ut.Con();
             commandStu.Parameters.AddWithValue("@enno", (object)enno ?? string.Empty);
             commandStu.Parameters.AddWithValue("@enda", (object)enda ?? string.Empty);
             commandStu.ExecuteNonQuery();
+            commandStu.Connection.Close();
         }
         private void recordToStudent()
         {
