@@ -1222,6 +1222,9 @@ namespace TorveLix
             Application.DoEvents();
             
             FKAttendDLL.nCommHandleIndex = nhMc;
+            int.TryParse(ut.haveData("select fingerflg from machinemodel where modelcode=N'" + sqlText(cbbModel.Text) + "'"), out fingerflg);
+            int.TryParse(ut.haveData("select cardflg from machinemodel where modelcode=N'" + sqlText(cbbModel.Text) + "'"), out cardflg);
+            int.TryParse(ut.haveData("select faceflg from machinemodel where modelcode=N'" + sqlText(cbbModel.Text) + "'"), out faceflg);
 
             isnod = 0;
             xx = FKAttendDLL.FK_ReadAllUserID(FKAttendDLL.nCommHandleIndex);

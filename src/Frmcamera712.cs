@@ -1224,6 +1224,9 @@ namespace TorveLix
                 Application.DoEvents();
 
                 FKAttendDLL.nCommHandleIndex = nhMc;
+                int.TryParse(ut.haveData("select fingerflg from machinemodel where modelcode=N'" + cbbModel.Text.Replace("'", "''") + "'"), out fingerflg);
+                int.TryParse(ut.haveData("select cardflg from machinemodel where modelcode=N'" + cbbModel.Text.Replace("'", "''") + "'"), out cardflg);
+                int.TryParse(ut.haveData("select faceflg from machinemodel where modelcode=N'" + cbbModel.Text.Replace("'", "''") + "'"), out faceflg);
                 iFlag = 0;  // byEnrollNumber    
                 iRet = FKAttendDLL.FK_ReadAllUserID(FKAttendDLL.nCommHandleIndex);
                 if (iRet != 1)
