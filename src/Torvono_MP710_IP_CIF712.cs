@@ -373,7 +373,7 @@ namespace TorveLix
             }
             catch (Exception ex)
             {
-                return tasks;
+                return null; // a page that failed leaves the log incomplete: the callers take nothing and ask again on their next poll
             }
         }
 
