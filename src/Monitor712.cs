@@ -59,7 +59,7 @@ namespace TorveLix
                       ,tem + ' C' as tem
                       ,pic
                       ,(SELECT  pic FROM Student m where m.enrollnumber=t.enrollnumber) as regpic
-                        FROM Transcantime t   order by datetimescan desc";
+                        FROM Transcantime t   order by t.datetimescan desc";
             DataTable str = ut.getTable(sql, 3000, false, false);
             if (str == null)
             {

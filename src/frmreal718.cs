@@ -190,7 +190,7 @@ namespace TorveLix
                       ,(select levelname from Level l where l.levelcode = (SELECT  levelcode FROM Student m where m.enrollnumber=t.enrollnumber)) as des
                       ,(SELECT  machinename FROM Machine m where m.machineno=t.machineno) as mac 
                       ,tem + ' C' as tem
-                        FROM Transcantime t   order by datetimescan desc";
+                        FROM Transcantime t   order by t.datetimescan desc";
                 sqlreal = ut.getTable(sql);
                 Invoke((MethodInvoker)(() =>
                 {

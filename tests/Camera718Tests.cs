@@ -325,6 +325,11 @@ namespace TorveLix.Tests
                 Monitor718 m = Application.OpenForms.OfType<Monitor718>().Single();
                 Assert.Equal("0", Ui.Get<Label>(m, "lbid").Text);
                 m.Dispose();
+
+                // an older day's scan, downloaded late, stays below the day's
+                ut.Execute("insert into transcantime (enrollnumber,machineno,datetimescan) values (7,1,'2024-12-31 08:00:00')");
+                Ui.Click(r, "timer1_Tick");
+                Assert.Equal("0", Ui.Get<DataGridView>(r, "gvdata").Rows[0].Cells["enrollnumber"].Value.ToString());
             }
         }
     }

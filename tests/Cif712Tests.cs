@@ -271,6 +271,10 @@ namespace TorveLix.Tests
                 Assert.Equal("0|ไม่มีในระบบ||Gate|02-05-2024 08:02:00|37.8 C|NO", shown());
                 Assert.Equal(new Size(90, 90), Ui.Get<PictureBox>(m, "picscan").Image.Size);
                 Assert.Null(Ui.Get<PictureBox>(m, "picregister").Image);
+                // an older day's scan, stored after it, leaves the latest shown
+                ut.Execute("insert into transcantime (enrollnumber,machineno,verifymode,verifymodestr,datetimescan,sendsmsflg,mask,tem) values (7,1,12,'Face','2024-04-30 09:00:00',0,'1','36.6')");
+                Ui.Call(m, "timer1_Tick", m, EventArgs.Empty);
+                Assert.Equal("0|ไม่มีในระบบ||Gate|02-05-2024 08:02:00|37.8 C|NO", shown());
             }
         }
 

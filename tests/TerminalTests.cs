@@ -124,6 +124,9 @@ namespace TorveLix.Tests
 
                 Row(f, "gv", 0);
                 Ui.Click(f, "btnEdit_Click");
+                // the show-password button can be pressed, beside the password box
+                Button show = Ui.Get<Button>(f, "btnShowPassword");
+                Assert.Same(show, show.Parent.GetChildAtPoint(new System.Drawing.Point(show.Left + show.Width / 2, show.Top + show.Height / 2)));
                 Ui.Get<TextBox>(f, "txtName").Text = "Back door";
                 Ui.Get<ComboBox>(f, "cbbModel").SelectedValue = "CiF69S";
                 Ui.Click(f, "btnSave_Click");
